@@ -1,0 +1,409 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace Restaurant.Reports
+{
+    public partial class frmReceiptPrinterReport : Form
+    {
+        /// <summary>
+        /// Sends the bytes to the named Windows printer as one RAW spooler job, so escape codes
+        /// reach the device untranslated. Each failure to open the printer, start the job or start
+        /// the page throws Win32Exception, built from the last Win32 error.
+        /// </summary>
+        private static void Print(string printerName, byte[] document)
+        {
+            NativeMethodss.DOC_INFO_1 structure = new NativeMethodss.DOC_INFO_1();
+            structure.pDataType = "RAW";
+            structure.pDocName = "POS PRINT";
+            IntPtr zero = new IntPtr(0);
+            if (NativeMethodss.OpenPrinter(printerName.Normalize(), out zero, IntPtr.Zero))
+            {
+                if (NativeMethodss.StartDocPrinter(zero, 1, structure))
+                {
+                    int written;
+                    byte[] buffer = document;
+                    // Unmanaged copy of the document for the spooler call. It must stay alive
+                    // until WritePrinter returns and is released below.
+                    IntPtr ptr = Marshal.AllocCoTaskMem(buffer.Length);
+                    Marshal.Copy(buffer, 0, ptr, buffer.Length);
+                    if (NativeMethodss.StartPagePrinter(zero))
+                    {
+                        // The byte count actually written is not checked. A short write passes
+                        // without any error.
+                        NativeMethodss.WritePrinter(zero, ptr, buffer.Length, out written);
+                        NativeMethodss.EndPagePrinter(zero);
+                    }
+                    else
+                    {
+                        // Throwing here skips FreeCoTaskMem, EndDocPrinter and ClosePrinter, so
+                        // the buffer, the open job and the printer handle are all left behind.
+                        throw new Win32Exception();
+                    }
+                    Marshal.FreeCoTaskMem(ptr);
+                    NativeMethodss.EndDocPrinter(zero);
+                }
+                else
+                {
+                    MessageBox.Show("Print Error");
+                    // The message box blocks until dismissed, and the exception is thrown only
+                    // after that. The printer handle from OpenPrinter stays open on this path.
+                    throw new Win32Exception();
+                }
+                NativeMethodss.ClosePrinter(zero);
+            }
+            else
+            {
+                MessageBox.Show("Error");
+                throw new Win32Exception();
+            }
+        }
+
+        /// <summary>
+        /// Wraps the text in receipt-printer control codes and sends the same bytes to every
+        /// printer row flagged 'B' for this machine. The empty catch swallows every error,
+        /// including the Win32Exception thrown from Print, so a failed print gives no sign to the
+        /// caller.
+        /// </summary>
+        private void PrintReport(string strstring)
+        {
+            try
+            {
+                string str = "";
+                MemoryStream output = new MemoryStream();
+                using (BinaryWriter writer = new BinaryWriter(output))
+                {
+                    // BinaryWriter writes a char as its encoded bytes, so this adds a single ESC
+                    // byte ahead of the string below.
+                    writer.Write('\u001B');
+                    // ESC @ resets the printer, so earlier settings do not carry into this
+                    // receipt.
+                    str = str + Convert.ToChar(0x1b) + Convert.ToChar(0x40);
+                    // ESC a 1 centers the lines that follow.
+                    str = str + Convert.ToChar(0x1b) + Convert.ToChar(0x61) + Convert.ToChar(1);
+                    // ESC ! sets the print mode. The value 8 selects emphasized (bold) text.
+                    str = str + Convert.ToChar(0x1b) + "!" + Convert.ToChar(8);
+                    str = str + @strstring;
+                    // BinaryWriter.Write(string) writes a length prefix before the encoded text,
+                    // so that prefix byte(s) also reach the printer. For example, a 10-character
+                    // ASCII string is preceded by the byte 10.
+                    writer.Write(str);
+                    // The two raw bytes after the text are written as bytes, not chars, so no
+                    // encoding or length prefix is added to them.
+                    writer.Write((byte)0x42);
+                    writer.Write((byte)3);
+                    writer.Flush();
+                }
+                SqlCommand command = new SqlCommand();
+                command.CommandText = "select * from POS_Printer where Flag='B' and MachineName=@MachineName";
+                command.Parameters.AddWithValue("@MachineName", (object)global.objmain.Get_MachineName() ?? DBNull.Value);
+                command.Connection = global.conn;
+                // This uses the shared connection, which must already be open. The reader has to
+                // be disposed before any other command runs on that connection, because SqlClient
+                // allows only one open reader per connection by default.
+                SqlDataReader reader = command.ExecuteReader();
+                while (reader.Read())
+                {
+                    // output.ToArray still works after the using block disposed the writer, which
+                    // also closed the stream. The same byte array goes to every matching printer.
+                    Print(reader["Printer"].ToString(), output.ToArray());
+                }
+                reader.Dispose();
+                command.Dispose();
+            }
+            catch
+            {
+            }
+        }
+
+        private void btnshow_Click(object sender, EventArgs e)
+        {
+            ReportShow(true);
+        }
+
+        private void btnclose_Click_1(object sender, EventArgs e)
+        {
+            base.Close();
+        }
+
+        private void btnPrint_Click(object sender, EventArgs e)
+        {
+            ReportShow(false);
+        }
+
+        private void optsalereport_CheckedChanged(object sender, EventArgs e)
+        {
+            this.pnlterminal.Visible = false;
+            this.panelshift.Visible = false;
+            // DataSource has to be cleared before Items.Clear. A data-bound list does not allow
+            // its Items to be modified directly.
+            this.checkedListBox1.DataSource = null;
+            if (global.objmain.Get_g_strBOS())
+            {
+                this.checkedListBox1.Visible = true;
+                int num = 0;
+                // Only the last row's No_Shift is kept. An empty POS_Config leaves num at 0, so no
+                // shift items are added.
+                DataSet BosFP = global.GetDataset("select No_Shift from POS_Config", "tbl");
+                foreach (DataRow row in BosFP.Tables[0].Rows)
+                {
+                    num = Convert.ToInt32(row[0]);
+                }
+                this.checkedListBox1.Items.Clear();
+                for (int i = 1; i <= num; i++)
+                {
+                    this.checkedListBox1.Items.Add("SHIFT" + i.ToString());
+                }
+            }
+            else
+            {
+                this.checkedListBox1.Visible = false;
+            }
+        }
+
+        private void optproductmix_CheckedChanged(object sender, EventArgs e)
+        {
+            this.checkedListBox1.Visible = false;
+            this.pnlterminal.Visible = false;
+            this.panelshift.Visible = false;
+        }
+
+        private void optpossalesummary_CheckedChanged(object sender, EventArgs e)
+        {
+            this.checkedListBox1.Visible = false;
+            this.pnlterminal.Visible = false;
+            this.panelshift.Visible = false;
+        }
+
+        private void optsalesum_CheckedChanged(object sender, EventArgs e)
+        {
+            this.pnlterminal.Visible = false;
+            this.panelshift.Visible = false;
+            this.checkedListBox1.DataSource = null;
+            if (global.objmain.Get_g_strBOS())
+            {
+                this.checkedListBox1.Visible = true;
+                int num = 0;
+                DataSet BosFP = global.GetDataset("select No_Shift from POS_Config", "tbl");
+                foreach (DataRow row in BosFP.Tables[0].Rows)
+                {
+                    num = Convert.ToInt32(row[0]);
+                }
+                this.checkedListBox1.Items.Clear();
+                for (int i = 1; i <= num; i++)
+                {
+                    this.checkedListBox1.Items.Add("SHIFT" + i.ToString());
+                }
+            }
+            else
+            {
+                this.checkedListBox1.Visible = false;
+            }
+        }
+
+        private void optcollection_CheckedChanged(object sender, EventArgs e)
+        {
+            DataSet dataset;
+            this.pnlterminal.Visible = false;
+            this.checkedListBox1.Visible = true;
+            if (global.objmain.Get_g_strBOS())
+            {
+                this.panelshift.Visible = true;
+                this.checkedListBox2.Visible = true;
+                int num = 0;
+                DataSet BosFP = global.GetDataset("select No_Shift from POS_Config", "tbl");
+                foreach (DataRow row in BosFP.Tables[0].Rows)
+                {
+                    num = Convert.ToInt32(row[0]);
+                }
+                this.checkedListBox2.Items.Clear();
+                for (int i = 1; i <= num; i++)
+                {
+                    this.checkedListBox2.Items.Add("SHIFT" + i.ToString());
+                }
+            }
+            else
+            {
+                this.checkedListBox2.Visible = false;
+            }
+            // This sets DataSource without clearing Items first. That fails if items were added
+            // manually by an earlier handler such as optterminal.
+            dataset = global.GetDataset("Select ID,SETT_DESC from POS_SETTLEMENT_MST", "tbl");
+            this.checkedListBox1.DataSource = dataset.Tables[0];
+            this.checkedListBox1.DisplayMember = "SETT_DESC";
+            this.checkedListBox1.ValueMember = "ID";
+        }
+
+        private void optuserwisecollection_CheckedChanged(object sender, EventArgs e)
+        {
+            this.checkedListBox1.Visible = true;
+            this.panelshift.Visible = false;
+            this.pnlterminal.Visible = false;
+            DataSet dataset = global.GetDataset("Select UserID,Name from POS_EMP_MST", "tbl");
+            this.checkedListBox1.DataSource = dataset.Tables[0];
+            this.checkedListBox1.DisplayMember = "Name";
+            this.checkedListBox1.ValueMember = "UserID";
+        }
+
+        private void optgroupwise_CheckedChanged(object sender, EventArgs e)
+        {
+            this.checkedListBox1.Visible = true;
+            this.panelshift.Visible = false;
+            this.pnlterminal.Visible = false;
+            DataSet dataset = global.GetDataset("Select ID,Grp_Desc from POS_Group_MST", "tbl");
+            this.checkedListBox1.DataSource = dataset.Tables[0];
+            this.checkedListBox1.DisplayMember = "Grp_Desc";
+            this.checkedListBox1.ValueMember = "ID";
+        }
+
+        private void optcategorywise_CheckedChanged(object sender, EventArgs e)
+        {
+            this.checkedListBox1.Visible = true;
+            this.panelshift.Visible = false;
+            this.pnlterminal.Visible = false;
+            DataSet dataset = global.GetDataset("Select ID,CAT_Desc from POS_CAT_MST", "tbl");
+            this.checkedListBox1.DataSource = dataset.Tables[0];
+            this.checkedListBox1.DisplayMember = "CAT_Desc";
+            this.checkedListBox1.ValueMember = "ID";
+        }
+
+        private void lblfromDate_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void optpayoutreport_CheckedChanged(object sender, EventArgs e)
+        {
+            this.checkedListBox1.Visible = false;
+            this.panelshift.Visible = false;
+            this.pnlterminal.Visible = false;
+        }
+
+        private void optstockreport_CheckedChanged(object sender, EventArgs e)
+        {
+            this.checkedListBox1.Visible = true;
+            this.panelshift.Visible = false;
+            this.pnlterminal.Visible = false;
+            DataSet dataset = global.GetDataset("Select ID,CAT_Desc from POS_CAT_MST", "tbl");
+            this.checkedListBox1.DataSource = dataset.Tables[0];
+            this.checkedListBox1.DisplayMember = "CAT_Desc";
+            this.checkedListBox1.ValueMember = "ID";
+        }
+
+        private void optkitchen_CheckedChanged(object sender, EventArgs e)
+        {
+            this.checkedListBox1.Visible = true;
+            this.panelshift.Visible = false;
+            this.pnlterminal.Visible = false;
+            // For client ID 0x400 the list is not rebound, so it keeps whatever the previous
+            // report type loaded.
+            if (global.objmain.getClientID() != 0x400)
+            {
+                DataSet dataset = global.GetDataset("Select ID,KIT_Desc from POS_KIT_MST", "tbl");
+                this.checkedListBox1.DataSource = dataset.Tables[0];
+                this.checkedListBox1.DisplayMember = "KIT_Desc";
+                this.checkedListBox1.ValueMember = "ID";
+            }
+        }
+
+        /// <summary>
+        /// Acts as a toggle. If anything is checked, everything is unchecked; otherwise everything
+        /// is checked. The loop reads an "ID" column from a DataRowView, so it throws when the list
+        /// holds plain strings (terminal or shift items) or is bound to a table without ID, such as
+        /// the user list.
+        /// </summary>
+        private void chkselect_CheckedChanged(object sender, EventArgs e)
+        {
+            string str = "";
+            foreach (object obj2 in this.checkedListBox1.CheckedItems)
+            {
+                DataRow row = (obj2 as DataRowView).Row;
+                str = row["ID"].ToString();
+            }
+            if (str == "")
+            {
+                for (int i = 0; i <= (this.checkedListBox1.Items.Count - 1); i++)
+                {
+                    this.checkedListBox1.SetItemChecked(i, true);
+                }
+            }
+            else
+            {
+                for (int j = 0; j <= (this.checkedListBox1.Items.Count - 1); j++)
+                {
+                    this.checkedListBox1.SetItemChecked(j, false);
+                }
+            }
+        }
+
+        private void optterminal_CheckedChanged(object sender, EventArgs e)
+        {
+            DataSet dataset;
+            this.pnlterminal.Visible = true;
+            this.panelshift.Visible = true;
+            this.checkedListBox1.Visible = true;
+            // The list is cleared and refilled with plain IP strings. The later handlers that call
+            // Items.Clear rely on DataSource being null here.
+            this.checkedListBox1.DataSource = null;
+            this.checkedListBox1.Items.Clear();
+            // The labels must parse as dates. Both bounds are compared as date-only strings, so
+            // with a datetime DT column the "to" day includes only rows at midnight.
+            dataset = global.GetDataset("Select Distinct IPADD from POS_BILL_TRN_DATA where DT>='" + Convert.ToDateTime(this.lblfromDate.Text).ToString("yyyy/MM/dd") + "' and DT<='" + Convert.ToDateTime(this.lblToDate.Text).ToString("yyyy/MM/dd") + "'", "tbl");
+            foreach (DataRow row in dataset.Tables[0].Rows)
+            {
+                this.checkedListBox1.Items.Add(row[0].ToString());
+            }
+            this.checkedListBox2.Items.Clear();
+            // Fills the second list with the distinct user IDs billed in the same date range.
+            dataset = global.GetDataset("Select Distinct UID from POS_BILL_TRN_DATA where DT>='" + Convert.ToDateTime(this.lblfromDate.Text).ToString("yyyy/MM/dd") + "' and DT<='" + Convert.ToDateTime(this.lblToDate.Text).ToString("yyyy/MM/dd") + "'", "tbl");
+            foreach (DataRow row in dataset.Tables[0].Rows)
+            {
+                this.checkedListBox2.Items.Add(row[0].ToString());
+            }
+        }
+
+        private void optcoll_CheckedChanged(object sender, EventArgs e)
+        {
+            // Items.Clear throws if the list is still data-bound from an earlier report choice.
+            this.checkedListBox1.Items.Clear();
+            DataSet dataset = global.GetDataset("Select Distinct IPADD from POS_REC_TRN_DATA where DT>='" + Convert.ToDateTime(this.lblfromDate.Text).ToString("yyyy/MM/dd") + "' and DT<='" + Convert.ToDateTime(this.lblToDate.Text).ToString("yyyy/MM/dd") + "'", "tbl");
+            foreach (DataRow row in dataset.Tables[0].Rows)
+            {
+                this.checkedListBox1.Items.Add(row[0].ToString());
+            }
+        }
+
+        private void optsale_CheckedChanged(object sender, EventArgs e)
+        {
+            this.checkedListBox1.Items.Clear();
+            DataSet dataset = global.GetDataset("Select Distinct IPADD from POS_BILL_TRN_DATA where DT>='" + Convert.ToDateTime(this.lblfromDate.Text).ToString("yyyy/MM/dd") + "' and DT<='" + Convert.ToDateTime(this.lblToDate.Text).ToString("yyyy/MM/dd") + "'", "tbl");
+            foreach (DataRow row in dataset.Tables[0].Rows)
+            {
+                this.checkedListBox1.Items.Add(row[0].ToString());
+            }
+        }
+
+        private void optStockCategory_CheckedChanged(object sender, EventArgs e)
+        {
+            this.checkedListBox1.Visible = true;
+            this.panelshift.Visible = false;
+            this.pnlterminal.Visible = false;
+            DataSet dataset = global.GetDataset("Select ID,GRP_Desc from POS_GROUP_MST", "tbl");
+            this.checkedListBox1.DataSource = dataset.Tables[0];
+            this.checkedListBox1.DisplayMember = "GRP_Desc";
+            this.checkedListBox1.ValueMember = "ID";
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
