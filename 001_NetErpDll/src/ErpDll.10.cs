@@ -1,5 +1,3 @@
-using Db;
-using System.Runtime.CompilerServices;
 
 namespace NetErpDll
 {

@@ -1,6 +1,3 @@
-using System;
-using System.Data.SqlClient;
-using System.Linq;
 
 namespace NetErpDll
 {

@@ -1,19 +1,7 @@
-using System;
-using System.Data.Common;
-using System.Data.Odbc;
-using System.Data.SqlClient;
-using System.Diagnostics;
-using System.IO;
-using System.Drawing.Printing;
-using System.Reflection;
-using System.Windows.Forms;
 
 
 
-using System.ServiceProcess;
-using System.Security.Cryptography;
 
-using System.Windows.Forms.DataVisualization;
 
 
 namespace NetErpDll

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using System.Globalization;
-using System.Linq;
 namespace NetErpDll
 {
     public partial class ErpDll : iErpDll

@@ -1,14 +1,3 @@
-using System;
-using System.Linq;
-using System.Data.SqlClient;
-using iTextSharp;
-using iTextSharp.text.pdf;
-using iTextSharp.text;
-using iTextSharp.text.html.simpleparser;
-using PdfSharpCore;
-using PdfSharpCore.Pdf;
-using TheArtOfDev.HtmlRenderer.PdfSharp;
-using GstDll;
 
 
 

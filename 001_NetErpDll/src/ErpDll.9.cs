@@ -1,4 +1,3 @@
-using System;
 namespace NetErpDll
 {
     public partial class ErpDll : iErpDll
