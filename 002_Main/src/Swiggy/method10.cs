@@ -1,6 +1,4 @@
-using DbDll;
 using Newtonsoft.Json;
-using QRCoder;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
