@@ -1,5 +1,4 @@
 using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.ReportSource;
 using CrystalDecisions.Shared;
 using Newtonsoft.Json.Linq;
 using QRCoder;

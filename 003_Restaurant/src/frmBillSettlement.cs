@@ -12,7 +12,6 @@ using System.Drawing.Drawing2D;
 
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared ;
-using CrystalDecisions.ReportSource ;
 
 
 

@@ -24,8 +24,8 @@ namespace Restaurant.Reports
                 // is minimized. The empty catch skips the fill in that case, so the border below
                 // is still drawn.
                 using (LinearGradientBrush br = new LinearGradientBrush(this.ClientRectangle,
-                        Restaurant.Reports.global.objmain.Get_FormBackColor1(),
-                        Restaurant.Reports.global.objmain.Get_FormBackColor2(),
+                        global.objmain.Get_FormBackColor1(),
+                        global.objmain.Get_FormBackColor2(),
                         90f))
                 {
                     e.Graphics.FillRectangle(br, this.ClientRectangle);
@@ -47,15 +47,15 @@ namespace Restaurant.Reports
         {
 
             // Runs before the pickers and the month list are filled.
-            Restaurant.Reports.global.setFormLabel(this);
+            global.setFormLabel(this);
 
             // Builds the first day of the current month as day/month/year text, e.g. system date
             // 15 March 2024 gives "01/3/2024". Convert.ToDateTime parses it with the current
             // culture, so this only lands on the 1st when that culture reads the day first.
-            dtpfromdate.Value = Convert.ToDateTime("01/" + Convert.ToDateTime(Reports.global.objmain.Get_SYSDATE()).Month.ToString() + "/" + Convert.ToDateTime(Reports.global.objmain.Get_SYSDATE()).Year.ToString());
+            dtpfromdate.Value = Convert.ToDateTime("01/" + Convert.ToDateTime(global.objmain.Get_SYSDATE()).Month.ToString() + "/" + Convert.ToDateTime(global.objmain.Get_SYSDATE()).Year.ToString());
             // The range defaults to the first of the current month through today.
-            dtptodate.Value = Reports.global.objmain.Get_SYSDATE();
-            dtpondate.Value = Reports.global.objmain.Get_SYSDATE();
+            dtptodate.Value = global.objmain.Get_SYSDATE();
+            dtpondate.Value = global.objmain.Get_SYSDATE();
             cbomonth.Items.Add("January");
             cbomonth.Items.Add("February");
             cbomonth.Items.Add("March");
@@ -71,7 +71,7 @@ namespace Restaurant.Reports
 
             // Operation types "O" and "G" keep the "Customer Report" title, and every other type
             // shows "Guest Report".
-            if (Reports.global.objmain.Get_OperationType() == "O" || Reports.global.objmain.Get_OperationType() == "G")
+            if (global.objmain.Get_OperationType() == "O" || global.objmain.Get_OperationType() == "G")
             {
                 this.Text = "Customer Report";
             }
@@ -89,13 +89,13 @@ namespace Restaurant.Reports
             using (Graphics gr = Graphics.FromImage(bmp))
             {
                 Rectangle rect = new Rectangle(0, 0, bmp.Width, bmp.Height);
-                using (LinearGradientBrush br = new LinearGradientBrush(rect, Restaurant.Reports.global.objmain.Get_btnbackcolor1(), Restaurant.Reports.global.objmain.Get_btnbackcolor2(), LinearGradientMode.Vertical))
+                using (LinearGradientBrush br = new LinearGradientBrush(rect, global.objmain.Get_btnbackcolor1(), global.objmain.Get_btnbackcolor2(), LinearGradientMode.Vertical))
                 {
                     gr.FillRectangle(br, rect);
                 }
             }
             btnok.BackgroundImage = bmp;
-            btnok.ForeColor = Restaurant.Reports.global.objmain.Get_btnForecolor();
+            btnok.ForeColor = global.objmain.Get_btnForecolor();
             Bitmap bmprnd = new Bitmap(btnclose.Width, btnclose.Height);
             using (Graphics gr = Graphics.FromImage(bmprnd))
             {
@@ -180,16 +180,16 @@ namespace Restaurant.Reports
                         CrystalDecisions.CrystalReports.Engine.ReportDocument r = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                         r = new RERP_Customer_List();
                         if (optid.Checked)
-                            da = new SqlDataAdapter("SELECT  a.ID as GuestID,GuestName,Phone,Email,a.Address_Line1 + ' ' +a.Address_Line2 as [Address],b.City from POS_Guest a left outer join POS_Geography b on a.city=b.ID and b.flag='T' where a.Flag='D'  order by a.ID ", Restaurant.Reports.global.conn);
+                            da = new SqlDataAdapter("SELECT  a.ID as GuestID,GuestName,Phone,Email,a.Address_Line1 + ' ' +a.Address_Line2 as [Address],b.City from POS_Guest a left outer join POS_Geography b on a.city=b.ID and b.flag='T' where a.Flag='D'  order by a.ID ", global.conn);
                         else
-                            da = new SqlDataAdapter("SELECT  a.ID as GuestID,GuestName,Phone,Email,a.Address_Line1 + ' ' +a.Address_Line2 as [Address],b.City from POS_Guest a left outer join POS_Geography b on a.city=b.ID and b.flag='T' where a.Flag='D'  order by GuestName ", Restaurant.Reports.global.conn);
+                            da = new SqlDataAdapter("SELECT  a.ID as GuestID,GuestName,Phone,Email,a.Address_Line1 + ' ' +a.Address_Line2 as [Address],b.City from POS_Guest a left outer join POS_Geography b on a.city=b.ID and b.flag='T' where a.Flag='D'  order by GuestName ", global.conn);
 
                         // The DataSet table name given here is the name the report's data source
                         // receives. Each report branch uses its own name.
                         da.Fill(CustomerMst, "ITEMLIST");
                         r.SetDataSource(CustomerMst);
 
-                        da = new SqlDataAdapter("Select comp_Name,Add1,Add2,Add3 from POS_COMP ", Restaurant.Reports.global.conn);
+                        da = new SqlDataAdapter("Select comp_Name,Add1,Add2,Add3 from POS_COMP ", global.conn);
                         DataSet Companydata = new DataSet();
                         da.Fill(Companydata);
                         // Subreport 0 receives the company name and address rows from POS_COMP.
@@ -199,7 +199,7 @@ namespace Restaurant.Reports
                         // Crystal formula text must be a string literal, which is why the value is
                         // wrapped in single quotes.
                         r.DataDefinition.FormulaFields["header"].Text = "'Guest List'";
-                        Restaurant.Reports.global.objmain.showReportViewer(r);
+                        global.objmain.showReportViewer(r);
 
 
 
@@ -219,16 +219,16 @@ namespace Restaurant.Reports
                             if (cbomonth.Text != "")
                             {
                                 if (optid.Checked)
-                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email, Address_Line1 + ' ' + Address_Line2 as [Address],DOM from POS_Guest  where flag='D' and month(dom)=" + findmonthname(cbomonth.Text) + " order by ID ", Restaurant.Reports.global.conn);
+                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email, Address_Line1 + ' ' + Address_Line2 as [Address],DOM from POS_Guest  where flag='D' and month(dom)=" + findmonthname(cbomonth.Text) + " order by ID ", global.conn);
                                 else
-                                    da = new SqlDataAdapter("SELECT  ID as GuestID,GuestName,Phone,Email, Address_Line1 + ' ' + Address_Line2 as [Address],DOM from POS_Guest where flag='D'  and month(dom)=" + findmonthname(cbomonth.Text) + " order by GuestName ", Restaurant.Reports.global.conn);
+                                    da = new SqlDataAdapter("SELECT  ID as GuestID,GuestName,Phone,Email, Address_Line1 + ' ' + Address_Line2 as [Address],DOM from POS_Guest where flag='D'  and month(dom)=" + findmonthname(cbomonth.Text) + " order by GuestName ", global.conn);
                             }
                             else
                             {
                                 if (optid.Checked)
-                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' + Address_Line2 as [Address],DOM from POS_Guest  where flag='D'  order by ID ", Restaurant.Reports.global.conn);
+                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' + Address_Line2 as [Address],DOM from POS_Guest  where flag='D'  order by ID ", global.conn);
                                 else
-                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' + Address_Line2 as [Address],DOM from POS_Guest where flag='D' order by GuestName ", Restaurant.Reports.global.conn);
+                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' + Address_Line2 as [Address],DOM from POS_Guest where flag='D' order by GuestName ", global.conn);
                             }
                         }
                         else
@@ -239,29 +239,29 @@ namespace Restaurant.Reports
                             if (mskdate.Text != "  /")
                             {
                                 if (optid.Checked)
-                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOM from POS_Guest  where flag='D' and day(dom)='" + mskdate.Text.Substring(0, 2) + "' and month(dom)='" + mskdate.Text.Substring(3, 2) + "' order by ID ", Restaurant.Reports.global.conn);
+                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOM from POS_Guest  where flag='D' and day(dom)='" + mskdate.Text.Substring(0, 2) + "' and month(dom)='" + mskdate.Text.Substring(3, 2) + "' order by ID ", global.conn);
                                 else
-                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOM from POS_Guest  where flag='D' and day(dom)='" + mskdate.Text.Substring(0, 2) + "' and month(dom)='" + mskdate.Text.Substring(3, 2) + "'  order by GuestName ", Restaurant.Reports.global.conn);
+                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOM from POS_Guest  where flag='D' and day(dom)='" + mskdate.Text.Substring(0, 2) + "' and month(dom)='" + mskdate.Text.Substring(3, 2) + "'  order by GuestName ", global.conn);
                             }
                             else
                             {
                                 if (optid.Checked)
-                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOM from POS_Guest  where flag='D' order by ID ", Restaurant.Reports.global.conn);
+                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOM from POS_Guest  where flag='D' order by ID ", global.conn);
                                 else
-                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOM from POS_Guest  where flag='D' order by GuestName ", Restaurant.Reports.global.conn);
+                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOM from POS_Guest  where flag='D' order by GuestName ", global.conn);
                             }
                         }
 
                         da.Fill(CustomerMst, "GuestDOM");
                         r.SetDataSource(CustomerMst);
 
-                        da = new SqlDataAdapter("Select comp_Name,Add1,Add2,Add3 from POS_COMP ", Restaurant.Reports.global.conn);
+                        da = new SqlDataAdapter("Select comp_Name,Add1,Add2,Add3 from POS_COMP ", global.conn);
                         DataSet Companydata = new DataSet();
                         da.Fill(Companydata);
                         r.Subreports[0].SetDataSource(Companydata.Tables[0]);
 
                         r.DataDefinition.FormulaFields["header"].Text = "'Guest List'";
-                        Restaurant.Reports.global.objmain.showReportViewer(r);
+                        global.objmain.showReportViewer(r);
 
 
                     }
@@ -276,16 +276,16 @@ namespace Restaurant.Reports
                             if (cbomonth.Text != "")
                             {
                                 if (optid.Checked)
-                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOB from POS_Guest  where flag='D' and month(dob)=" + findmonthname(cbomonth.Text) + " order by ID ", Restaurant.Reports.global.conn);
+                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOB from POS_Guest  where flag='D' and month(dob)=" + findmonthname(cbomonth.Text) + " order by ID ", global.conn);
                                 else
-                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOB from POS_Guest where flag='D'  and month(dob)=" + findmonthname(cbomonth.Text) + " order by GuestName ", Restaurant.Reports.global.conn);
+                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOB from POS_Guest where flag='D'  and month(dob)=" + findmonthname(cbomonth.Text) + " order by GuestName ", global.conn);
                             }
                             else
                             {
                                 if (optid.Checked)
-                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOB from POS_Guest  where flag='D'  order by ID ", Restaurant.Reports.global.conn);
+                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOB from POS_Guest  where flag='D'  order by ID ", global.conn);
                                 else
-                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOB from POS_Guest where flag='D' order by GuestName ", Restaurant.Reports.global.conn);
+                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOB from POS_Guest where flag='D' order by GuestName ", global.conn);
                             }
                         }
                         else
@@ -295,28 +295,28 @@ namespace Restaurant.Reports
                             if (mskdate.Text != "  /")
                             {
                                 if (optid.Checked)
-                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOB from POS_Guest  where flag='D' and day(dob)='" + mskdate.Text.Substring(0, 2) + "' and month(dob)='" + mskdate.Text.Substring(3, 2) + "' order by ID ", Restaurant.Reports.global.conn);
+                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOB from POS_Guest  where flag='D' and day(dob)='" + mskdate.Text.Substring(0, 2) + "' and month(dob)='" + mskdate.Text.Substring(3, 2) + "' order by ID ", global.conn);
                                 else
-                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOB from POS_Guest  where flag='D' and day(dob)='" + mskdate.Text.Substring(0, 2) + "' and month(dob)='" + mskdate.Text.Substring(3, 2) + "'  order by GuestName ", Restaurant.Reports.global.conn);
+                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOB from POS_Guest  where flag='D' and day(dob)='" + mskdate.Text.Substring(0, 2) + "' and month(dob)='" + mskdate.Text.Substring(3, 2) + "'  order by GuestName ", global.conn);
                             }
                             else
                             {
                                 if (optid.Checked)
-                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOB from POS_Guest  where flag='D' order by ID ", Restaurant.Reports.global.conn);
+                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOB from POS_Guest  where flag='D' order by ID ", global.conn);
                                 else
-                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOB from POS_Guest  where flag='D' order by GuestName ", Restaurant.Reports.global.conn);
+                                    da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],DOB from POS_Guest  where flag='D' order by GuestName ", global.conn);
                             }
                         }
 
                         da.Fill(CustomerMst, "GuestDOB");
                         r.SetDataSource(CustomerMst);
 
-                        da = new SqlDataAdapter("Select comp_Name,Add1,Add2,Add3 from POS_COMP ", Restaurant.Reports.global.conn);
+                        da = new SqlDataAdapter("Select comp_Name,Add1,Add2,Add3 from POS_COMP ", global.conn);
                         DataSet Companydata = new DataSet();
                         da.Fill(Companydata);
                         r.Subreports[0].SetDataSource(Companydata.Tables[0]);
                         r.DataDefinition.FormulaFields["header"].Text = "'Guest List'";
-                        Restaurant.Reports.global.objmain.showReportViewer(r);
+                        global.objmain.showReportViewer(r);
 
 
                     }
@@ -330,19 +330,19 @@ namespace Restaurant.Reports
                         r = new RERP_GUEST_LASTVISIT();
                         // Bills are matched on the single chosen date, written as yyyy/MM/dd.
                         // Bills with sts 'C' are left out.
-                        da = new SqlDataAdapter("SELECT BILL_NO,Total,ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address] from POS_BILL_TRN_DATA a,POS_Guest b  where  a.Guest=b.ID and DT='" + this.dtpondate.Value.ToString("yyyy/MM/dd") + "' and sts<>'C' ", Restaurant.Reports.global.conn);
+                        da = new SqlDataAdapter("SELECT BILL_NO,Total,ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address] from POS_BILL_TRN_DATA a,POS_Guest b  where  a.Guest=b.ID and DT='" + this.dtpondate.Value.ToString("yyyy/MM/dd") + "' and sts<>'C' ", global.conn);
 
                         da.Fill(CustomerMst, "GuestLastVisit");
                         r.SetDataSource(CustomerMst);
 
-                        da = new SqlDataAdapter("Select comp_Name,Add1,Add2,Add3 from POS_COMP ", Restaurant.Reports.global.conn);
+                        da = new SqlDataAdapter("Select comp_Name,Add1,Add2,Add3 from POS_COMP ", global.conn);
                         DataSet Companydata = new DataSet();
                         da.Fill(Companydata);
                         r.Subreports[0].SetDataSource(Companydata.Tables[0]);
                         // The date is embedded inside the quoted formula literal, in the same
                         // yyyy/MM/dd form used in the query.
                         r.DataDefinition.FormulaFields["header"].Text = "'Guest Transaction as on Date " + this.dtpondate.Value.ToString("yyyy/MM/dd") + "'";
-                        Restaurant.Reports.global.objmain.showReportViewer(r);
+                        global.objmain.showReportViewer(r);
 
                     }
                     if (optdetail.Checked)
@@ -352,24 +352,24 @@ namespace Restaurant.Reports
                         // An empty ID box lists purchases for all guests in the range. Otherwise
                         // the typed ID is passed as the @guestID parameter.
                         if (txtCustomerID.Text == "")
-                            da = new SqlDataAdapter("SELECT a.DT,a.BILL_NO,a.Total,b.ID as GuestID,b.GuestName,b.Phone,b.Email,Address_Line1 + ' ' +Address_Line2 as [Address],d.ITEMID,e.Item_Desc,d.Item_Qty,d.Item_Rate from POS_BILL_TRN_DATA a,POS_Guest b,POS_Order_Trn_DATA c, POS_Item_Trn_DATA d,POS_ITEM_MST e  where  a.Guest=b.ID and d.ITEMID =e.ID and a.dt=c.dt and a.Property_id=c.Property_id and a.Bill_no=c.Bill_No and a.POSID=c.POSID and c.POSID=d.POSID and c.Order_No=d.Order_No and c.Property_ID=d.Property_ID and c.dt=d.dt and a.DT>='" + dtpfromdate.Value.ToString("yyyy/MM/dd") + "' and a.DT<='" + dtptodate.Value.ToString("yyyy/MM/dd") + "' and a.sts<>'C' ", Restaurant.Reports.global.conn);
+                            da = new SqlDataAdapter("SELECT a.DT,a.BILL_NO,a.Total,b.ID as GuestID,b.GuestName,b.Phone,b.Email,Address_Line1 + ' ' +Address_Line2 as [Address],d.ITEMID,e.Item_Desc,d.Item_Qty,d.Item_Rate from POS_BILL_TRN_DATA a,POS_Guest b,POS_Order_Trn_DATA c, POS_Item_Trn_DATA d,POS_ITEM_MST e  where  a.Guest=b.ID and d.ITEMID =e.ID and a.dt=c.dt and a.Property_id=c.Property_id and a.Bill_no=c.Bill_No and a.POSID=c.POSID and c.POSID=d.POSID and c.Order_No=d.Order_No and c.Property_ID=d.Property_ID and c.dt=d.dt and a.DT>='" + dtpfromdate.Value.ToString("yyyy/MM/dd") + "' and a.DT<='" + dtptodate.Value.ToString("yyyy/MM/dd") + "' and a.sts<>'C' ", global.conn);
                         else
                         {
                             // Bill, order and item rows are joined on date, property, POS and
                             // bill/order number. A bill appears once for every item line it holds.
-                            da = new SqlDataAdapter("SELECT a.DT,a.BILL_NO,a.Total,b.ID as GuestID,b.GuestName,b.Phone,b.Email,Address_Line1 + ' ' +Address_Line2 as [Address],d.ITEMID,e.Item_Desc,d.Item_Qty,d.Item_Rate from POS_BILL_TRN_DATA a,POS_Guest b,POS_Order_Trn_DATA c, POS_Item_Trn_DATA d,POS_ITEM_MST e   where  a.Guest=b.ID  and d.ITEMID =e.ID and a.dt=c.dt and a.Property_id=c.Property_id and a.Bill_no=c.Bill_No and a.POSID=c.POSID and c.POSID=d.POSID and c.Order_No=d.Order_No and c.Property_ID=d.Property_ID and c.dt=d.dt and a.DT>='" + dtpfromdate.Value.ToString("yyyy/MM/dd") + "' and  a.DT<='" + dtptodate.Value.ToString("yyyy/MM/dd") + "' and a.guestID=@guestID and a.sts<>'C' ", Restaurant.Reports.global.conn);
+                            da = new SqlDataAdapter("SELECT a.DT,a.BILL_NO,a.Total,b.ID as GuestID,b.GuestName,b.Phone,b.Email,Address_Line1 + ' ' +Address_Line2 as [Address],d.ITEMID,e.Item_Desc,d.Item_Qty,d.Item_Rate from POS_BILL_TRN_DATA a,POS_Guest b,POS_Order_Trn_DATA c, POS_Item_Trn_DATA d,POS_ITEM_MST e   where  a.Guest=b.ID  and d.ITEMID =e.ID and a.dt=c.dt and a.Property_id=c.Property_id and a.Bill_no=c.Bill_No and a.POSID=c.POSID and c.POSID=d.POSID and c.Order_No=d.Order_No and c.Property_ID=d.Property_ID and c.dt=d.dt and a.DT>='" + dtpfromdate.Value.ToString("yyyy/MM/dd") + "' and  a.DT<='" + dtptodate.Value.ToString("yyyy/MM/dd") + "' and a.guestID=@guestID and a.sts<>'C' ", global.conn);
                             da.SelectCommand.Parameters.AddWithValue("@guestID", this.txtCustomerID.Text);
                         }
 
                         da.Fill(CustomerMst, "GuestDetailTrn");
                         r.SetDataSource(CustomerMst);
 
-                        da = new SqlDataAdapter("Select comp_Name,Add1,Add2,Add3 from POS_COMP ", Restaurant.Reports.global.conn);
+                        da = new SqlDataAdapter("Select comp_Name,Add1,Add2,Add3 from POS_COMP ", global.conn);
                         DataSet Companydata = new DataSet();
                         da.Fill(Companydata);
                         r.Subreports[0].SetDataSource(Companydata.Tables[0]);
                         r.DataDefinition.FormulaFields["header"].Text = "'Guest Transaction  From  " + dtpfromdate.Value.ToString("yyyy/MM/dd") + " To  " + dtptodate.Value.ToString("yyyy/MM/dd") + " '";
-                        Restaurant.Reports.global.objmain.showReportViewer(r);
+                        global.objmain.showReportViewer(r);
 
                     }
 
@@ -379,17 +379,17 @@ namespace Restaurant.Reports
                         r = new RERP_Non_Ordering_Guest();
                         // Lists guests who have no bill with sts other than 'C' between the two
                         // dates, inclusive at both ends.
-                        da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],Last_Visit from POS_Guest where ID not in(select Guest from POS_BILL_TRN_DATA where  DT>='" + this.dtpfromdate.Value.ToString("yyyy/MM/dd") + "' and DT<='" + this.dtptodate.Value.ToString("yyyy/MM/dd") + "' and sts<>'C') ", Restaurant.Reports.global.conn);
+                        da = new SqlDataAdapter("SELECT ID as GuestID,GuestName,Phone,Email,Address_Line1 + ' ' +Address_Line2 as [Address],Last_Visit from POS_Guest where ID not in(select Guest from POS_BILL_TRN_DATA where  DT>='" + this.dtpfromdate.Value.ToString("yyyy/MM/dd") + "' and DT<='" + this.dtptodate.Value.ToString("yyyy/MM/dd") + "' and sts<>'C') ", global.conn);
 
                         da.Fill(CustomerMst, "GuestDetailTrnNon");
                         r.SetDataSource(CustomerMst);
 
-                        da = new SqlDataAdapter("Select comp_Name,Add1,Add2,Add3 from POS_COMP ", Restaurant.Reports.global.conn);
+                        da = new SqlDataAdapter("Select comp_Name,Add1,Add2,Add3 from POS_COMP ", global.conn);
                         DataSet Companydata = new DataSet();
                         da.Fill(Companydata);
                         r.Subreports[0].SetDataSource(Companydata.Tables[0]);
                         r.DataDefinition.FormulaFields["header"].Text = "'Non Ordering Guest From  " + dtpfromdate.Value.ToString("yyyy/MM/dd") + " To  " + dtptodate.Value.ToString("yyyy/MM/dd") + " '";
-                        Restaurant.Reports.global.objmain.showReportViewer(r);
+                        global.objmain.showReportViewer(r);
 
                     }
 
@@ -489,7 +489,7 @@ namespace Restaurant.Reports
             colwidth.Add(120);
             string sqlitemhelp = "select " + Convert.ToChar(1) + "  from POS_Guest a  where   a.Flag='D'";
             // Whatever the help dialog returns replaces the ID box text.
-            txtCustomerID.Text = Restaurant.Reports.global.objmain.Help_MultiColumn(sqlitemhelp, coldata, colname, "Guest Help", 100, 300, colwidth);
+            txtCustomerID.Text = global.objmain.Help_MultiColumn(sqlitemhelp, coldata, colname, "Guest Help", 100, 300, colwidth);
 
         }
     }

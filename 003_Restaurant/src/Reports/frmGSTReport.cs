@@ -734,7 +734,7 @@ namespace Restaurant.Reports
 						ro_oth = 0;
 						progressBar1.Value = progressBar1.Value + 1;
 						//Calculate Taxes
-						string taxitem = Restaurant.Reports.global.objmain.CalculateTax(dr2["TAXID"].ToString(), dr2["amt"].ToString(), "0", null);
+						string taxitem = global.objmain.CalculateTax(dr2["TAXID"].ToString(), dr2["amt"].ToString(), "0", null);
 						string[] sa;
 						string[] sa1;
 						// The result is a list of entries separated by char 2. Each entry holds a

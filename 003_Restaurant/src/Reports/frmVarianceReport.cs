@@ -19,9 +19,9 @@ namespace Restaurant.Reports
             // The lookup table follows the radio choice: item master IDs for Item Wise, category
             // IDs for Category Wise.
             if (optItem.Checked)
-                this.txtFrom.Text = global::global.objmain.Help_TwoColumn("POS_INV_ITEM_MST", "ID", "Name", "Item ID", "Item Description", "Item Help", 150, 300, "");
+                this.txtFrom.Text = global.objmain.Help_TwoColumn("POS_INV_ITEM_MST", "ID", "Name", "Item ID", "Item Description", "Item Help", 150, 300, "");
             else if (optCategory.Checked)
-                this.txtFrom.Text = global::global.objmain.Help_TwoColumn("POS_INV_CAT_MST", "CAT_ID", "CAT_DESC", "Category ID", "Category Description", "Category Help", 150, 300, "");
+                this.txtFrom.Text = global.objmain.Help_TwoColumn("POS_INV_CAT_MST", "CAT_ID", "CAT_DESC", "Category ID", "Category Description", "Category Help", 150, 300, "");
 
             // When To is still empty, it copies From, so a single pick gives a one-ID range.
             if (this.TxtTo.Text == "")
@@ -34,9 +34,9 @@ namespace Restaurant.Reports
         private void btnhelpto_Click(object sender, EventArgs e)
         {
             if (optItem.Checked)
-                this.TxtTo.Text = global::global.objmain.Help_TwoColumn("POS_INV_ITEM_MST", "ID", "Name", "Item ID", "Item Description", "Item Help", 150, 300, "");
+                this.TxtTo.Text = global.objmain.Help_TwoColumn("POS_INV_ITEM_MST", "ID", "Name", "Item ID", "Item Description", "Item Help", 150, 300, "");
             else if (optCategory.Checked)
-                this.TxtTo.Text = global::global.objmain.Help_TwoColumn("POS_INV_CAT_MST", "CAT_ID", "CAT_DESC", "Category ID", "Category Description", "Category Help", 150, 300, "");
+                this.TxtTo.Text = global.objmain.Help_TwoColumn("POS_INV_CAT_MST", "CAT_ID", "CAT_DESC", "Category ID", "Category Description", "Category Help", 150, 300, "");
         }
 
         private void btnClose_Click(object sender, EventArgs e)
@@ -51,7 +51,7 @@ namespace Restaurant.Reports
                 // A failure while building the gradient, such as bad configured colours, is
                 // swallowed. The form then keeps its default background, and the border below is
                 // still drawn.
-                using (System.Drawing.Drawing2D.LinearGradientBrush gradientBrush = new System.Drawing.Drawing2D.LinearGradientBrush(this.ClientRectangle, global::global.objmain.Get_FormBackColor1(), global::global.objmain.Get_FormBackColor2(), 90F))
+                using (System.Drawing.Drawing2D.LinearGradientBrush gradientBrush = new System.Drawing.Drawing2D.LinearGradientBrush(this.ClientRectangle, global.objmain.Get_FormBackColor1(), global.objmain.Get_FormBackColor2(), 90F))
                 {
                     e.Graphics.FillRectangle(gradientBrush, this.ClientRectangle);
                 }
@@ -75,7 +75,7 @@ namespace Restaurant.Reports
             using (Graphics graphics = Graphics.FromImage(bitmap))
             {
                 Rectangle rect_2 = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
-                using (System.Drawing.Drawing2D.LinearGradientBrush brush2 = new System.Drawing.Drawing2D.LinearGradientBrush(rect_2, global::global.objmain.Get_btnbackcolor1(), global::global.objmain.Get_btnbackcolor2(), System.Drawing.Drawing2D.LinearGradientMode.Vertical))
+                using (System.Drawing.Drawing2D.LinearGradientBrush brush2 = new System.Drawing.Drawing2D.LinearGradientBrush(rect_2, global.objmain.Get_btnbackcolor1(), global.objmain.Get_btnbackcolor2(), System.Drawing.Drawing2D.LinearGradientMode.Vertical))
                 {
                     graphics.FillRectangle(brush2, rect_2);
                 }
@@ -83,7 +83,7 @@ namespace Restaurant.Reports
             // OK uses the configured button colours, while Close is always red to dark red with
             // white text.
             btnOK.BackgroundImage = bitmap;
-            btnOK.ForeColor = global::global.objmain.Get_btnForecolor();
+            btnOK.ForeColor = global.objmain.Get_btnForecolor();
             //for close
             Bitmap bitmap1 = new Bitmap(btnClose.Width, btnClose.Height);
             using (Graphics g = Graphics.FromImage(bitmap1))
@@ -104,8 +104,8 @@ namespace Restaurant.Reports
                 global.setFormLabel(this);
                 // Both pickers start at the date from Get_SYSDATE rather than the local clock, so
                 // the default range is that single day.
-                dtpfrom.Value = global::global.objmain.Get_SYSDATE();
-                dtpto.Value = global::global.objmain.Get_SYSDATE();
+                dtpfrom.Value = global.objmain.Get_SYSDATE();
+                dtpto.Value = global.objmain.Get_SYSDATE();
                 DataTable dt = new DataTable();
                 // Only stores with status 'A' are offered in the list.
                 SqlDataAdapter da = new SqlDataAdapter("Select S_Code,S_NAME  from POS_STORE_MST where status='A'", global.conn);
@@ -192,7 +192,7 @@ namespace Restaurant.Reports
                 adp.SelectCommand.Parameters.AddWithValue("@ToDate", dtpto.Value.ToString("yyyy/MM/dd"));
                 // Every query filters on a.Property_ID, so this parameter is always needed. Only
                 // the store filter is optional.
-                adp.SelectCommand.Parameters.AddWithValue("@PropertyId", global::global.objmain.Get_PropertyId().ToString());
+                adp.SelectCommand.Parameters.AddWithValue("@PropertyId", global.objmain.Get_PropertyId().ToString());
                 if (cbostore.Text != "")
                     adp.SelectCommand.Parameters.AddWithValue("@Store", cbostore.SelectedValue.ToString());
                 
@@ -220,7 +220,7 @@ namespace Restaurant.Reports
                 // quotes to make it a string literal. The dates here use dd/MM/yyyy for display,
                 // not the query format.
                 cryRpt.DataDefinition.FormulaFields["header"].Text = "'Manual Stock Variance Report from " + dtpfrom.Value.ToString("dd/MM/yyyy") + " to " + dtpto.Value.ToString("dd/MM/yyyy") + "'";
-                global::global.objmain.showReportViewer(cryRpt);
+                global.objmain.showReportViewer(cryRpt);
                 Cursor.Current = Cursors.Default;
             }
             catch (Exception q)

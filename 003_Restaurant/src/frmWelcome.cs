@@ -1,0 +1,48 @@
+using System;
+using System.Windows.Forms;
+
+namespace Restaurant
+{
+    /// <summary>
+    /// The main window: one entry for each screen, named as the screen names itself.
+    /// </summary>
+    public class frmWelcome : Form
+    {
+        private FlowLayoutPanel pnlScreens;
+
+        public frmWelcome()
+        {
+            InitializeComponent();
+            AddScreen("Live Sale", () => new frmDashboard());
+        }
+
+        private void AddScreen(string title, Func<Form> open)
+        {
+            Button button = new Button { Text = title, AutoSize = true, Name = "btn" + title.Replace(" ", "") };
+            button.Click += (s, e) => open().Show();
+            pnlScreens.Controls.Add(button);
+        }
+
+        // Entries of frmmiscellaneousreport and the other screens that take their report from
+        // their caller set it before the screen opens.
+        private void AddReport(string title, string reportflag, Func<Form> open)
+        {
+            AddScreen(title, () => { global.objmain.Set_reportflag(reportflag); return open(); });
+        }
+
+        private void InitializeComponent()
+        {
+            this.pnlScreens = new System.Windows.Forms.FlowLayoutPanel();
+            this.SuspendLayout();
+            this.pnlScreens.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pnlScreens.Name = "pnlScreens";
+            this.pnlScreens.Padding = new System.Windows.Forms.Padding(10);
+            this.ClientSize = new System.Drawing.Size(800, 500);
+            this.Controls.Add(this.pnlScreens);
+            this.Name = "frmWelcome";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "Restaurant";
+            this.ResumeLayout(false);
+        }
+    }
+}
