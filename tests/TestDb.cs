@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Restaurant;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// The test database, brought up to date once per run by the program's own MainClass (from
+/// this project's App.config), and small helpers to seed and read it.
+/// </summary>
+public static class TestDb
+{
+    static readonly Lazy<MainClass> main = new Lazy<MainClass>(() => new MainClass());
+
+    public static MainClass Main => main.Value;
+
+    public static int Exec(string sql, params object[] values)
+    {
+        _ = Main;
+        using (SqlCommand cmd = Command(sql, values))
+            return cmd.ExecuteNonQuery();
+    }
+
+    public static DataTable Query(string sql, params object[] values)
+    {
+        _ = Main;
+        DataTable table = new DataTable();
+        using (SqlCommand cmd = Command(sql, values))
+            new SqlDataAdapter(cmd).Fill(table);
+        return table;
+    }
+
+    // Values are bound in order to @p0, @p1, ...
+    static SqlCommand Command(string sql, object[] values)
+    {
+        SqlCommand cmd = new SqlCommand(sql, global.conn);
+        for (int i = 0; i < values.Length; i++)
+            cmd.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
+        return cmd;
+    }
+
+    public static void Clear(params string[] tables)
+    {
+        foreach (string table in tables)
+            Exec("delete from " + table);
+    }
+}
+
+/// <summary>Runs a screen's code, closing each modal dialog it opens and keeping its text.</summary>
+public static class Ui
+{
+    public static List<string> Messages(Action action)
+    {
+        List<string> seen = new List<string>();
+        Timer timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+            {
+                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                seen.Add(text == null ? form.Text : (string)text.GetValue(form));
+                form.Close();
+            }
+        };
+        timer.Start();
+        try { action(); }
+        finally { timer.Stop(); timer.Dispose(); }
+        return seen;
+    }
+
+    public static object Call(object target, string method, params object[] args)
+    {
+        return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, args);
+    }
+
+    public static T Get<T>(object target, string field)
+    {
+        return (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
+    }
+}
