@@ -20,8 +20,7 @@ namespace Main
       string str1 = "";
       try
       {
-        // Starts the COM server registered under this CLSID and casts it to Excel.Application.
-        Excel.Application excelApp = (Excel.Application) Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+        Excel.Application excelApp = new Excel.Application();
         Excel.Workbook excelBook = excelApp.Workbooks.Open(fileName);
         Excel._Worksheet excelSheet = excelBook.Sheets[1];
         Excel.Range range = excelSheet.UsedRange;
@@ -214,12 +213,12 @@ namespace Main
         // and Value2 calls, so that Quit can end the Excel process.
         GC.Collect();
         GC.WaitForPendingFinalizers();
-        Marshal.ReleaseComObject(range);
-        Marshal.ReleaseComObject(excelSheet);
+        if (Marshal.IsComObject(range)) Marshal.ReleaseComObject(range);
+        if (Marshal.IsComObject(excelSheet)) Marshal.ReleaseComObject(excelSheet);
         excelBook.Close(Type.Missing, Type.Missing, Type.Missing);
-        Marshal.ReleaseComObject(excelBook);
+        if (Marshal.IsComObject(excelBook)) Marshal.ReleaseComObject(excelBook);
         excelApp.Quit();
-        Marshal.ReleaseComObject(excelApp);
+        if (Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
       }
       catch (Exception ex)
       {

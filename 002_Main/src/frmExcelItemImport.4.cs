@@ -175,14 +175,14 @@ namespace Main
                 // Otherwise the Excel process can stay running after Quit.
                 System.GC.Collect();
                 System.GC.WaitForPendingFinalizers();
-                Marshal.ReleaseComObject(range);
-                Marshal.ReleaseComObject(workSheet);
+                if (Marshal.IsComObject(range)) Marshal.ReleaseComObject(range);
+                if (Marshal.IsComObject(workSheet)) Marshal.ReleaseComObject(workSheet);
                 // The workbook is closed before Quit, and each object is released child first. If
                 // an exception occurs earlier, this cleanup is skipped and Excel is left open.
                 workBook.Close(Type.Missing, Type.Missing, Type.Missing);
-                Marshal.ReleaseComObject(workBook);
+                if (Marshal.IsComObject(workBook)) Marshal.ReleaseComObject(workBook);
                 excelApplication.Quit();
-                Marshal.ReleaseComObject(excelApplication);
+                if (Marshal.IsComObject(excelApplication)) Marshal.ReleaseComObject(excelApplication);
             }
             catch (Exception ex)
             {

@@ -923,12 +923,12 @@ namespace Main
                 // sheet to workbook to application, so the Excel process can exit after Quit.
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                Marshal.ReleaseComObject(excelRange);
-                Marshal.ReleaseComObject(excelWorksheet);
+                if (Marshal.IsComObject(excelRange)) Marshal.ReleaseComObject(excelRange);
+                if (Marshal.IsComObject(excelWorksheet)) Marshal.ReleaseComObject(excelWorksheet);
                 excelWorkbook.Close();
-                Marshal.ReleaseComObject(excelWorkbook);
+                if (Marshal.IsComObject(excelWorkbook)) Marshal.ReleaseComObject(excelWorkbook);
                 excelApp.Quit();
-                Marshal.ReleaseComObject(excelApp);
+                if (Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
             }
             catch (Exception ex)
             {
@@ -1048,7 +1048,7 @@ namespace Main
         {
             try
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(obj)) System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
                 obj = null;
             }
             catch (Exception ex)

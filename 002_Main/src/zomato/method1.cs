@@ -1,4 +1,3 @@
-using QRCoder;
 using System.Collections.Generic;
 using System.Web;
 using System.Windows.Forms;
