@@ -14,6 +14,8 @@ namespace Restaurant
         {
             InitializeComponent();
             AddScreen("Live Sale", () => new frmDashboard());
+            AddScreen("Item Import", () => new Main.frmExcelItemImport());
+            AddScreen("Item Recipe", () => new Main.frmExcelItemImportRecipe());
         }
 
         private void AddScreen(string title, Func<Form> open)
