@@ -36,7 +36,7 @@ namespace NetErpDll
 			bool Query_Invalid=false;	
 		
 			if (BackEnd=="MYSQL")
-					strsql="SELECT * from information_schema.tables where TABLE_NAME ='"+Table_Name.Replace("'", "''")+"'";
+					strsql="SELECT * from information_schema.tables where TABLE_SCHEMA=database() and TABLE_NAME ='"+Table_Name.Replace("'", "''")+"'";
 			else
 			    strsql = "select * from sysobjects where name='" + Table_Name.Replace("'", "''") + "'";
 			// ExecuteRead returns true only when the lookup yields at least one row. A failed
@@ -136,13 +136,15 @@ namespace NetErpDll
                     Query_Structure += " null";
 
                 // MySQL changes an existing column with MODIFY COLUMN, while SQL Server uses ALTER
-                // COLUMN. Auto-number flags are not applied on this path.
+                // COLUMN. MODIFY COLUMN drops AUTO_INCREMENT unless it is given again.
                 if (BackEnd == "MYSQL")
                 {
                     if (!Col_exists)
                         Query_Structure = "ALTER TABLE " + Table_Name + " ADD " + Query_Structure;
                     else
                         Query_Structure = "ALTER TABLE " + Table_Name + " MODIFY COLUMN " + Query_Structure;
+                    if (Col_exists && Fields_Allow_Zero_Length[i] && (Fields_Type[i] == "BigInt" || Fields_Type[i] == "LongData" || Fields_Type[i] == "IntegerData") && Fields_Type_As_AutoNumber[i])
+                        Query_Structure += " AUTO_INCREMENT";
 
                 }
                 else
@@ -518,7 +520,11 @@ namespace NetErpDll
 							break;
 			
 						case "DoubleData":							
-							FIELDTYPESTRING="float";							
+                            // A bare float is single precision on MySQL, double on SQL Server.
+                            if (BackEnd == "MYSQL")
+                                FIELDTYPESTRING = "double";
+                            else
+							    FIELDTYPESTRING="float";
 							break;
 
 						case "SingleData":							
@@ -527,7 +533,7 @@ namespace NetErpDll
 					
 						 case "CurrencyData":
                             if (BackEnd == "MYSQL")
-                                FIELDTYPESTRING = "float";
+                                FIELDTYPESTRING = "decimal(19,4)";
                             else
 						        FIELDTYPESTRING="money";
 							break;
