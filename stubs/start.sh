@@ -40,3 +40,8 @@ if ! stub_answers; then
   setsid dotnet "$here/SqlServer/bin/Release/net10.0/SqlServer.dll" </dev/null >"$base/sqlserver.log" 2>&1 &
   wait_for stub_answers "The SQL Server stand-in" "$base/sqlserver.log"
 fi
+
+# The print spooler stand-in (winspool.drv under Mono, see the program's config) and the WhatsApp
+# gateway stand-in.
+bash "$here/winspool/build.sh"
+bash "$here/WhatsAppGateway/start.sh"

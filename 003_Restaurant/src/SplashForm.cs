@@ -33,6 +33,7 @@ namespace Restaurant
             this.lblStatus.Location = new System.Drawing.Point(20, 90);
             this.lblStatus.Name = "lblStatus";
             this.lblStatus.Size = new System.Drawing.Size(360, 20);
+            this.lblStatus.BackColor = Color.LightSteelBlue;
             this.ClientSize = new System.Drawing.Size(400, 130);
             this.Controls.Add(this.progressBar1);
             this.Controls.Add(this.lblStatus);
