@@ -16,6 +16,15 @@ namespace Restaurant
             AddScreen("Live Sale", () => new frmDashboard());
             AddScreen("Item Import", () => new Main.frmExcelItemImport());
             AddScreen("Item Recipe", () => new Main.frmExcelItemImportRecipe());
+            AddScreen("Item List", () => new Reports.frmItemList());
+            AddScreen("Customer Report", () => new Reports.frmCustomerReport());
+            AddScreen("Guest Ledger", () => new Reports.frmGuestLedger());
+            AddScreen("GST Report", () => new Reports.frmGSTReport());
+            AddScreen("Hourly Sale Report", () => new Reports.frmhorlysalereport());
+            AddScreen("MIS Report", () => new Reports.frmmisreport());
+            AddScreen("Item Sale With Modifier Detail", () => new Reports.frmcombomodifierreport { RptFlag = "M" });
+            AddScreen("Item Variant Report", () => new Reports.frmcombomodifierreport { RptFlag = "V" });
+            AddScreen("Combo Item Report", () => new Reports.frmcombomodifierreport());
         }
 
         private void AddScreen(string title, Func<Form> open)

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using CrystalDecisions.Shared; 
 using Restaurant.Reports;
-using Restaurant.IReportsForms;
-using DbLayer;
 using System.Drawing.Drawing2D;
 
 namespace Restaurant.Reports 
@@ -187,7 +185,7 @@ namespace Restaurant.Reports
                         if (sss == "")
                             da = new SqlDataAdapter("SELECT a.ID as [Code],Item_Desc as [Description],'' as [str1],d.grp_Desc as [str2],b.CAT_DESC as [str3],Item_Cost as [Cost] from POS_ITEM_MST a,POS_CAT_MST b,POS_KIT_MST c,POS_GROUP_MST d where a.CATID=b.ID and a.KITID=c.ID and b.grpID =d.ID order by a.ID", global.conn);
                         else
-                            da = new SqlDataAdapter("SELECT a.ID as [Code],Item_Desc as [Description],'' as [str1],d.grp_Desc as [str2],b.CAT_DESC as [str3],Item_Cost as [Cost] from POS_ITEM_MST a,POS_CAT_MST b,POS_KIT_MST c,POS_GROUP_MST d where a.CATID=b.ID and a.KITID=c.ID and b.grpID =d.ID and a.Item_Code in(" + sss + ") order by a.ID ", global.conn);
+                            da = new SqlDataAdapter("SELECT a.ID as [Code],Item_Desc as [Description],'' as [str1],d.grp_Desc as [str2],b.CAT_DESC as [str3],Item_Cost as [Cost] from POS_ITEM_MST a,POS_CAT_MST b,POS_KIT_MST c,POS_GROUP_MST d where a.CATID=b.ID and a.KITID=c.ID and b.grpID =d.ID and a.ID in(" + sss + ") order by a.ID ", global.conn);
                     }
                     else
                     {

@@ -67,7 +67,7 @@ namespace Restaurant.Reports
                 conrep.Fill(dt);
                 cbopos.DataSource=dt;
                 cbopos.DisplayMember="POS_DESC";
-                cbopos.ValueMember="POS_CODE";
+                cbopos.ValueMember="ID";
                 // Clears the text so the form opens with no outlet chosen. btnok_Click reads an
                 // empty outlet text as "all outlets".
                 cbopos.Text="";

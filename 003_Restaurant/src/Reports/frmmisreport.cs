@@ -179,9 +179,7 @@ namespace Restaurant.Reports
                     }
                     else
                     {
-                        // This filter uses POS_Code rather than POSID, as the receipt table names
-                        // the outlet column.
-                        ad = new SqlDataAdapter("select SETT_DESC as [Payment Mode] ,sum(Amount) as Amount from POS_REC_TRN_DATA a, POS_SETTLEMENT_MST b where a.SETTID=b.ID and a.SETT_TYP='B'  and POS_Code=@posid and DT>=@from   and DT<=@to  group by SETT_DESC ", global.conn);
+                        ad = new SqlDataAdapter("select SETT_DESC as [Payment Mode] ,sum(Amount) as Amount from POS_REC_TRN_DATA a, POS_SETTLEMENT_MST b where a.SETTID=b.ID and a.SETT_TYP='B'  and POSID=@posid and DT>=@from   and DT<=@to  group by SETT_DESC ", global.conn);
                         ad.SelectCommand.Parameters.AddWithValue("@posid", cbopos.SelectedValue.ToString());
                     }
                     ad.SelectCommand.Parameters.AddWithValue("@from", dateTimePicker1.Value.ToString("yyyy/MM/dd"));
