@@ -9,6 +9,11 @@ static class Rewrites
         (Rule(@"\bisnull\s*\("), "IFNULL("),
         (Rule(@"\bgetdate\s*\(\s*\)"), "NOW(3)"),
         (Rule(@"\bscope_identity\s*\(\s*\)"), "CAST(LAST_INSERT_ID() AS DECIMAL(38,0))"), // numeric(38,0) as on SQL Server
+        (Rule(@"\bdatename\s*\(\s*month\s*,"), "MONTHNAME("),
+        (Rule(@"\bdatename\s*\(\s*weekday\s*,"), "DAYNAME("),
+        (Rule(@"\bdatename\s*\(\s*day\s*,"), "DAYOFMONTH("),
+        (Rule(@"\+\s*$"), "||"), // + next to a '...' joins text (|| in MariaDB's MSSQL mode)
+        (Rule(@"^\s*\+"), "||"),
     };
 
     static Regex Rule(string pattern) => new(pattern, RegexOptions.IgnoreCase | RegexOptions.Compiled);
