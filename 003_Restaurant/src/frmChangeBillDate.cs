@@ -88,6 +88,8 @@ namespace Restaurant
             // Clears the outlet the binding selects by default, so the user has to pick one. The
             // empty text also keeps the bill lists from loading.
             cboPOS.Text = "";
+            // Mono keeps the first row picked when the text is cleared, and picking it then shows nothing.
+            cboPOS.SelectedIndex = -1;
         }
 
         private void frmChangeBillDate_Load(object sender, EventArgs e)
@@ -130,6 +132,7 @@ namespace Restaurant
                 cboFromBillNo.DisplayMember = "Bill_No";
                 cboFromBillNo.ValueMember = "Bill_No";
                 cboFromBillNo.Text = "";
+                cboFromBillNo.SelectedIndex = -1;
             }
             else
             {
@@ -142,6 +145,7 @@ namespace Restaurant
                 cboFromBillNo.DisplayMember = "Bill_No";
                 cboFromBillNo.ValueMember = "Bill_No";
                 cboFromBillNo.Text = "";
+                cboFromBillNo.SelectedIndex = -1;
             }
         }
         private void fillbillNoComboTO()
@@ -160,6 +164,7 @@ namespace Restaurant
                 cboToBillNo.DisplayMember = "Bill_No";
                 cboToBillNo.ValueMember = "Bill_No";
                 cboToBillNo.Text = "";
+                cboToBillNo.SelectedIndex = -1;
             }
             else
             {
@@ -172,6 +177,7 @@ namespace Restaurant
                 cboToBillNo.DisplayMember = "Bill_No";
                 cboToBillNo.ValueMember = "Bill_No";
                 cboToBillNo.Text = "";
+                cboToBillNo.SelectedIndex = -1;
             }
         }
         private void cboPOS_SelectedIndexChanged(object sender, EventArgs e)

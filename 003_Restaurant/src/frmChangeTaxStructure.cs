@@ -87,6 +87,8 @@ namespace Restaurant
             // Clearing the text after binding makes "no outlet" the default, which the OK handler
             // reads as all outlets.
             cboPOS.Text = "";
+            // Mono keeps the first row picked when the text is cleared, and picking it then shows nothing.
+            cboPOS.SelectedIndex = -1;
         }
 
         /// <summary>
@@ -102,6 +104,7 @@ namespace Restaurant
             cboOldTax.ValueMember = "ID";
             cboOldTax.DataSource = ds.Tables[0];
             cboOldTax.Text = "";
+            cboOldTax.SelectedIndex = -1;
         }
 
         /// <summary>
@@ -117,6 +120,7 @@ namespace Restaurant
             cboNewTax.ValueMember = "ID";
             cboNewTax.DataSource = ds.Tables[0];
             cboNewTax.Text = "";
+            cboNewTax.SelectedIndex = -1;
         }
 
         /// <summary>

@@ -25,6 +25,10 @@ namespace Restaurant
             AddScreen("Item Sale With Modifier Detail", () => new Reports.frmcombomodifierreport { RptFlag = "M" });
             AddScreen("Item Variant Report", () => new Reports.frmcombomodifierreport { RptFlag = "V" });
             AddScreen("Combo Item Report", () => new Reports.frmcombomodifierreport());
+            AddScreen("Bill Date Change", () => new frmChangeBillDate());
+            AddScreen("Change Tax Template", () => new frmChangeTaxStructure());
+            AddScreen("Import Trn Data", () => new frmImportTrnData());
+            AddScreen("Receipt Printer Report", () => new Reports.frmReceiptPrinterReport());
         }
 
         private void AddScreen(string title, Func<Form> open)
