@@ -1,4 +1,3 @@
-using DLL;
 using System;
 using System.Data;
 using System.Data.SqlClient;

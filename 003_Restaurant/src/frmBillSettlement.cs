@@ -882,5 +882,132 @@ namespace Restaurant
         {
             Close();
         }
+
+        private void btnclose_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void btncloseCancel_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void btnundosettclose_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        // The settlement type of the chosen mode (POS_SETTLEMENT_MST.SETT_TYP) decides what OK
+        // asks for: "P" prepaid card, "A" guest, "B" company, "S" room.
+        private string settmode = "";
+        private string session = "";
+
+        private void cboSettMode_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            DataRowView mode = cboSettMode.SelectedItem as DataRowView;
+            settmode = mode == null ? "" : mode["SETT_TYP"].ToString();
+            panel1.Visible = settmode == "P" || settmode == "A" || settmode == "B";
+            panelroom.Visible = settmode == "S";
+        }
+
+        /// <summary>
+        /// Shows the chosen bill's table, time and user, what is left to settle (the total less
+        /// the settlements already received) and the receipts so far.
+        /// </summary>
+        private void cboSettBillNo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (cboSettPOS.SelectedValue == null || cboSettBillNo.Text == "") return;
+            string his = global.objmain.Get_SYSDATE() == dtpSettDate.Value ? "" : "_HIS";
+            SqlDataAdapter slda = new SqlDataAdapter("select a.Total,a.Time,a.UID,a.Tbl,(select sum(b.Amount) from POS_REC_TRN" + his + " b where b.Bill_No=a.Bill_No and b.POSID=a.POSID and b.DT=a.DT and b.SETT_TYP='B') as Paid from POS_BILL_TRN" + his + " a where a.Bill_No=@billno and a.POSID=@pos and a.DT=@dt", global.conn);
+            slda.SelectCommand.Parameters.AddWithValue("@billno", cboSettBillNo.Text);
+            slda.SelectCommand.Parameters.AddWithValue("@pos", cboSettPOS.SelectedValue.ToString());
+            slda.SelectCommand.Parameters.AddWithValue("@dt", dtpSettDate.Value.ToString("yyyy/MM/dd"));
+            DataTable dtbl = new DataTable();
+            slda.Fill(dtbl);
+            foreach (DataRow row in dtbl.Rows)
+            {
+                txtSettBalAmt.Text = (Convert.ToDouble(row["Total"]) - (row["Paid"] == DBNull.Value ? 0 : Convert.ToDouble(row["Paid"]))).ToString("0.00");
+                txtSettTable.Text = row["Tbl"].ToString();
+                txtSettTime.Text = Convert.ToDateTime(row["Time"]).ToString("hh:mm:ss");
+                txtSettUid.Text = row["UID"].ToString();
+            }
+            bindgridsettlement();
+        }
+
+        private void cbobillnoundo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+
+        }
+
+        private void btnclearundosettlement_Click(object sender, EventArgs e)
+        {
+            cboundosettleBill.Text = "";
+            txttableundosettle.Text = "";
+            txtundosettlecover.Text = "";
+            txtundosettbillamt.Text = "";
+            txtundosetttime.Text = "";
+            txtundosettuid.Text = "";
+            grdsettdetail.Rows.Clear();
+            grdundosettlement.Rows.Clear();
+        }
+
+        private void fillsettPos() { FillPos(cboSettPOS); }
+        private void fillCancelPos() { FillPos(cboCancelPos); }
+        private void fillUndoPos() { FillPos(cboposundo); }
+        private void fillUpdatePos() { FillPos(cboupdatepos); }
+        private void undosettpos() { FillPos(cboundosettlementpos); }
+
+        // The property's active outlets, the ones Get_POSCOUNT counts.
+        private void FillPos(ComboBox cbo)
+        {
+            SqlDataAdapter slda = new SqlDataAdapter("select ID,POS_DESC from POS_POS_MST where Status='A' and Property_ID=@pid order by POS_DESC", global.conn);
+            slda.SelectCommand.Parameters.AddWithValue("@pid", global.objmain.Get_PropertyId());
+            DataTable dtbl = new DataTable();
+            slda.Fill(dtbl);
+            cbo.DataSource = dtbl;
+            cbo.DisplayMember = "POS_DESC";
+            cbo.ValueMember = "ID";
+        }
+
+        // An open item takes the name it was ordered under (POS_Item_Deviation).
+        private string finditemName(int itemId, string posId, string orderNo, string sNo)
+        {
+            SqlCommand cmd = new SqlCommand("select coalesce(b.Item_Desc,a.Item_Desc) from POS_Item_mst a left outer join POS_Item_Deviation b on a.Item_Open=1 and b.ItemID=a.ID and b.Order_No=@orderno and b.S_No=@sno and b.POSID=@posid where a.ID=@itemid", global.conn);
+            cmd.Parameters.AddWithValue("@itemid", itemId);
+            cmd.Parameters.AddWithValue("@orderno", orderNo);
+            cmd.Parameters.AddWithValue("@sno", sNo);
+            cmd.Parameters.AddWithValue("@posid", posId);
+            return Convert.ToString(cmd.ExecuteScalar());
+        }
+
+        // OK and Clear take the configured button gradient, Close a red one; the button with the
+        // focus shows its gradient reversed.
+        private void ColorButton()
+        {
+            Color back1 = global.objmain.Get_btnbackcolor1(), back2 = global.objmain.Get_btnbackcolor2(), fore = global.objmain.Get_btnForecolor();
+            foreach (Button btn in new[] { btnOK, btnClearSettlement, btnokCancel, btnclearcancel, btnokundocancel, btnclearunocancel, btnsettupdateok, btnsettupdateclear, btnokundosettlement, btnclearundosettlement })
+                PaintButton(btn, back1, back2, fore);
+            foreach (Button btn in new[] { btnclose, btncloseCancel, btncloseundocancel, btnupdateclose, btnundosettclose })
+                PaintButton(btn, Color.Red, Color.DarkRed, Color.White);
+        }
+
+        private void ColorButtonfocus(Button btn)
+        {
+            if (btn.Name.ToLower().Contains("close"))
+                PaintButton(btn, Color.DarkRed, Color.Red, Color.White);
+            else
+                PaintButton(btn, global.objmain.Get_btnbackcolor2(), global.objmain.Get_btnbackcolor1(), global.objmain.Get_btnForecolor());
+        }
+
+        private void PaintButton(Button btn, Color from, Color to, Color fore)
+        {
+            Bitmap bitmap = new Bitmap(btn.Width, btn.Height);
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            using (LinearGradientBrush brush = new LinearGradientBrush(new Rectangle(0, 0, bitmap.Width, bitmap.Height), from, to, LinearGradientMode.Vertical))
+                graphics.FillRectangle(brush, 0, 0, bitmap.Width, bitmap.Height);
+            btn.BackgroundImage = bitmap;
+            btn.ForeColor = fore;
+        }
     }
 }

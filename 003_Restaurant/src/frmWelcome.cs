@@ -14,6 +14,7 @@ namespace Restaurant
         {
             InitializeComponent();
             AddScreen("Live Sale", () => new frmDashboard());
+            AddScreen("Bill Settlement", () => new frmBillSettlement());
         }
 
         private void AddScreen(string title, Func<Form> open)
