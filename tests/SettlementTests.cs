@@ -1,0 +1,178 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Restaurant;
+using Xunit;
+
+/// <summary>frmBillSettlement: settle, cancel, make complimentary and undo a settlement.</summary>
+public class SettlementTests
+{
+    const int Pos = 71;
+    readonly DateTime dt;
+
+    public SettlementTests()
+    {
+        dt = TestDb.Main.Get_SYSDATE();
+        foreach (string table in new[] { "POS_BILL_TRN", "POS_ORDER_TRN", "POS_ITEM_TRN", "POS_REC_TRN" })
+            TestDb.Exec("delete from " + table + " where POSID=@p0", Pos);
+        TestDb.Exec("delete from POS_POS_MST where ID=@p0", Pos);
+        TestDb.Exec("insert into POS_POS_MST (Property_ID,ID,POS_DESC,Status) values (@p0,@p1,'Settle Outlet','A')", TestDb.Main.Get_PropertyId(), Pos);
+        TestDb.Exec("delete from POS_SETTLEMENT_MST where ID in (71,72)");
+        TestDb.Exec("insert into POS_SETTLEMENT_MST (ID,SETT_DESC,SETT_TYP,Status) values (71,'Settle Cash','C','A'),(72,'Settle Visa','R','A')");
+        TestDb.Exec("delete from POS_ITEM_MST where ID=71");
+        TestDb.Exec("insert into POS_ITEM_MST (ID,ITEM_DESC,ITEM_OPEN,Status) values (71,'Settle Soup',0,'A')");
+        TestDb.Exec("delete from POS_ONLINE_MST where ID=71");
+        TestDb.Exec("insert into POS_ONLINE_MST (ID,Description,Status,Flag) values (71,'Settle Staff','A','CM')");
+    }
+
+    // A bill of one line (two soups at 150) on table 7, with the given status.
+    void Bill(string billNo, string sts)
+    {
+        TestDb.Exec("insert into POS_BILL_TRN (PROPERTY_ID,POSID,DT,BILL_NO,TOTAL,STS,UID,Time,Tbl) values (@p0,@p1,@p2,@p3,300,@p4,'ADMIN',@p2,'7')", TestDb.Main.Get_PropertyId(), Pos, dt, billNo, sts);
+        TestDb.Exec("insert into POS_ORDER_TRN (PROPERTY_ID,POSID,DT,ORDER_NO,Tbl,Pax,STS,Bill_No,Total) values (@p0,@p1,@p2,@p3,'7',2,@p4,@p3,300)", TestDb.Main.Get_PropertyId(), Pos, dt, billNo, sts);
+        TestDb.Exec("insert into POS_ITEM_TRN (POSID,DT,ORDER_NO,S_NO,ITEMID,ITEM_QTY,ITEM_RATE,ITEM_AMT,STS) values (@p0,@p1,@p2,1,71,2,150,300,@p3)", Pos, dt, billNo, sts);
+    }
+
+    string Status(string billNo) => TestDb.Query("select STS from POS_BILL_TRN where POSID=@p0 and BILL_NO=@p1", Pos, billNo).Rows[0][0].ToString();
+
+    static T Control<T>(frmBillSettlement form, string name) => Ui.Get<T>(form, name);
+
+    static List<string> Click(frmBillSettlement form, string handler) => Ui.Messages(() => Ui.Call(form, handler, form, EventArgs.Empty));
+
+    frmBillSettlement SettlementOf(string billNo)
+    {
+        frmBillSettlement form = new frmBillSettlement();
+        Control<ComboBox>(form, "cboSettPOS").SelectedValue = Pos;
+        Ui.Call(form, "cboSettBillNo_Enter", form, EventArgs.Empty);
+        Control<ComboBox>(form, "cboSettBillNo").Text = billNo;
+        return form;
+    }
+
+    void Settle(frmBillSettlement form, int mode, string amount)
+    {
+        Control<ComboBox>(form, "cboSettMode").SelectedValue = mode;
+        Control<TextBox>(form, "txtSettAmt").Text = amount;
+        Assert.Empty(Click(form, "btnOK_Click"));
+    }
+
+    [Fact]
+    public void Settles_a_bill_over_two_modes()
+    {
+        Bill("S7101", "B");
+        using (frmBillSettlement form = SettlementOf("S7101"))
+        {
+            Assert.Equal("300.00", Control<TextBox>(form, "txtSettBalAmt").Text);
+            Settle(form, 71, "100");
+            Assert.Equal("B", Status("S7101"));
+            Control<ComboBox>(form, "cboSettBillNo").Text = "S7101";
+            Assert.Equal("200.00", Control<TextBox>(form, "txtSettBalAmt").Text);
+            Settle(form, 72, "200");
+        }
+        Assert.Equal("P", Status("S7101"));
+        DataTable rec = TestDb.Query("select SETTID,Amount from POS_REC_TRN where POSID=@p0 and BILL_NO='S7101' order by SETTID", Pos);
+        Assert.Equal(new[] { "71:100", "72:200" }, rec.Rows.Cast<DataRow>().Select(r => r[0] + ":" + Convert.ToDouble(r[1])));
+    }
+
+    [Fact]
+    public void Settling_asks_for_a_bill_and_refuses_more_than_the_balance()
+    {
+        Bill("S7102", "B");
+        using (frmBillSettlement form = new frmBillSettlement())
+            Assert.Equal(new[] { "Select Bill Number" }, Click(form, "btnOK_Click"));
+        using (frmBillSettlement form = SettlementOf("S7102"))
+        {
+            Control<TextBox>(form, "txtSettAmt").Text = "301";
+            Assert.Equal(new[] { "Settlement Amount Can't be Greater Than Balance Amount" }, Click(form, "btnOK_Click"));
+        }
+        Assert.Equal("B", Status("S7102"));
+    }
+
+    frmBillSettlement CancelOf(string billNo, string reason)
+    {
+        frmBillSettlement form = new frmBillSettlement();
+        Control<ComboBox>(form, "cboCancelPos").SelectedValue = Pos;
+        Ui.Call(form, "cboCancelBillNo_Enter", form, EventArgs.Empty);
+        Control<ComboBox>(form, "cboCancelBillNo").Text = billNo;
+        Control<TextBox>(form, "txtReason").Text = reason;
+        return form;
+    }
+
+    [Fact]
+    public void Cancels_a_bill_with_its_reason()
+    {
+        Bill("S7103", "B");
+        using (frmBillSettlement form = CancelOf("S7103", "Wrong table"))
+        {
+            Assert.Equal("Settle Soup", Control<DataGridView>(form, "grdcancel").Rows[0].Cells[2].Value);
+            Assert.Empty(Click(form, "btnokCancel_Click"));
+        }
+        Assert.Equal("C", Status("S7103"));
+        Assert.Equal("Wrong table", TestDb.Query("select Reason from POS_BILL_TRN where POSID=@p0 and BILL_NO='S7103'", Pos).Rows[0][0]);
+    }
+
+    [Fact]
+    public void Cancelling_needs_a_reason_and_the_otp_sent_to_whatsapp()
+    {
+        Bill("S7104", "B");
+        using (frmBillSettlement form = CancelOf("S7104", ""))
+            Assert.Equal(new[] { "Reason Can't be Blank" }, Click(form, "btnokCancel_Click"));
+        TestDb.Exec("update POS_CONFIG set Otp_Auth=1, Otp_Operation='OTP#1', Otp_Mobile='9800000071'");
+        try
+        {
+            using (frmBillSettlement form = CancelOf("S7104", "Wrong table"))
+                Assert.Equal(new[] { "OTP", "Incorrect Otp" }, Click(form, "btnokCancel_Click"));
+        }
+        finally
+        {
+            TestDb.Exec("update POS_CONFIG set Otp_Auth=null, Otp_Operation=null, Otp_Mobile=null");
+        }
+        Assert.Equal("B", Status("S7104"));
+        string messages = Environment.GetEnvironmentVariable("WHATSAPP_MESSAGES") ?? Path.Combine(Environment.GetEnvironmentVariable("TMPDIR") ?? "/tmp", "whatsapp-messages.txt");
+        Assert.Contains(File.ReadLines(messages), line => line.Contains("9800000071") && line.Contains("S7104"));
+    }
+
+    [Fact]
+    public void Makes_a_bill_complimentary()
+    {
+        Bill("S7105", "B");
+        Timer picker = new Timer { Interval = 50 };
+        picker.Tick += (s, e) =>
+        {
+            foreach (frmselectNCType dialog in Application.OpenForms.OfType<frmselectNCType>().ToArray())
+            {
+                ListBox types = Ui.Get<ListBox>(dialog, "lstType");
+                types.SelectedIndex = types.FindStringExact("Settle Staff");
+                Ui.Call(dialog, "btnOK_Click", dialog, EventArgs.Empty);
+            }
+        };
+        picker.Start();
+        try
+        {
+            using (frmBillSettlement form = CancelOf("S7105", "Owner's guest"))
+            {
+                Control<CheckBox>(form, "chkChangeBilltoComplimentary").Checked = true;
+                Click(form, "btnokCancel_Click");
+            }
+        }
+        finally { picker.Dispose(); }
+        Assert.Equal("Q", Status("S7105"));
+    }
+
+    [Fact]
+    public void Undoes_a_settlement()
+    {
+        Bill("S7106", "P");
+        TestDb.Exec("insert into POS_REC_TRN (PROPERTY_ID,POSID,DT,BILL_NO,SETTID,Amount,SETT_TYP,SETT_DATE,UID) values (@p0,@p1,@p2,'S7106',71,300,'B',@p2,'ADMIN')", TestDb.Main.Get_PropertyId(), Pos, dt);
+        using (frmBillSettlement form = new frmBillSettlement())
+        {
+            Control<ComboBox>(form, "cboundosettlementpos").SelectedValue = Pos;
+            Control<ComboBox>(form, "cboundosettleBill").Text = "S7106";
+            Assert.Empty(Click(form, "btnokundosettlement_Click"));
+        }
+        Assert.Equal("B", Status("S7106"));
+        Assert.Empty(TestDb.Query("select * from POS_REC_TRN where POSID=@p0 and BILL_NO='S7106'", Pos).Rows);
+    }
+}
