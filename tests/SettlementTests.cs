@@ -40,20 +40,41 @@ public class SettlementTests
 
     static T Control<T>(frmBillSettlement form, string name) => Ui.Get<T>(form, name);
 
+    // Picks an entry of a list as the user does, by its text.
+    static void Pick(frmBillSettlement form, string combo, string text)
+    {
+        ComboBox cbo = Ui.Get<ComboBox>(form, combo);
+        cbo.SelectedIndex = cbo.FindStringExact(text);
+    }
+
+    // Takes a bill as the bill help does: its number, then the combo's SelectedIndexChanged.
+    static void Choose(frmBillSettlement form, string combo, string billNo)
+    {
+        Ui.Get<ComboBox>(form, combo).Text = billNo;
+        Ui.Call(form, combo + "_SelectedIndexChanged", form, EventArgs.Empty);
+    }
+
+    static frmBillSettlement Open()
+    {
+        frmBillSettlement form = new frmBillSettlement();
+        form.Show();
+        return form;
+    }
+
     static List<string> Click(frmBillSettlement form, string handler) => Ui.Messages(() => Ui.Call(form, handler, form, EventArgs.Empty));
 
     frmBillSettlement SettlementOf(string billNo)
     {
-        frmBillSettlement form = new frmBillSettlement();
-        Control<ComboBox>(form, "cboSettPOS").SelectedValue = Pos;
+        frmBillSettlement form = Open();
+        Pick(form, "cboSettPOS", "Settle Outlet");
         Ui.Call(form, "cboSettBillNo_Enter", form, EventArgs.Empty);
-        Control<ComboBox>(form, "cboSettBillNo").Text = billNo;
+        Choose(form, "cboSettBillNo", billNo);
         return form;
     }
 
-    void Settle(frmBillSettlement form, int mode, string amount)
+    void Settle(frmBillSettlement form, string mode, string amount)
     {
-        Control<ComboBox>(form, "cboSettMode").SelectedValue = mode;
+        Pick(form, "cboSettMode", mode);
         Control<TextBox>(form, "txtSettAmt").Text = amount;
         Assert.Empty(Click(form, "btnOK_Click"));
     }
@@ -65,11 +86,11 @@ public class SettlementTests
         using (frmBillSettlement form = SettlementOf("S7101"))
         {
             Assert.Equal("300.00", Control<TextBox>(form, "txtSettBalAmt").Text);
-            Settle(form, 71, "100");
+            Settle(form, "Settle Cash", "100");
             Assert.Equal("B", Status("S7101"));
-            Control<ComboBox>(form, "cboSettBillNo").Text = "S7101";
+            Choose(form, "cboSettBillNo", "S7101");
             Assert.Equal("200.00", Control<TextBox>(form, "txtSettBalAmt").Text);
-            Settle(form, 72, "200");
+            Settle(form, "Settle Visa", "200");
         }
         Assert.Equal("P", Status("S7101"));
         DataTable rec = TestDb.Query("select SETTID,Amount from POS_REC_TRN where POSID=@p0 and BILL_NO='S7101' order by SETTID", Pos);
@@ -80,7 +101,7 @@ public class SettlementTests
     public void Settling_asks_for_a_bill_and_refuses_more_than_the_balance()
     {
         Bill("S7102", "B");
-        using (frmBillSettlement form = new frmBillSettlement())
+        using (frmBillSettlement form = Open())
             Assert.Equal(new[] { "Select Bill Number" }, Click(form, "btnOK_Click"));
         using (frmBillSettlement form = SettlementOf("S7102"))
         {
@@ -92,10 +113,10 @@ public class SettlementTests
 
     frmBillSettlement CancelOf(string billNo, string reason)
     {
-        frmBillSettlement form = new frmBillSettlement();
-        Control<ComboBox>(form, "cboCancelPos").SelectedValue = Pos;
+        frmBillSettlement form = Open();
+        Pick(form, "cboCancelPos", "Settle Outlet");
         Ui.Call(form, "cboCancelBillNo_Enter", form, EventArgs.Empty);
-        Control<ComboBox>(form, "cboCancelBillNo").Text = billNo;
+        Choose(form, "cboCancelBillNo", billNo);
         Control<TextBox>(form, "txtReason").Text = reason;
         return form;
     }
@@ -166,10 +187,10 @@ public class SettlementTests
     {
         Bill("S7106", "P");
         TestDb.Exec("insert into POS_REC_TRN (PROPERTY_ID,POSID,DT,BILL_NO,SETTID,Amount,SETT_TYP,SETT_DATE,UID) values (@p0,@p1,@p2,'S7106',71,300,'B',@p2,'ADMIN')", TestDb.Main.Get_PropertyId(), Pos, dt);
-        using (frmBillSettlement form = new frmBillSettlement())
+        using (frmBillSettlement form = Open())
         {
-            Control<ComboBox>(form, "cboundosettlementpos").SelectedValue = Pos;
-            Control<ComboBox>(form, "cboundosettleBill").Text = "S7106";
+            Pick(form, "cboundosettlementpos", "Settle Outlet");
+            Choose(form, "cboundosettleBill", "S7106");
             Assert.Empty(Click(form, "btnokundosettlement_Click"));
         }
         Assert.Equal("B", Status("S7106"));

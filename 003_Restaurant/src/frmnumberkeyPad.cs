@@ -28,7 +28,7 @@ namespace Restaurant
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = false;
             StartPosition = FormStartPosition.CenterScreen;
-            Text = global.objmain.Get_Numkey();
+            Load += (s, e) => Text = global.objmain.Get_Numkey();
         }
 
         private void Key_Click(object sender, EventArgs e)
