@@ -20,8 +20,8 @@ public class SettlementTests
             TestDb.Exec("delete from " + table + " where POSID=@p0", Pos);
         TestDb.Exec("delete from POS_POS_MST where ID=@p0", Pos);
         TestDb.Exec("insert into POS_POS_MST (Property_ID,ID,POS_DESC,Status) values (@p0,@p1,'Settle Outlet','A')", TestDb.Main.Get_PropertyId(), Pos);
-        TestDb.Exec("delete from POS_SETTLEMENT_MST where ID in (71,72)");
-        TestDb.Exec("insert into POS_SETTLEMENT_MST (ID,SETT_DESC,SETT_TYP,Status) values (71,'Settle Cash','C','A'),(72,'Settle Visa','R','A')");
+        TestDb.Exec("delete from POS_SETTLEMENT_MST where ID in (71,72,73)");
+        TestDb.Exec("insert into POS_SETTLEMENT_MST (ID,SETT_DESC,SETT_TYP,Status) values (71,'Settle Cash','C','A'),(72,'Settle Visa','R','A'),(73,'Settle Card','P','A')");
         TestDb.Exec("delete from POS_ITEM_MST where ID=71");
         TestDb.Exec("insert into POS_ITEM_MST (ID,ITEM_DESC,ITEM_OPEN,Status) values (71,'Settle Soup',0,'A')");
         TestDb.Exec("delete from POS_ONLINE_MST where ID=71");
@@ -109,6 +109,26 @@ public class SettlementTests
             Assert.Equal(new[] { "Settlement Amount Can't be Greater Than Balance Amount" }, Click(form, "btnOK_Click"));
         }
         Assert.Equal("B", Status("S7102"));
+    }
+
+    [Fact]
+    public void A_prepaid_card_pays_no_more_than_its_balance()
+    {
+        Bill("S7107", "B");
+        TestDb.Exec("delete from POS_CARD_MASTER where Card_No='C71'");
+        TestDb.Exec("insert into POS_CARD_MASTER (PropertyID,Card_No,DT,Session,Balance,Guest) values (@p0,'C71',@p1,1,100,'71')", TestDb.Main.Get_PropertyId(), dt);
+        TestDb.Exec("delete from POS_GUEST where ID=71");
+        TestDb.Exec("insert into POS_GUEST (PropertyID,ID,GuestName) values (@p0,71,'Settle Guest')", TestDb.Main.Get_PropertyId());
+        using (frmBillSettlement form = SettlementOf("S7107"))
+        {
+            Pick(form, "cboSettMode", "Settle Card");
+            Control<TextBox>(form, "txtccNo").Text = "C71";
+            Assert.Empty(Ui.Messages(() => Ui.Call(form, "txtccNo_Leave", form, EventArgs.Empty)));
+            Assert.Equal("Settle Guest", Control<TextBox>(form, "txtDescription").Text);
+            Control<TextBox>(form, "txtSettAmt").Text = "150";
+            Assert.Equal(new[] { "Insufficient Card Balance" }, Click(form, "btnOK_Click"));
+        }
+        Assert.Equal("B", Status("S7107"));
     }
 
     frmBillSettlement CancelOf(string billNo, string reason)

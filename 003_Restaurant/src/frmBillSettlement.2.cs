@@ -753,7 +753,7 @@ namespace Restaurant
                             SqlDataReader dr = cmd.ExecuteReader();
                             if (dr.Read() == true)
                             {
-                                txtDescription.Text = Srow["GuestName"].ToString();
+                                txtDescription.Text = dr["GuestName"].ToString();
                             }
                             dr.Dispose();
                             cmd.Dispose();
