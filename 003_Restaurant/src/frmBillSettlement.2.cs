@@ -1,4 +1,3 @@
-using DLL;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -754,7 +753,7 @@ namespace Restaurant
                             SqlDataReader dr = cmd.ExecuteReader();
                             if (dr.Read() == true)
                             {
-                                txtDescription.Text = Srow["GuestName"].ToString();
+                                txtDescription.Text = dr["GuestName"].ToString();
                             }
                             dr.Dispose();
                             cmd.Dispose();
