@@ -14,30 +14,27 @@ namespace NetErpDll {
             // so code that filters on Modules also sees rows saved before that column was filled.
             ExecuteNon("update POS_TaxStru set Modules='S' where Modules is null");
             if (BackEnd == "MYSQL") {
-                varQ = "create FUNCTION OrderNo (@no nvarchar(20)) \n";
+                varQ = "create FUNCTION OrderNo (no nvarchar(20)) \n";
                 varQ += " RETURNS nvarchar(20) \n";
                 varQ += " begin \n";
-                varQ += "     declare @i int ;\n";
-                varQ += "     declare @alp nvarchar(10) ;\n";
-                varQ += "     declare @nim nvarchar(10); \n";
-                varQ += "     declare @fnl nvarchar(10); \n";
-                varQ += "     declare @cnt int ;\n";
-                varQ += "     set @cnt=0 ;\n";
-                varQ += "     set @alp='' ;\n";
-                varQ += "     set @nim='' ;\n";
-                varQ += "     looplabel:while @cnt < len(@no) do \n";
-                varQ += "             if ISNUMERIC(substring(@no,len(@no)-@cnt,1))=1 then\n";
-                varQ += "                 set @alp=@alp+substring(@no,len(@no)-@cnt,1); \n";
+                varQ += "     declare alp nvarchar(20) default ''; \n";
+                varQ += "     declare nim nvarchar(20); \n";
+                varQ += "     declare fnl nvarchar(20); \n";
+                varQ += "     declare cnt int default 0; \n";
+                varQ += "     looplabel:while cnt < char_length(no) do \n";
+                varQ += "             if substring(no,char_length(no)-cnt,1) between '0' and '9' then\n";
+                varQ += "                 set alp=concat(substring(no,char_length(no)-cnt,1),alp); \n";
                 varQ += "             Else \n";
                 varQ += "                 leave looplabel ;\n";
                 varQ += "             end if; \n";
-                varQ += "             set @cnt=@cnt+1; \n";
+                varQ += "             set cnt=cnt+1; \n";
                 varQ += "         end while; \n";
-                varQ += "         set @nim=SUBSTRING(@no,1,len(@no)-len(@alp)); \n";
-                varQ += "         set @fnl=reverse(@alp) ;\n";
-                varQ += "         set @fnl=convert((CONVERT(@fnl,signed)+1),char); \n";
-                varQ += "         set @fnl=right(replicate('0',LEN(@alp))+ convert(@fnl,char),len(@alp)) ;\n";
-                varQ += "         return   @nim+@fnl; \n";
+                varQ += "         set nim=SUBSTRING(no,1,char_length(no)-char_length(alp)); \n";
+                varQ += "         set fnl=cast(cast(alp as unsigned)+1 as char); \n";
+                // As on SQL Server: a number of digits only loses its leading zeros, a longer
+                // number is appended as is, and otherwise it keeps the old width.
+                varQ += "         if nim='' or char_length(fnl)>char_length(alp) then return concat(nim,fnl); end if; \n";
+                varQ += "         return concat(nim,lpad(fnl,char_length(alp),'0')); \n";
                 varQ += " End ";
             } else {
                 varQ = "";
@@ -86,6 +83,7 @@ namespace NetErpDll {
             }
             CreateFunction("OrderNo", varQ);
             if (BackEnd == "MYSQL") {
+                varQ = varQ.Replace("create FUNCTION OrderNo ", "create FUNCTION OrderNoNew ");
             } else {
                 varQ = "";
                 // OrderNoNew has the same body as OrderNo but is installed under its own name.
@@ -635,6 +633,26 @@ namespace NetErpDll {
             CreateProcedure("EXPSAVE", varQ);
             // Records a guest receipt under the current Guest_Receipt number, advances that number
             // through OrderNoNew, and returns the number that was used.
+            if (BackEnd == "MYSQL") {
+                varQ = "create procedure GuestReceipt(propertyid int,partyremark nvarchar(200),uid nvarchar(10),Amt double,dt datetime,Flg nvarchar(1),partydate datetime,venueid int,guestphone nvarchar(15),partyname nvarchar(50),Settid int,paymentremark nvarchar(50)) \n";
+                varQ += " begin \n";
+                varQ += "   declare refNo nvarchar(20); \n";
+                varQ += "   declare tmpguestid int; \n";
+                varQ += "   declare exit handler for sqlexception begin rollback; resignal; end; \n";
+                varQ += "   start transaction; \n";
+                varQ += "   set refNo=(select c.Guest_Receipt from POS_Config c); \n";
+                varQ += "   set tmpguestid=(select g.ID from POS_GUEST g where g.Phone=guestphone and g.Flag='D'); \n";
+                varQ += "   if tmpguestid is null then \n";
+                varQ += "     insert into POS_Guest(PropertyID,GuestName,Flag,Status,Phone) values(propertyid,partyname,'D','A',guestphone); \n";
+                varQ += "     set tmpguestid=last_insert_id(); \n";
+                varQ += "   end if; \n";
+                varQ += "   insert into POS_Buyer_Vendor_Trn(PropertyID,Ref_No,DT,PayAmount,RecAmount,Flag,GuestID,SETTID,Party_Remark,Party_Date,Time,UID,Payment_Remark,VenueID) values(propertyid,refNo,dt,0,Amt,Flg,tmpguestid,Settid,partyremark,partydate,now(),uid,paymentremark,venueid); \n";
+                varQ += "   insert into POS_Transaction_log(IPADD,DT,UID,TRN,Remark,Reason,Ref_No,MODI,Trans_Type) values('',now(),uid,'ADD','Guest Receipt','',refNo,'S','T'); \n";
+                varQ += "   update POS_Config c set c.Guest_Receipt=OrderNoNew(refNo); \n";
+                varQ += "   commit; \n";
+                varQ += "   select refNo; \n";
+                varQ += " end ";
+            } else {
             varQ = "create  procedure [dbo].[GuestReceipt](@propertyid int,@partyremark nvarchar(200),@uid nvarchar(10),@Amt float,@dt datetime,@Flg nvarchar(1),@partydate datetime,@venueid int,@guestphone nvarchar(15),@partyname nvarchar(50),@Settid int,@paymentremark nvarchar(50)) \n";
             varQ += " WITH ENCRYPTION \n";
             varQ += " as  \n";
@@ -666,9 +684,28 @@ namespace NetErpDll {
             varQ += "     commit tran \n";
             varQ += " Else \n";
             varQ += "     Rollback tran \n";
+            }
             CreateProcedure("GuestReceipt", varQ);
             // Rewrites an existing guest receipt under the number it already has, and never
             // advances Guest_Receipt.
+            if (BackEnd == "MYSQL") {
+                varQ = "create procedure GuestReceiptEdit(propertyid int,partyremark nvarchar(200),uid nvarchar(10),Amt double,dt datetime,Flg nvarchar(1),partydate datetime,venueid int,guestphone nvarchar(15),partyname nvarchar(50),Settid int,paymentremark nvarchar(50),refNo nvarchar(20)) \n";
+                varQ += " begin \n";
+                varQ += "   declare tmpguestid int; \n";
+                varQ += "   declare exit handler for sqlexception begin rollback; resignal; end; \n";
+                varQ += "   start transaction; \n";
+                varQ += "   set tmpguestid=(select g.ID from POS_GUEST g where g.Phone=guestphone and g.Flag='D'); \n";
+                varQ += "   if tmpguestid is null then \n";
+                varQ += "     insert into POS_Guest(PropertyID,GuestName,Flag,Status,Phone) values(propertyid,partyname,'D','A',guestphone); \n";
+                varQ += "     set tmpguestid=last_insert_id(); \n";
+                varQ += "   end if; \n";
+                varQ += "   delete v from POS_Buyer_Vendor_Trn v where v.Ref_No=refNo; \n";
+                varQ += "   insert into POS_Buyer_Vendor_Trn(PropertyID,Ref_No,DT,PayAmount,RecAmount,Flag,GuestID,SETTID,Party_Remark,Party_Date,Time,UID,Payment_Remark,VenueID) values(propertyid,refNo,dt,0,Amt,Flg,tmpguestid,Settid,partyremark,partydate,now(),uid,paymentremark,venueid); \n";
+                varQ += "   insert into POS_Transaction_log(IPADD,DT,UID,TRN,Remark,Reason,Ref_No,MODI,Trans_Type) values('',now(),uid,'EDIT','Guest Receipt','',refNo,'S','T'); \n";
+                varQ += "   commit; \n";
+                varQ += "   select refNo; \n";
+                varQ += " end ";
+            } else {
             varQ = "create  procedure [dbo].[GuestReceiptEdit](@propertyid int,@partyremark nvarchar(200),@uid nvarchar(10),@Amt float,@dt datetime,@Flg nvarchar(1),@partydate datetime,@venueid int,@guestphone nvarchar(15),@partyname nvarchar(50),@Settid int,@paymentremark nvarchar(50),@refNo nvarchar(20)) \n";
             varQ += " WITH ENCRYPTION \n";
             varQ += " as  \n";
@@ -694,6 +731,7 @@ namespace NetErpDll {
             varQ += "     commit tran \n";
             varQ += " Else \n";
             varQ += "     Rollback tran \n";
+            }
             CreateProcedure("GuestReceiptEdit", varQ);
             varQ = "";
             if (BackEnd == "MYSQL") {

@@ -586,8 +586,11 @@ namespace NetErpDll
 				bool retvalue=false;
 				my_conn(connectionstring);
 				procConnOpen();
-				// Existence is checked through object_id. Quotes in the name are doubled inside
-				// the literal.
+				// Existence is checked through information_schema on MySQL, through object_id
+				// otherwise. Quotes in the name are doubled inside the literal.
+				if (BackEnd == "MYSQL")
+				    strsql = "select ROUTINE_NAME from information_schema.ROUTINES where ROUTINE_SCHEMA=database() and ROUTINE_TYPE='PROCEDURE' and ROUTINE_NAME='" + functionname.Replace("'", "''") + "'";
+				else
 				strsql="(select name  from sysobjects where id = object_id(N'."+"["+functionname.Replace("'", "''")+"]') )";		
 				SqlCommand oledbcom =new SqlCommand(strsql,sqlconn);
 				SqlDataReader oledbrdr = oledbcom.ExecuteReader();
@@ -667,9 +670,10 @@ namespace NetErpDll
 			{
 
 				bool retvalue=false;
-                // On MySQL this method does nothing.
+                // On MySQL the query itself replaces any view of that name.
                 if (BackEnd == "MYSQL")
                 {
+                    ExecuteNon(query);
                 }
                 else
                 {
@@ -717,13 +721,14 @@ namespace NetErpDll
 				bool retvalue=false;
 				my_conn(connectionstring);
 				procConnOpen();
-                // On MySQL no existence check or drop happens, and the script runs directly.
                 if (BackEnd == "MYSQL")
                 {
+                    strsql = "select ROUTINE_NAME from information_schema.ROUTINES where ROUTINE_SCHEMA=database() and ROUTINE_TYPE='FUNCTION' and ROUTINE_NAME='" + functionname.Replace("'", "''") + "'";
                 }
                 else
                 {
                     strsql = "(select name  from sysobjects where id = object_id(N'." + "[" + functionname.Replace("'", "''") + "]') )";
+                }
                     SqlCommand oledbcom = new SqlCommand(strsql, sqlconn);
                     SqlDataReader oledbrdr = oledbcom.ExecuteReader();
                     while (oledbrdr.Read())
@@ -731,7 +736,6 @@ namespace NetErpDll
                         retvalue = true;
                     }
                     oledbrdr.Close();
-                }
 
                 procConnClosed();
                 if (retvalue)

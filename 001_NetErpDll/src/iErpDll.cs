@@ -30,14 +30,5 @@ namespace NetErpDll
             CommonTable();
             RUpdateTable();
         }
-
-        // Placeholders: the restaurant procedures and views come with their own change.
-        private void CreateProcedureFunction()
-        {
-        }
-
-        private void CreateView()
-        {
-        }
     }
 }
