@@ -34,7 +34,7 @@ public class ProceduresTests : IDisposable
     // A bill of one order with two lines (2 x item 8301 at 100, 1 x item 8302 at 100).
     void Bill(string billNo, DateTime dt, string his = "")
     {
-        TestDb.Exec("insert into POS_BILL_TRN" + his + " (PROPERTY_ID,POSID,DT,BILL_NO,TOTAL,STS,UID,Time) values (@p0,@p1,@p2,@p3,300,'B','ADMIN',@p2)", Pid, Pos, dt, billNo);
+        TestDb.Exec("insert into POS_BILL_TRN" + his + " (PROPERTY_ID,POSID,DT,BILL_NO,TOTAL,STS,UID,Time,Taxable,NonTaxable,TAX1,TAX2,TAX3,TAX4,DISC) values (@p0,@p1,@p2,@p3,300,'B','ADMIN',@p2,0,0,0,0,0,0,0)", Pid, Pos, dt, billNo);
         TestDb.Exec("insert into POS_ORDER_TRN" + his + " (PROPERTY_ID,POSID,DT,ORDER_NO,STS,Bill_No,Total) values (@p0,@p1,@p2,@p3,'B',@p3,300)", Pid, Pos, dt, billNo);
         TestDb.Exec("insert into POS_ITEM_TRN" + his + " (POSID,DT,ORDER_NO,S_NO,ITEMID,ITEM_QTY,ITEM_RATE,ITEM_DISC,STS) values (@p0,@p1,@p2,1,8301,2,100,0,'B'),(@p0,@p1,@p2,2,8302,1,100,0,'B')", Pos, dt, billNo);
     }

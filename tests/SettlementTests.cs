@@ -31,7 +31,7 @@ public class SettlementTests
     // A bill of one line (two soups at 150) on table 7, with the given status.
     void Bill(string billNo, string sts)
     {
-        TestDb.Exec("insert into POS_BILL_TRN (PROPERTY_ID,POSID,DT,BILL_NO,TOTAL,STS,UID,Time,Tbl) values (@p0,@p1,@p2,@p3,300,@p4,'ADMIN',@p2,'7')", TestDb.Main.Get_PropertyId(), Pos, dt, billNo, sts);
+        TestDb.Exec("insert into POS_BILL_TRN (PROPERTY_ID,POSID,DT,BILL_NO,TOTAL,STS,UID,Time,Tbl,Taxable,NonTaxable,TAX1,TAX2,TAX3,TAX4,DISC) values (@p0,@p1,@p2,@p3,300,@p4,'ADMIN',@p2,'7',0,0,0,0,0,0,0)", TestDb.Main.Get_PropertyId(), Pos, dt, billNo, sts);
         TestDb.Exec("insert into POS_ORDER_TRN (PROPERTY_ID,POSID,DT,ORDER_NO,Tbl,Pax,STS,Bill_No,Total) values (@p0,@p1,@p2,@p3,'7',2,@p4,@p3,300)", TestDb.Main.Get_PropertyId(), Pos, dt, billNo, sts);
         TestDb.Exec("insert into POS_ITEM_TRN (POSID,DT,ORDER_NO,S_NO,ITEMID,ITEM_QTY,ITEM_RATE,ITEM_AMT,STS) values (@p0,@p1,@p2,1,71,2,150,300,@p3)", Pos, dt, billNo, sts);
     }
