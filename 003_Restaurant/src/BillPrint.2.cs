@@ -2,7 +2,7 @@ using System;
 
 namespace Restaurant
 {
-    internal partial class BillPrint
+    partial class BillPrint
     {
         /// <summary>
         /// Reads the bill for one outlet and date from the database, then calls the layout chosen

@@ -12,7 +12,7 @@ using System.Web;
 
 namespace Restaurant
 {
-	internal partial class BillPrint
+	partial class BillPrint
 	{
 		ArrayList variants,itemcode,itemname,itemqty,strdiscount,dbldiscount,strtaxdesc,
 			dbltaxable,dbltax,arpaymode,arpayamt;

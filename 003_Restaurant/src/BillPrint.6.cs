@@ -1,4 +1,3 @@
-using PrintControl;
 using System;
 using System.IO;
 using System.IO.Ports;
@@ -11,7 +10,6 @@ using QRCoder;
 using System.IO.Compression;
 using System.Runtime.Remoting.Messaging;
 using Newtonsoft.Json;
-using iTextSharp.text.pdf;
 
 namespace Restaurant
 {

@@ -249,6 +249,37 @@ namespace Restaurant
         }
         #endregion
 
+        #region Masters
+        // The POS_ONLINE_MST rows of one Flag (e.g. "VN" venues) in a grid: new rows are added
+        // active, edited ones updated, when the window closes.
+        public void showOnlineMaster(string flag)
+        {
+            DataTable table = Query("select ID,Description,Status from POS_ONLINE_MST where Flag=@flag", new SqlParameter("@flag", flag));
+            table.Columns["ID"].ReadOnly = true;
+            table.Columns["Status"].DefaultValue = "A";
+            using (Form dialog = new Form { Text = "Master Entry", StartPosition = FormStartPosition.CenterScreen, Size = new Size(420, 400) })
+            using (DataGridView grid = new DataGridView { Dock = DockStyle.Fill, DataSource = table })
+            {
+                dialog.Controls.Add(grid);
+                dialog.FormClosing += (s, e) => { grid.EndEdit(); dialog.BindingContext[table].EndCurrentEdit(); };
+                dialog.ShowDialog();
+            }
+            foreach (DataRow row in table.Rows)
+            {
+                if (row.RowState != DataRowState.Added && row.RowState != DataRowState.Modified)
+                    continue;
+                SqlCommand cmd = new SqlCommand(row.RowState == DataRowState.Added
+                    ? "insert into POS_ONLINE_MST(Description,Status,Flag) values(@desc,@status,@flag)"
+                    : "update POS_ONLINE_MST set Description=@desc,Status=@status where ID=@id", global.conn);
+                cmd.Parameters.AddWithValue("@desc", row["Description"]);
+                cmd.Parameters.AddWithValue("@status", row["Status"]);
+                cmd.Parameters.AddWithValue("@flag", flag);
+                cmd.Parameters.AddWithValue("@id", row["ID"]);
+                cmd.ExecuteNonQuery();
+            }
+        }
+        #endregion
+
         #region Reports
         public void showReportViewer(ReportDocument report)
         {

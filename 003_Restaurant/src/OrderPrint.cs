@@ -208,7 +208,7 @@ namespace Restaurant
         /// description typed at order time in POS_Item_Deviation for that order line replaces it,
         /// if one exists. Returns "" when the item ID is unknown.
         /// </summary>
-        private string finditemdesc(int itemid, string orderno, string sn, string posid)
+        internal string finditemdesc(int itemid, string orderno, string sn, string posid)
         {
             string desc = "";
             SqlDataAdapter da2 = new SqlDataAdapter("select Item_Desc,Item_Open from POS_Item_mst where ID=@itemid", global.conn);
@@ -968,7 +968,7 @@ namespace Restaurant
         /// codes as they are. Throws Win32Exception when the printer cannot be opened, or when a
         /// document or page cannot be started.
         /// </summary>
-        private static void Print(string printerName, byte[] document)
+        internal static void Print(string printerName, byte[] document)
         {
             NativeMethodss.DOC_INFO_1 DI = new NativeMethodss.DOC_INFO_1();
             DI.pDataType = "RAW";

@@ -142,7 +142,7 @@ namespace Restaurant
                         // The same command object is reused after Dispose. Parameters added
                         // earlier, such as @refno and @dt, stay in its collection, so each name is
                         // added only once per branch to avoid a duplicate.
-                        cmd.CommandText = "select * from POS_guest where guestid=@guest";
+                        cmd.CommandText = "select * from POS_guest where ID=@guest";
                         cmd.Parameters.AddWithValue("@guest", guest);
                         cmd.Connection = global.conn;
                         rd = cmd.ExecuteReader();
@@ -155,8 +155,7 @@ namespace Restaurant
                     // instead.
                     if (sett != "")
                     {
-                        // On the Show path the key comes from SETTID and is matched against ID,
-                        // while the Print path reads sett_Code and matches Sett_code.
+                        // The key comes from SETTID and is matched against ID.
                         cmd.CommandText = "select * from POS_settlement_mst where ID=@sett";
                         cmd.Parameters.AddWithValue("@sett", sett);
                         cmd.Connection = global.conn;
@@ -204,7 +203,7 @@ namespace Restaurant
                     rd.Dispose(); cmd.Dispose();
                     if (guest != "")
                     {
-                        cmd.CommandText = "select * from POS_guest where guestid=@guest";
+                        cmd.CommandText = "select * from POS_guest where ID=@guest";
                         cmd.Parameters.AddWithValue("@guest", guest);
                         cmd.Connection = global.conn;
                         rd = cmd.ExecuteReader();
@@ -256,7 +255,7 @@ namespace Restaurant
                     rd.Dispose(); cmd.Dispose();
                     if (guest != "")
                     {
-                        cmd.CommandText = "select * from POS_guest where guestid=@guest";
+                        cmd.CommandText = "select * from POS_guest where ID=@guest";
                         cmd.Parameters.AddWithValue("@guest", guest);
                         cmd.Connection = global.conn;
                         rd = cmd.ExecuteReader();
@@ -314,9 +313,8 @@ namespace Restaurant
         }
 
         /// <summary>
-        /// Prints the receipt with the same lookups as Show, except that the settlement is keyed by
-        /// sett_Code and Receipt prints no balance. A blank reference number is not rejected here:
-        /// the query just finds no row.
+        /// Prints the receipt with the same lookups as Show, except that Receipt prints no balance.
+        /// A blank reference number is not rejected here: the query just finds no row.
         /// </summary>
         private void btnPrint_Click(object sender, EventArgs e)
         {
@@ -340,14 +338,12 @@ namespace Restaurant
                     if (rd.Read())
                     {
                         refno = rd["Ref_No"].ToString(); cardno = rd["C_No"].ToString(); cardsession = rd["Session"].ToString(); guest = rd["Guest"].ToString(); rec = Convert.ToDouble(rd["rec"]).ToString("0.00");
-                        // This path reads sett_Code rather than SETTID, so the settlement lookup
-                        // below matches on Sett_code.
-                        sett = rd["sett_Code"].ToString(); remark = rd["Remark"].ToString(); dt = Convert.ToDateTime(rd["DT"]); times = Convert.ToDateTime(rd["Time"]).ToString("HH:mm");
+                        sett = rd["SETTID"].ToString(); remark = rd["Remark"].ToString(); dt = Convert.ToDateTime(rd["DT"]); times = Convert.ToDateTime(rd["Time"]).ToString("HH:mm");
                     }
                     rd.Dispose(); cmd.Dispose();
                     if (guest != "")
                     {
-                        cmd.CommandText = "select * from POS_guest where guestid=@guest";
+                        cmd.CommandText = "select * from POS_guest where ID=@guest";
                         cmd.Parameters.AddWithValue("@guest", guest);
                         cmd.Connection = global.conn;
                         rd = cmd.ExecuteReader();
@@ -357,7 +353,7 @@ namespace Restaurant
                     }
                     if (sett != "")
                     {
-                        cmd.CommandText = "select * from POS_settlement_mst where Sett_code=@sett";
+                        cmd.CommandText = "select * from POS_settlement_mst where ID=@sett";
                         cmd.Parameters.AddWithValue("@sett", sett);
                         cmd.Connection = global.conn;
                         rd = cmd.ExecuteReader();
@@ -394,12 +390,12 @@ namespace Restaurant
                     if (rd.Read())
                     {
                         refno = rd["Ref_No"].ToString(); cardno = rd["C_No"].ToString(); cardsession = rd["Session"].ToString(); guest = rd["Guest"].ToString(); rec = Convert.ToDouble(rd["Pay"]).ToString("0.00");
-                        sett = rd["sett_Code"].ToString(); remark = rd["Remark"].ToString(); dt = Convert.ToDateTime(rd["DT"]); times = Convert.ToDateTime(rd["Time"]).ToString("HH:mm");
+                        sett = rd["SETTID"].ToString(); remark = rd["Remark"].ToString(); dt = Convert.ToDateTime(rd["DT"]); times = Convert.ToDateTime(rd["Time"]).ToString("HH:mm");
                     }
                     rd.Dispose(); cmd.Dispose();
                     if (guest != "")
                     {
-                        cmd.CommandText = "select * from POS_guest where guestid=@guest";
+                        cmd.CommandText = "select * from POS_guest where ID=@guest";
                         cmd.Parameters.AddWithValue("@guest", guest);
                         cmd.Connection = global.conn;
                         rd = cmd.ExecuteReader();
@@ -409,7 +405,7 @@ namespace Restaurant
                     }
                     if (sett != "")
                     {
-                        cmd.CommandText = "select * from POS_settlement_mst where Sett_code=@sett";
+                        cmd.CommandText = "select * from POS_settlement_mst where ID=@sett";
                         cmd.Parameters.AddWithValue("@sett", sett);
                         cmd.Connection = global.conn;
                         rd = cmd.ExecuteReader();
@@ -445,12 +441,12 @@ namespace Restaurant
                     if (rd.Read())
                     {
                         refno = rd["Ref_No"].ToString(); cardno = rd["C_No"].ToString(); cardsession = rd["Session"].ToString(); guest = rd["Guest"].ToString(); rec = Convert.ToDouble(rd["rec"]).ToString("0.00");
-                        sett = rd["sett_Code"].ToString(); remark = rd["Remark"].ToString(); dt = Convert.ToDateTime(rd["DT"]); times = Convert.ToDateTime(rd["Time"]).ToString("HH:mm");
+                        sett = rd["SETTID"].ToString(); remark = rd["Remark"].ToString(); dt = Convert.ToDateTime(rd["DT"]); times = Convert.ToDateTime(rd["Time"]).ToString("HH:mm");
                     }
                     rd.Dispose(); cmd.Dispose();
                     if (guest != "")
                     {
-                        cmd.CommandText = "select * from POS_guest where guestid=@guest";
+                        cmd.CommandText = "select * from POS_guest where ID=@guest";
                         cmd.Parameters.AddWithValue("@guest", guest);
                         cmd.Connection = global.conn;
                         rd = cmd.ExecuteReader();
@@ -460,7 +456,7 @@ namespace Restaurant
                     }
                     if (sett != "")
                     {
-                        cmd.CommandText = "select * from POS_settlement_mst where Sett_code=@sett";
+                        cmd.CommandText = "select * from POS_settlement_mst where ID=@sett";
                         cmd.Parameters.AddWithValue("@sett", sett);
                         cmd.Connection = global.conn;
                         rd = cmd.ExecuteReader();

@@ -14,6 +14,8 @@ namespace Restaurant
         {
             InitializeComponent();
             AddScreen("Live Sale", () => new frmDashboard());
+            AddScreen("Guest Receipt", () => new frmGuestReceipt());
+            AddScreen("Card Operation Reprint", () => new frmCardReprint());
         }
 
         private void AddScreen(string title, Func<Form> open)

@@ -1,0 +1,89 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Restaurant;
+using Xunit;
+
+public class PrintingTests
+{
+    const string Printer = "GuestReceiptTest";
+
+    static string PrintFile => Path.Combine(Environment.GetEnvironmentVariable("WINSPOOL_DIR") ?? Path.Combine(Environment.GetEnvironmentVariable("TMPDIR") ?? "/tmp", "printers"), Printer + ".prn");
+
+    static void Seed()
+    {
+        TestDb.Exec("delete from POS_Buyer_Vendor_Trn where Ref_No like 'GRT%'");
+        TestDb.Exec("delete from POS_Guest where Phone='9000000901'");
+        TestDb.Exec("delete from POS_SETTLEMENT_MST where ID=9101");
+        TestDb.Exec("insert into POS_SETTLEMENT_MST(ID,SETT_DESC,Status) values(9101,'GRT Cash','A')");
+        TestDb.Exec("delete from POS_Printer where Printer=@p0", Printer);
+        TestDb.Exec("insert into POS_Printer(Flag,MachineName,Printer) values('B',@p0,@p1)", Environment.MachineName, Printer);
+        if (TestDb.Exec("update POS_CONFIG set Guest_Receipt='GRT001'") == 0)
+            TestDb.Exec("insert into POS_CONFIG(Guest_Receipt) values('GRT001')");
+        File.Delete(PrintFile);
+    }
+
+    static frmGuestReceipt Fill(string phone, string name, string amount)
+    {
+        frmGuestReceipt frm = new frmGuestReceipt();
+        frm.Show();
+        Ui.Get<ComboBox>(frm, "cboReceiptType").Text = "Settlement";
+        Ui.Get<TextBox>(frm, "txtGuestPhone").Text = phone;
+        Ui.Get<TextBox>(frm, "txtGuestName").Text = name;
+        Ui.Get<TextBox>(frm, "txtrecamount").Text = amount;
+        Ui.Get<ComboBox>(frm, "cbopaymentMode").Text = "GRT Cash";
+        return frm;
+    }
+
+    [Fact]
+    public void GuestReceiptIsSavedAndPrinted()
+    {
+        Seed();
+        frmGuestReceipt frm = Fill("9000000901", "GRT Guest", "250");
+        Assert.Equal("GRT001", Ui.Get<TextBox>(frm, "txtrecno").Text);
+        Assert.Empty(Ui.Messages(() => Ui.Call(frm, "btnOK_Click", frm, EventArgs.Empty)));
+        var saved = TestDb.Query("select a.RecAmount,a.Flag,b.GuestName from POS_Buyer_Vendor_Trn a,POS_Guest b where a.GuestID=b.ID and a.Ref_No='GRT001'");
+        Assert.Equal(1, saved.Rows.Count);
+        Assert.Equal(250.0, Convert.ToDouble(saved.Rows[0]["RecAmount"]));
+        Assert.Equal("S", saved.Rows[0]["Flag"]);
+        Assert.Equal("GRT Guest", saved.Rows[0]["GuestName"]);
+        string slip = File.ReadAllText(PrintFile);
+        Assert.Contains("Receipt No: GRT001", slip);
+        Assert.Contains("250.00", slip);
+        Assert.Equal("GRT002", Ui.Get<TextBox>(frm, "txtrecno").Text);
+        frm.Close();
+    }
+
+    [Fact]
+    public void GuestReceiptNeedsNameAndAmount()
+    {
+        Seed();
+        frmGuestReceipt frm = Fill("9000000901", "", "250");
+        Assert.Equal(new[] { "Guest Name Can't be Blank" }, Ui.Messages(() => Ui.Call(frm, "btnOK_Click", frm, EventArgs.Empty)));
+        Ui.Get<TextBox>(frm, "txtGuestName").Text = "GRT Guest";
+        Ui.Get<TextBox>(frm, "txtrecamount").Text = "";
+        Assert.Equal(new[] { "Receipt Amount Can't be Blank" }, Ui.Messages(() => Ui.Call(frm, "btnOK_Click", frm, EventArgs.Empty)));
+        Assert.Equal(0, TestDb.Query("select * from POS_Buyer_Vendor_Trn where Ref_No like 'GRT%'").Rows.Count);
+        frm.Close();
+    }
+
+    [Fact]
+    public void GuestReceiptText()
+    {
+        Seed();
+        DateTime dt = TestDb.Main.Get_SYSDATE();
+        TestDb.Exec("insert into POS_Guest(PropertyID,GuestName,Flag,Status,Phone) values(1,'GRT Party','D','A','9000000901')");
+        object guest = TestDb.Query("select ID from POS_Guest where Phone='9000000901'").Rows[0][0];
+        TestDb.Exec("insert into POS_Buyer_Vendor_Trn(PropertyID,Ref_No,DT,PayAmount,RecAmount,Flag,GuestID,SETTID,Party_Date,Payment_Remark,Party_Remark) values(1,'GRT050',@p0,0,1200.5,'A',@p1,9101,@p0,'cheque 12','Birthday')", dt, guest);
+        object billPrint = Activator.CreateInstance(typeof(frmGuestReceipt).Assembly.GetType("Restaurant.BillPrint"));
+        Ui.Messages(() => Ui.Call(billPrint, "PrintGuestReceipt", dt, "GRT050", true));
+        string text = TestDb.Main.Get_ReturnValue();
+        Assert.Contains("Receipt No: GRT050", text);
+        Assert.Contains("Guest   : GRT Party", text);
+        Assert.Contains("Type    : Advance", text);
+        Assert.Contains("Mode    : GRT Cash", text);
+        Assert.Contains("Remark  : cheque 12", text);
+        Assert.Contains("Birthday", text);
+        Assert.Contains("1200.50", text);
+    }
+}
