@@ -14,6 +14,8 @@ namespace Restaurant
         {
             InitializeComponent();
             AddScreen("Live Sale", () => new frmDashboard());
+            AddScreen("Item Import", () => new Main.frmExcelItemImport());
+            AddScreen("Item Recipe", () => new Main.frmExcelItemImportRecipe());
             AddScreen("Guest Receipt", () => new frmGuestReceipt());
             AddScreen("Card Operation Reprint", () => new frmCardReprint());
         }
