@@ -250,32 +250,39 @@ namespace Restaurant
         #endregion
 
         #region Masters
-        // The POS_ONLINE_MST rows of one Flag (e.g. "VN" venues) in a grid: new rows are added
-        // active, edited ones updated, when the window closes.
+        // The POS_ONLINE_MST rows of one Flag (e.g. "VN" venues), and a box that adds an active
+        // row of that Flag.
         public void showOnlineMaster(string flag)
         {
-            DataTable table = Query("select ID,Description,Status from POS_ONLINE_MST where Flag=@flag", new SqlParameter("@flag", flag));
-            table.Columns["ID"].ReadOnly = true;
-            table.Columns["Status"].DefaultValue = "A";
-            using (Form dialog = new Form { Text = "Master Entry", StartPosition = FormStartPosition.CenterScreen, Size = new Size(420, 400) })
-            using (DataGridView grid = new DataGridView { Dock = DockStyle.Fill, DataSource = table })
+            using (Form dialog = new Form { Text = "Master Entry", StartPosition = FormStartPosition.CenterScreen, Size = new Size(420, 400), FormBorderStyle = FormBorderStyle.SizableToolWindow })
+            using (DataGridView grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, RowHeadersVisible = false })
+            using (TextBox description = new TextBox { Dock = DockStyle.Bottom, MaxLength = 50 })
+            using (Button add = new Button { Text = "Add", Dock = DockStyle.Bottom })
             {
-                dialog.Controls.Add(grid);
-                dialog.FormClosing += (s, e) => { grid.EndEdit(); dialog.BindingContext[table].EndCurrentEdit(); };
+                Action load = () => grid.DataSource = Query("select ID,Description,Status from POS_ONLINE_MST where Flag=@flag", new SqlParameter("@flag", flag));
+                add.Click += (s, e) =>
+                {
+                    if (description.Text == "") return;
+                    try
+                    {
+                        using (SqlCommand cmd = new SqlCommand("insert into POS_ONLINE_MST(Description,Status,Flag) values(@desc,'A',@flag)", global.conn))
+                        {
+                            cmd.Parameters.AddWithValue("@desc", description.Text);
+                            cmd.Parameters.AddWithValue("@flag", flag);
+                            cmd.ExecuteNonQuery();
+                        }
+                        description.Text = "";
+                        load();
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, "Error");
+                    }
+                };
+                dialog.Controls.AddRange(new Control[] { grid, description, add });
+                dialog.AcceptButton = add;
+                load();
                 dialog.ShowDialog();
-            }
-            foreach (DataRow row in table.Rows)
-            {
-                if (row.RowState != DataRowState.Added && row.RowState != DataRowState.Modified)
-                    continue;
-                SqlCommand cmd = new SqlCommand(row.RowState == DataRowState.Added
-                    ? "insert into POS_ONLINE_MST(Description,Status,Flag) values(@desc,@status,@flag)"
-                    : "update POS_ONLINE_MST set Description=@desc,Status=@status where ID=@id", global.conn);
-                cmd.Parameters.AddWithValue("@desc", row["Description"]);
-                cmd.Parameters.AddWithValue("@status", row["Status"]);
-                cmd.Parameters.AddWithValue("@flag", flag);
-                cmd.Parameters.AddWithValue("@id", row["ID"]);
-                cmd.ExecuteNonQuery();
             }
         }
         #endregion

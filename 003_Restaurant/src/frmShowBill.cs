@@ -29,6 +29,7 @@ namespace Restaurant
             this.txtBill.WordWrap = false;
             this.ClientSize = new System.Drawing.Size(460, 600);
             this.Controls.Add(this.txtBill);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
             this.Name = "frmShowBill";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Bill";
