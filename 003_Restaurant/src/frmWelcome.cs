@@ -16,6 +16,7 @@ namespace Restaurant
             AddScreen("Live Sale", () => new frmDashboard());
             AddScreen("Item Import", () => new Main.frmExcelItemImport());
             AddScreen("Item Recipe", () => new Main.frmExcelItemImportRecipe());
+            AddScreen("Bill Settlement", () => new frmBillSettlement());
             AddScreen("Item List", () => new Reports.frmItemList());
             AddScreen("Customer Report", () => new Reports.frmCustomerReport());
             AddScreen("Guest Ledger", () => new Reports.frmGuestLedger());
