@@ -496,11 +496,9 @@ namespace Restaurant
                     this.txtrecamount.Text = Convert.ToDouble(dataRow["RecAmount"]).ToString("0.00");
                     if (dataRow["VenueID"].ToString() != "")
                     {
-                        // VenueID is assigned as a string to a combo whose values come from the ID
-                        // column. The displayed text is then copied from the matched item, so a
-                        // venue that is no longer active leaves the text as whatever the lookup
-                        // produced.
-                        this.cboVenue.SelectedValue = dataRow["VenueID"].ToString();
+                        // VenueID is assigned as read, so it matches the ID column's values as Mono
+                        // compares them. The displayed text is then copied from the matched item.
+                        this.cboVenue.SelectedValue = dataRow["VenueID"];
                         this.cboVenue.Text = this.cboVenue.GetItemText(this.cboVenue.SelectedItem);
                     }
                     if (dataRow["Flag"].ToString() == "A")
@@ -513,7 +511,7 @@ namespace Restaurant
                     }
                     // Same pattern as the venue: the payment mode is picked by its SETTID value,
                     // and the visible text is refreshed from the selected item.
-                    this.cbopaymentMode.SelectedValue = dataRow["SETTID"].ToString();
+                    this.cbopaymentMode.SelectedValue = dataRow["SETTID"];
                     this.cbopaymentMode.Text = this.cbopaymentMode.GetItemText(this.cbopaymentMode.SelectedItem);
                     // The guest is fetched by ID after the receipt fields are filled. Setting the
                     // phone raises txtGuestPhone_TextChanged, which reloads the name and balance
