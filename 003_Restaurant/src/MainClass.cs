@@ -249,6 +249,44 @@ namespace Restaurant
         }
         #endregion
 
+        #region Masters
+        // The POS_ONLINE_MST rows of one Flag (e.g. "VN" venues), and a box that adds an active
+        // row of that Flag.
+        public void showOnlineMaster(string flag)
+        {
+            using (Form dialog = new Form { Text = "Master Entry", StartPosition = FormStartPosition.CenterScreen, Size = new Size(420, 400), FormBorderStyle = FormBorderStyle.SizableToolWindow })
+            using (DataGridView grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, RowHeadersVisible = false })
+            using (TextBox description = new TextBox { Dock = DockStyle.Bottom, MaxLength = 50 })
+            using (Button add = new Button { Text = "Add", Dock = DockStyle.Bottom })
+            {
+                Action load = () => grid.DataSource = Query("select ID,Description,Status from POS_ONLINE_MST where Flag=@flag", new SqlParameter("@flag", flag));
+                add.Click += (s, e) =>
+                {
+                    if (description.Text == "") return;
+                    try
+                    {
+                        using (SqlCommand cmd = new SqlCommand("insert into POS_ONLINE_MST(Description,Status,Flag) values(@desc,'A',@flag)", global.conn))
+                        {
+                            cmd.Parameters.AddWithValue("@desc", description.Text);
+                            cmd.Parameters.AddWithValue("@flag", flag);
+                            cmd.ExecuteNonQuery();
+                        }
+                        description.Text = "";
+                        load();
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, "Error");
+                    }
+                };
+                dialog.Controls.AddRange(new Control[] { grid, description, add });
+                dialog.AcceptButton = add;
+                load();
+                dialog.ShowDialog();
+            }
+        }
+        #endregion
+
         #region Reports
         public void showReportViewer(ReportDocument report)
         {

@@ -26,6 +26,8 @@ namespace Restaurant
             AddScreen("Item Sale With Modifier Detail", () => new Reports.frmcombomodifierreport { RptFlag = "M" });
             AddScreen("Item Variant Report", () => new Reports.frmcombomodifierreport { RptFlag = "V" });
             AddScreen("Combo Item Report", () => new Reports.frmcombomodifierreport());
+            AddScreen("Guest Receipt", () => new frmGuestReceipt());
+            AddScreen("Card Operation Reprint", () => new frmCardReprint());
         }
 
         private void AddScreen(string title, Func<Form> open)
