@@ -16,6 +16,24 @@ namespace Restaurant
             AddScreen("Live Sale", () => new frmDashboard());
             AddScreen("Item Import", () => new Main.frmExcelItemImport());
             AddScreen("Item Recipe", () => new Main.frmExcelItemImportRecipe());
+            AddScreen("Item Sales Report", () => new Reports.frmItemSalesReport { ReportFlag = "I" });
+            AddScreen("Item Wise Tax Collection", () => new Reports.frmItemSalesReport { ReportFlag = "T" });
+            AddScreen("Item Profit Analysis Report", () => new Reports.frmItemSalesReport { ReportFlag = "M" });
+            AddReport("Bill Modification Report", "BILLMOD", () => new Reports.frmmiscellaneousreport());
+            AddReport("KOT Modification Report", "ORDMOD", () => new Reports.frmmiscellaneousreport());
+            AddReport("KOT Register Report", "ORDREG", () => new Reports.frmmiscellaneousreport());
+            AddReport("Table Transfer Report", "TBLTR", () => new Reports.frmmiscellaneousreport());
+            AddReport("NC Report", "COMP", () => new Reports.frmmiscellaneousreport());
+            AddReport("Void KOT Report", "ORDCAN", () => new Reports.frmmiscellaneousreport());
+            AddReport("Unbilled KOT Report", "ORDPEN", () => new Reports.frmmiscellaneousreport());
+            AddReport("Bill Checklist Report", "BLCHK", () => new Reports.frmmiscellaneousreport());
+            AddReport("Void Bill Report", "BILLCAN", () => new Reports.frmmiscellaneousreport());
+            AddReport("Pending Bill Report", "BILLPEN", () => new Reports.frmmiscellaneousreport());
+            AddReport("Discounted Bill Report", "DISBILL", () => new Reports.frmmiscellaneousreport());
+            AddScreen("In Out Report", () => new Reports.frmInOutReport());
+            AddScreen("Stock Movement/Summary", () => new Reports.frmstockSummary());
+            AddScreen("Variance Repot", () => new Reports.frmVarianceReport());
+            AddScreen("Inventory Ledger", () => new Reports.frmInventoryLedger());
         }
 
         private void AddScreen(string title, Func<Form> open)

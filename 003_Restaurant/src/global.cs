@@ -1,5 +1,7 @@
+using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Restaurant
@@ -27,6 +29,65 @@ namespace Restaurant
         public static void setFormLabel(Form frm)
         {
             Main.objmain.setFormLabel(frm);
+        }
+
+        private static object Scalar(string sql, params SqlParameter[] parameters)
+        {
+            using (SqlCommand cmd = new SqlCommand(sql, conn))
+            {
+                cmd.Parameters.AddRange(parameters);
+                object value = cmd.ExecuteScalar();
+                return value == DBNull.Value ? null : value;
+            }
+        }
+
+        // Rate of an inventory item: "L" the rate of its last purchase into the store up to the
+        // date (the item's Last_Rate when there is none), otherwise the item's cost price.
+        public static double getinvitemrate(string itemId, DateTime asOf, string storeId, string rateKind)
+        {
+            object rate = null;
+            if (rateKind == "L")
+                rate = Scalar("select Rate from POS_INV_ITEM_TRN where CODE=@code and S_CODE=@store and DT<=@dt and Property_ID=@pid and TRN_TYPE in('SP','GR') order by DT desc,AUTO_ID desc",
+                    new SqlParameter("@code", itemId), new SqlParameter("@store", storeId), new SqlParameter("@dt", asOf.Date), new SqlParameter("@pid", objmain.Get_PropertyId()));
+            if (rate == null)
+                rate = Scalar("select " + (rateKind == "L" ? "Last_Rate" : "COST") + " from POS_INV_ITEM_MST where ID=@code", new SqlParameter("@code", itemId));
+            return rate == null ? 0 : Convert.ToDouble(rate);
+        }
+
+        // Quantity on hand before the date: the store's opening balance plus the receipts and
+        // less the issues dated before it.
+        public static double findQOHReport(string itemId, string storeId, DateTime date)
+        {
+            return Convert.ToDouble(Scalar("select coalesce((select sum(OP_Bal) from POS_INV_ITEM_QOH where ID=@code and S_CODE=@store),0)" +
+                "+coalesce((select sum(case when TRN_TYPE in('RE','GR','MI','TR','HR','SP') then Qty else -Qty end) from POS_INV_ITEM_TRN where CODE=@code and S_CODE=@store and DT<@dt and Property_ID=@pid" +
+                " and TRN_TYPE in('RE','GR','MI','TR','HR','SP','IE','MD','CO','SW','ST','SA','SR','HI','HT')),0)",
+                new SqlParameter("@code", itemId), new SqlParameter("@store", storeId), new SqlParameter("@dt", date.Date), new SqlParameter("@pid", objmain.Get_PropertyId())));
+        }
+
+        public static string finduomdesc(string unitId)
+        {
+            object desc = Scalar("select UOM_DESC from POS_UOM_MST where ID=@id", new SqlParameter("@id", unitId));
+            return desc == null ? "" : desc.ToString();
+        }
+
+        public static string GetUOMDesc(string uomId) => finduomdesc(uomId);
+
+        // Scales the form and its controls to fill the screen's working area.
+        public static void ResizeAll(Form frm)
+        {
+            Rectangle area = Screen.FromControl(frm).WorkingArea;
+            frm.Scale(new SizeF((float)area.Width / frm.Width, (float)area.Height / frm.Height));
+            frm.Location = area.Location;
+        }
+
+        // POS_CONFIG.Report_Date: report dates stay at the system date for users without admin rights.
+        public static bool ReportDateLock
+        {
+            get
+            {
+                object value = Scalar("select Report_Date from POS_CONFIG");
+                return value != null && Convert.ToBoolean(value);
+            }
         }
     }
 }

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using CrystalDecisions.Shared;
 using Restaurant;
 using CrystalDecisions.CrystalReports.Engine;
-using main;
 using System.Drawing.Drawing2D;
 
 namespace Restaurant.Reports

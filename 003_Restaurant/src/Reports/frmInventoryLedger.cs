@@ -722,7 +722,7 @@ public class frmInventoryLedger : System.Windows.Forms.Form
                 if (grd.Rows[e.RowIndex].Cells[1].FormattedValue.ToString() != "")
                 {
                    
-                    if (grd.Rows[e.RowIndex].Cells[4].FormattedValue.ToString() == "Purchase Entry")
+                    if (grd.Rows[e.RowIndex].Cells[4].FormattedValue.ToString() == "GRN")
                     {
                         frmGRN frm = new frmGRN();
                         frm.MdiParent = this.MdiParent;
@@ -734,7 +734,7 @@ public class frmInventoryLedger : System.Windows.Forms.Form
                     if (grd.Rows[e.RowIndex].Cells[4].FormattedValue.ToString() == "Issue Entry")
                     {
                     }
-                    if (grd.Rows[e.RowIndex].Cells[4].FormattedValue.ToString() == "Transfer Stock")
+                    if (grd.Rows[e.RowIndex].Cells[4].FormattedValue.ToString() == "Stock Transfer")
                     {
                         frmStockTransfer frm = new frmStockTransfer();
                         frm.MdiParent = this.MdiParent;
@@ -743,7 +743,7 @@ public class frmInventoryLedger : System.Windows.Forms.Form
                         frm.txtRefno.Text = grd.Rows[e.RowIndex].Cells[1].FormattedValue.ToString();
                         frm.fillMRN();
                     }
-                    if (grd.Rows[e.RowIndex].Cells[4].FormattedValue.ToString() == "Wastage Entry")
+                    if (grd.Rows[e.RowIndex].Cells[4].FormattedValue.ToString() == "Stock Wastage")
                     {
                         frmStockWastage frm = new frmStockWastage();
                         frm.MdiParent = this.MdiParent;

@@ -4,10 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using iTextSharp.text;
-using iTextSharp.text.pdf;
 using CrystalDecisions.CrystalReports.Engine;
-using DbConnection;
 namespace Restaurant.Reports
 {
 	public partial class frmItemSalesReport : System.Windows.Forms.Form

@@ -144,9 +144,9 @@ namespace Restaurant.Reports
                 excelApp.Quit();
 
                 // Release COM objects
-                Marshal.ReleaseComObject(worksheet);
-                Marshal.ReleaseComObject(workbook);
-                Marshal.ReleaseComObject(excelApp);
+                if (Marshal.IsComObject(worksheet)) Marshal.ReleaseComObject(worksheet);
+                if (Marshal.IsComObject(workbook)) Marshal.ReleaseComObject(workbook);
+                if (Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
             }
         }
     }

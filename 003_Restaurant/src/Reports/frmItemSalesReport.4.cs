@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Web;
-using System.Web.UI.WebControls;
 using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
 
@@ -122,9 +121,9 @@ namespace Restaurant.Reports
                 workbook.Close(false);
                 excel.Quit();
                 // Releasing the COM references lets the Excel process exit after Quit.
-                Marshal.ReleaseComObject(worksheet);
-                Marshal.ReleaseComObject(workbook);
-                Marshal.ReleaseComObject(excel);
+                if (Marshal.IsComObject(worksheet)) Marshal.ReleaseComObject(worksheet);
+                if (Marshal.IsComObject(workbook)) Marshal.ReleaseComObject(workbook);
+                if (Marshal.IsComObject(excel)) Marshal.ReleaseComObject(excel);
             }
         }
     }

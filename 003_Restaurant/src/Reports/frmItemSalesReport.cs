@@ -302,5 +302,20 @@ namespace Restaurant.Reports
 			}
 			return strItemdesc;
 		}
+
+		/// <summary>
+		/// Cost of what the outlet sold of the item between the two dates (orders not cancelled),
+		/// at its recipe cost: the quantity sold times its ingredients' quantity times rate.
+		/// </summary>
+		private double findCostPrice(string posCode, string itemCode, DateTime from, DateTime to)
+		{
+			SqlCommand cmd = new SqlCommand("select coalesce(sum(a.ITEM_QTY),0)*coalesce((select sum(INV_Qty*Rate) from POS_INGREDIENT_MASTER where SAL_CODE=@item),0) from POS_ITEM_TRN_DATA a" +
+				" where a.POSID=@pos and a.ITEMID=@item and a.DT>=@from and a.DT<=@to and a.Order_No not in(Select Order_No from POS_ORDER_TRN_DATA b where b.sts='C' and b.POSID=@pos and b.DT>=@from and b.DT<=@to)", conn);
+			cmd.Parameters.AddWithValue("@pos", posCode);
+			cmd.Parameters.AddWithValue("@item", itemCode);
+			cmd.Parameters.AddWithValue("@from", from.Date);
+			cmd.Parameters.AddWithValue("@to", to.Date);
+			return Convert.ToDouble(cmd.ExecuteScalar());
+		}
 	}
 }
