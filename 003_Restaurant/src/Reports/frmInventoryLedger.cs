@@ -350,7 +350,7 @@ public class frmInventoryLedger : System.Windows.Forms.Form
                 }
 
                 
-                // After Clear the grid still keeps its new-row placeholder. Every Rows[0].Clone()
+                // After Clear the grid still keeps its new-row placeholder. Every Rows[NewRowIndex].Clone()
                 // below relies on that placeholder to get a row with the grid's columns.
                 grd.Rows.Clear();
                 if (txtItemCode.Text == "")
@@ -381,7 +381,7 @@ public class frmInventoryLedger : System.Windows.Forms.Form
                     if (cd == "")
                     {
                         cd = dr["Code"].ToString();
-                        DataGridViewRow row2 = (DataGridViewRow)grd.Rows[0].Clone();
+                        DataGridViewRow row2 = (DataGridViewRow)grd.Rows[grd.NewRowIndex].Clone();
                         row2.Cells[2].Value = cd;
                         row2.Cells[3].Value = findiTemName(cd,"");
                         row2.Cells[4].Value ="Op. Bal. : ";
@@ -401,7 +401,7 @@ public class frmInventoryLedger : System.Windows.Forms.Form
                     else if (cd != dr["code"].ToString())
                     {
                         
-                        DataGridViewRow row1 = (DataGridViewRow)grd.Rows[0].Clone();
+                        DataGridViewRow row1 = (DataGridViewRow)grd.Rows[grd.NewRowIndex].Clone();
                         row1.Cells[6].Value = "Total:";
                         // The receipt total includes the opening quantity and value. Example:
                         // opening 11 plus receipts 5 shows 16.
@@ -412,7 +412,7 @@ public class frmInventoryLedger : System.Windows.Forms.Form
                         row1.DefaultCellStyle.Font = new Font("Arial", 8 , FontStyle.Bold );
                         grd.Rows.Add(row1);
 
-                        DataGridViewRow row12 = (DataGridViewRow)grd.Rows[0].Clone();
+                        DataGridViewRow row12 = (DataGridViewRow)grd.Rows[grd.NewRowIndex].Clone();
                         // Balance is opening plus receipts minus issues. Example: 11 + 5 - 3 gives
                         // 13.000.
                         row12.Cells[3].Value = "Balance Qty :  " + (openqty  + clqty - retQty).ToString("0.000");
@@ -434,7 +434,7 @@ public class frmInventoryLedger : System.Windows.Forms.Form
                         openValue =0.0;
                         
                         cd = dr["Code"].ToString();
-                        DataGridViewRow row2 = (DataGridViewRow)grd.Rows[0].Clone();
+                        DataGridViewRow row2 = (DataGridViewRow)grd.Rows[grd.NewRowIndex].Clone();
                         row2.Cells[2].Value = cd;
                         // Later item blocks put their opening label in column 3 instead of column
                         // 4, so btnPrint_Click does not pick them up as opening rows.
@@ -448,7 +448,7 @@ public class frmInventoryLedger : System.Windows.Forms.Form
                         grd.Rows.Add(row2);
                     }
 
-                    DataGridViewRow row = (DataGridViewRow)grd.Rows[0].Clone();
+                    DataGridViewRow row = (DataGridViewRow)grd.Rows[grd.NewRowIndex].Clone();
                     row.Cells[0].Value = Convert.ToDateTime(dr["dt"]).ToString("dd/MM/yyyy");
                     row.Cells[1].Value = dr["Ref_no"].ToString();
                     row.Cells[2].Value = dr["code"].ToString();
@@ -498,7 +498,7 @@ public class frmInventoryLedger : System.Windows.Forms.Form
                 // item code, which may be empty when all items were asked for.
                 if (!isData)
                 {
-                    DataGridViewRow row2 = (DataGridViewRow)grd.Rows[0].Clone();
+                    DataGridViewRow row2 = (DataGridViewRow)grd.Rows[grd.NewRowIndex].Clone();
                     row2.Cells[2].Value = cd;
                     row2.Cells[3].Value = "Opening Balance : ";
                     openqty = findopeningBal(txtItemCode.Text, cbostore.SelectedValue.ToString(), out openValue);
@@ -514,7 +514,7 @@ public class frmInventoryLedger : System.Windows.Forms.Form
                         // Total and balance rows for the last block, or for the opening-only case.
                         // They are added after the loop because the loop only closes a block when
                         // the next code appears.
-                        DataGridViewRow rows = (DataGridViewRow)grd.Rows[0].Clone();
+                        DataGridViewRow rows = (DataGridViewRow)grd.Rows[grd.NewRowIndex].Clone();
                         rows.Cells[6].Value = "Total:";
                         rows.Cells[7].Value = (clqty + openqty).ToString("0.000");
                         rows.Cells[9].Value = (clTotval + openValue).ToString("0.00");
@@ -523,7 +523,7 @@ public class frmInventoryLedger : System.Windows.Forms.Form
                         rows.DefaultCellStyle.Font = new Font("Arial", 8, FontStyle.Bold);
                         grd.Rows.Add(rows);
 
-                        DataGridViewRow rows1 = (DataGridViewRow)grd.Rows[0].Clone();
+                        DataGridViewRow rows1 = (DataGridViewRow)grd.Rows[grd.NewRowIndex].Clone();
                         rows1.Cells[3].Value = "Balance Qty :  " + (openqty  + clqty - retQty).ToString("0.000");
                         rows1.Cells[4].Value = "Value : ";
                         rows1.Cells[6].Value = (openValue + clTotval - retValue).ToString ("0.00") ;
