@@ -38,6 +38,66 @@ public class ReportsBTests
         }
     }
 
+    // Outlet 9201 with items 9201 (tea, cost 12) and 9202 (coffee, cost 15) on Day: order RB1 of 2
+    // teas at 100 less 10% (live), NC order RB2 of a coffee at 50 (history), cancelled RB3.
+    static void SeedSales()
+    {
+        TestDb.Exec("delete from POS_GROUP_MST where ID=9201; delete from POS_CAT_MST where ID=9201; delete from POS_KIT_MST where ID=9201; delete from POS_ITEM_MST where ID in (9201,9202); delete from POS_POS_MST where ID=9201");
+        foreach (string t in new[] { "POS_BILL_TRN", "POS_ORDER_TRN", "POS_ITEM_TRN" })
+            TestDb.Exec("delete from " + t + " where POSID=9201; delete from " + t + "_HIS where POSID=9201");
+        TestDb.Exec("insert into POS_GROUP_MST(ID,Grp_Desc) values (9201,'RB Group')");
+        TestDb.Exec("insert into POS_CAT_MST(ID,CAT_Desc,GrpID) values (9201,'RB Cat',9201)");
+        TestDb.Exec("insert into POS_KIT_MST(ID,KIT_Desc) values (9201,'RB Kitchen')");
+        TestDb.Exec("insert into POS_ITEM_MST(ID,ITEM_DESC,CATID,KITID,ITEM_COST,ITEM_OPEN,HSN_CODE) values (9201,'RB Tea',9201,9201,12,0,'0902'),(9202,'RB Coffee',9201,9201,15,0,'0901')");
+        TestDb.Exec("insert into POS_POS_MST(Property_ID,ID,POS_DESC,POS_TYP,Status) values (@p0,9201,'RB Outlet','1','A')", Pid);
+        object[][] orders = { new object[] { "", "RB1", "B", 9201, 2, 100, 10 }, new object[] { "_HIS", "RB2", "Q", 9202, 1, 50, 0 }, new object[] { "", "RB3", "C", 9201, 5, 100, 0 } };
+        foreach (object[] o in orders)
+        {
+            TestDb.Exec("insert into POS_ORDER_TRN" + o[0] + "(PROPERTY_ID,POSID,DT,ORDER_NO,Bill_No,STS,Tbl,UID,Time,Comp_Guest) values (@p0,9201,@p1,@p2,@p3,@p4,'T1','ADMIN',@p5,@p6)",
+                Pid, Day, "O" + o[1], o[1], o[2], Day.AddHours(12), (string)o[2] == "Q" ? "Owner" : null);
+            TestDb.Exec("insert into POS_ITEM_TRN" + o[0] + "(PROPERTY_ID,POSID,DT,ORDER_NO,S_NO,ITEMID,ITEM_QTY,ITEM_RATE,Order_Rate,ITEM_DISC,GrpID,STS,ITEM_TAX1,ITEM_TAX2,ITEM_TAX3,ITEM_TAX4,COMP_TYPE) values (@p0,9201,@p1,@p2,1,@p3,@p4,@p5,@p5,@p6,9201,@p7,4.5,4.5,0,0,@p8)",
+                Pid, Day, "O" + o[1], o[3], o[4], o[5], o[6], o[2], (string)o[2] == "Q" ? "Owner" : null);
+        }
+    }
+
+    // Outlet 9201 on Day, cashier RBU: billed orders RB1 (2 teas at 100 less 10%, paid 180 after
+    // 20 off), RB2 (a coffee, history, bill void) and RB3 (a tea, bill pending); void KOT RB4,
+    // unbilled KOT RB5 (3 teas, once 4), NC order RB6 (2 coffees for Owner); bill RB1 once 200
+    // before a change; a table transfer.
+    static void SeedBills()
+    {
+        SeedSales();
+        foreach (string t in new[] { "POS_BILL_TRN", "POS_ORDER_TRN", "POS_ITEM_TRN" })
+            TestDb.Exec("delete from " + t + " where POSID=9201; delete from " + t + "_HIS where POSID=9201; delete from " + t + "_MOD where POSID=9201");
+        TestDb.Exec("delete from POS_EMP_MST where USERID='RBU'; delete from POS_TBL_TRANSFER where REF_NO='RBT1'");
+        TestDb.Exec("insert into POS_EMP_MST(ID,PROPERTY_ID,USERID,Name,Status) values (9201,@p0,'RBU','RB Cashier','A')", Pid);
+        TestDb.Exec("insert into POS_TBL_TRANSFER(From_POS,To_POS,From_Tbl,To_Tbl,REF_NO,DT,Time,UID) values ('9201','9201','T1','T2','RBT1',@p0,@p0,'RBU')", Day);
+        object[][] orders = { new object[] { "", "RB1", "B", 9201, 2, 100, 10 }, new object[] { "_HIS", "RB2", "B", 9202, 1, 50, 0 }, new object[] { "", "RB3", "B", 9201, 1, 100, 0 },
+            new object[] { "", null, "C", 9202, 1, 50, 0 }, new object[] { "", null, "O", 9201, 3, 100, 0 }, new object[] { "", null, "Q", 9202, 2, 50, 0 }, new object[] { "_MOD", "RB1", "B", 9201, 2, 100, 0 }, new object[] { "_MOD", null, "O", 9201, 4, 100, 0 } };
+        for (int i = 0; i < orders.Length; i++)
+        {
+            object[] o = orders[i];
+            string no = "ORB" + (i < 6 ? i + 1 : i == 6 ? 1 : 5), mod = (string)o[0] == "_MOD" ? "SNO," : "", modValue = mod == "" ? "" : "1,";
+            TestDb.Exec("insert into POS_ORDER_TRN" + o[0] + "(" + mod + "PROPERTY_ID,POSID,DT,ORDER_NO,Bill_No,STS,Tbl,UID,AUID,Time,DV_Time,Total,Comp_Guest) values (" + modValue + "@p0,9201,@p1,@p2,@p3,@p4,'T1','RBU','RBU',@p5,@p6,@p7,@p8)",
+                Pid, Day, no, o[1], o[2], Day.AddHours(12), Day.AddHours(12.5), Convert.ToDouble(o[4]) * Convert.ToDouble(o[5]), (string)o[2] == "Q" ? "Owner" : null);
+            TestDb.Exec("insert into POS_ITEM_TRN" + o[0] + "(" + (mod == "" ? "" : "SN,Bill_No,") + "PROPERTY_ID,POSID,DT,ORDER_NO,S_NO,ITEMID,ITEM_QTY,ITEM_RATE,Order_Rate,ITEM_DISC,GrpID,STS,COMP_TYPE) values (" + (mod == "" ? "" : "1,@p8,") + "@p0,9201,@p1,@p2,1,@p3,@p4,@p5,@p5,@p6,9201,@p7,@p9)",
+                Pid, Day, no, o[3], o[4], o[5], o[6], o[2], o[1], (string)o[2] == "Q" ? "Owner" : null);
+        }
+        object[][] bills = { new object[] { "", "RB1", "P", 180, 20, 200 }, new object[] { "_HIS", "RB2", "C", 50, 0, 50 }, new object[] { "", "RB3", "B", 100, 0, 100 }, new object[] { "_MOD", "RB1", "P", 200, 0, 200 } };
+        foreach (object[] b in bills)
+            TestDb.Exec("insert into POS_BILL_TRN" + b[0] + "(" + ((string)b[0] == "_MOD" ? "SNO," : "") + "PROPERTY_ID,POSID,DT,BILL_NO,STS,TOTAL,DISC,SUB_TOTAL,Taxable,UID,AUID,Time,DV_Time,Tbl,Remark) values (" + ((string)b[0] == "_MOD" ? "1," : "") + "@p0,9201,@p1,@p2,@p3,@p4,@p5,@p6,@p4,'RBU','RBU',@p7,@p8,'T1',@p2)",
+                Pid, Day, b[1], b[2], b[3], b[4], b[5], Day.AddHours((string)b[0] == "_MOD" ? 12.75 : 13), Day.AddHours(13.5));
+    }
+
+    static frmItemSalesReport ItemSales(string flag)
+    {
+        frmItemSalesReport form = Open(new frmItemSalesReport { ReportFlag = flag });
+        CheckedListBox outlets = Ui.Get<CheckedListBox>(form, "lstpos");
+        outlets.SetItemChecked(outlets.Items.IndexOf("RB Outlet"), true);
+        Dates(form, Day, Day);
+        return form;
+    }
+
     static T Open<T>(T form) where T : Form
     {
         Assert.Empty(Ui.Messages(form.Show));
@@ -145,5 +205,88 @@ public class ReportsBTests
         // Each movement of Day with its side filled, and the opening row.
         Assert.Equal(new[] { "RBG1|9201 RB Onion|5|0|35|0", "RBI1|9201 RB Onion|0|3|0|15", "RBM1|9201 RB Onion|2|0|10|0", "RBM2|9201 RB Onion|0|1|0|5", "|9201 RB Onion|14|0|74|0" },
             Rows(Data(report), "", "RefNo", "Code", "recQty", "issQty", "recamt", "issAmt"));
+    }
+
+    [Fact]
+    public void ItemSales_gives_sale_and_NC_quantities_per_line()
+    {
+        SeedSales();
+        ReportDocument report = Shown(ItemSales("I"), "btnok_Click");
+        Assert.Equal("RERP_ITEM_SALES", report.Name);
+        Assert.Equal(new[] { "9201|RB Tea|RB Outlet|2|180|0|0", "9202|RB Coffee|RB Outlet|0|0|1|50" }, Rows(Data(report), "", "ItemCode", "ItemName", "POS", "SaleQty", "SaleValue", "CompQty", "CompValue"));
+    }
+
+    [Fact]
+    public void ItemSales_export_writes_the_rows_to_an_xlsx_file()
+    {
+        SeedSales();
+        frmItemSalesReport form = ItemSales("I");
+        Ui.Get<CheckBox>(form, "chkexcel").Checked = true;
+        string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rb-itemsales.xlsx");
+        System.IO.File.Delete(path);
+        // The export asks where to save: the test answers in the save dialog.
+        Timer answer = new Timer { Interval = 50 };
+        answer.Tick += (s, e) =>
+        {
+            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+            if (dialog == null) return;
+            answer.Stop();
+            dialog.Controls.OfType<ComboBox>().Single(c => c.Text == "ItemSales.xlsx").Text = path;
+            dialog.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+        };
+        answer.Start();
+        Ui.Call(form, "btnok_Click", null, EventArgs.Empty);
+        answer.Dispose();
+        form.Close();
+        using (ClosedXML.Excel.XLWorkbook book = new ClosedXML.Excel.XLWorkbook(path))
+        {
+            ClosedXML.Excel.IXLWorksheet sheet = book.Worksheet(1);
+            Assert.Equal("Item ID|Item Name|Sale Qty", string.Join("|", Enumerable.Range(1, 3).Select(c => sheet.Cell(3, c).GetString())));
+            Assert.Equal(new[] { "9201|RB Tea|2", "9202|RB Coffee|0", "|Total|2" },
+                Enumerable.Range(4, 3).Select(r => string.Join("|", Enumerable.Range(1, 3).Select(c => sheet.Cell(r, c).GetString()))).ToArray());
+        }
+    }
+
+    [Fact]
+    public void ItemTax_gives_amount_discount_and_taxes_of_billed_lines()
+    {
+        SeedSales();
+        ReportDocument report = Shown(ItemSales("T"), "btnok_Click");
+        Assert.Equal("RERP_ITEM_TAX_DETAIL", report.Name);
+        Assert.Equal(new[] { "9201|RB Tea|0902|2|200|20|4.5|4.5|0|0" }, Rows(Data(report), "", "ItemCode", "ItemName", "HSN", "qty", "Amount", "Discount", "tax1", "tax2", "tax3", "tax4"));
+    }
+
+    [Fact]
+    public void ItemProfit_gives_sale_and_cost_values()
+    {
+        SeedSales();
+        ReportDocument report = Shown(ItemSales("M"), "btnok_Click");
+        Assert.Equal("RERP_ITEM_MARGIN_REPORT", report.Name);
+        Assert.Equal(new[] { "9201|RB Tea|2|180|24", "9202|RB Coffee|1|50|15" }, Rows(Data(report), "", "ItemCode", "ItemName", "qty", "SalVal", "CostVal"));
+    }
+
+    [Theory]
+    [InlineData("BILLMOD", "RERP_BILL_MODIFY", "BillNo,orderno,itemname,itemqty,BillAmount,uid,time", "RB1|ORB1|RB Tea|2|200|RBU|12:45")]
+    [InlineData("ORDMOD", "RERP_ORDER_MODIFY", "orderno,itemname,itemqty,uid,Cantime,sts", "ORB5|RB Tea|4|RB Cashier|12:30|O")]
+    [InlineData("ORDREG", "RERP_Order_Register_Detail", "orderno,itemname,itemqty,BillNo,sts", "ORB1|RB Tea|2|RB1|B;ORB2|RB Coffee|1|RB2|B;ORB3|RB Tea|1|RB3|B;ORB4|RB Coffee|1||C;ORB5|RB Tea|3||O;ORB6|RB Coffee|2||Q")]
+    [InlineData("TBLTR", "RERP_TBL_Transfer", "REF_NO,POS_DESC,From_Tbl,To_Tbl", "RBT1|RB Outlet|T1|T2")]
+    [InlineData("COMP", "rerP_COMP_REPORT_DETAIL", "Order_No,Comp_Guest,item_desc,Item_Qty,Item_Rate", "ORB6|Owner|RB Coffee|2|50")]
+    [InlineData("ORDCAN", "RERP_ORDER_CANCELLATION_DETAIL", "orderno,itemname,itemqty,itemrate,uid,Cantime", "ORB4|RB Coffee|1|50|RB Cashier|12:30")]
+    [InlineData("ORDPEN", "RERP_ORDER_PENDING_ORDER_DETAIL", "orderno,itemname,itemqty,itemrate,uid", "ORB5|RB Tea|3|100|RB Cashier")]
+    [InlineData("BLCHK", "RERP_BILL_CHECKLIST", "BillNo,Status,Amt,Discount,orderno,desc,qty", "RB1|Paid|180|20|ORB1|RB Tea|2;RB3|Pending|100|0|ORB3|RB Tea|1")]
+    [InlineData("BILLCAN", "rerP_Bill_Cancellation_Detail", "Bill_No,Item_Desc,Item_Qty,Item_Rate,Total,UID", "RB2|RB Coffee|1|50|50|RB Cashier")]
+    [InlineData("BILLPEN", "rerP_Bill_Cancellation_Detail", "Bill_No,Item_Desc,Item_Qty,Item_Rate,Total,UID", "RB3|RB Tea|1|100|100|RB Cashier")]
+    [InlineData("DISBILL", "RERP_DISCOUNT_BILL_DETAIL", "Bill_No,Item_Desc,Item_Qty,Sub_Total,DISC,Total,ITEM_DISC", "RB1|RB Tea|2|200|20|180|10")]
+    public void MiscellaneousReport_gives_the_rows_of_each_report_code(string code, string name, string columns, string rows)
+    {
+        SeedBills();
+        TestDb.Main.Set_reportflag(code);
+        frmmiscellaneousreport form = Open(new frmmiscellaneousreport());
+        CheckedListBox outlets = Ui.Get<CheckedListBox>(form, "lstpos");
+        outlets.SetItemChecked(outlets.Items.IndexOf("RB Outlet"), true);
+        Dates(form, Day, Day);
+        ReportDocument report = Shown(form, "btnok_Click");
+        Assert.Equal(name, report.Name);
+        Assert.Equal(rows.Split(';'), Rows(Data(report), code == "TBLTR" ? "REF_NO='RBT1'" : "", columns.Split(',')));
     }
 }

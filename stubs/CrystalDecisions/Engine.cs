@@ -26,16 +26,20 @@ namespace CrystalDecisions.CrystalReports.Engine
             FileName = filename;
         }
 
+        // The data is read when it is given (a copy is kept), so later changes to the caller's
+        // table don't reach the report.
         public void SetDataSource(DataSet dataSet)
         {
-            DataSource = dataSet;
-            SetTables(dataSet.Tables.Cast<DataTable>());
+            DataSet copy = dataSet.Copy();
+            DataSource = copy;
+            SetTables(copy.Tables.Cast<DataTable>());
         }
 
         public void SetDataSource(DataTable dataTable)
         {
-            DataSource = dataTable;
-            SetTables(new[] { dataTable });
+            DataTable copy = dataTable.Copy();
+            DataSource = copy;
+            SetTables(new[] { copy });
         }
 
         void SetTables(IEnumerable<DataTable> tables)

@@ -8,6 +8,8 @@ static class Rewrites
     {
         (Rule(@"\bisnull\s*\("), "IFNULL("),
         (Rule(@"\bgetdate\s*\(\s*\)"), "NOW(3)"),
+        (Rule(@"\biif\s*\("), "IF("),
+        (Rule(@"\bconvert\s*\(\s*float\s*,\s*([^()]*)\)"), "CAST($1 AS DOUBLE)"),
         (Rule(@"\bscope_identity\s*\(\s*\)"), "CAST(LAST_INSERT_ID() AS DECIMAL(38,0))"), // numeric(38,0) as on SQL Server
     };
 
