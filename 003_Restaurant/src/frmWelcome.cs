@@ -16,6 +16,16 @@ namespace Restaurant
             AddScreen("Live Sale", () => new frmDashboard());
             AddScreen("Item Import", () => new Main.frmExcelItemImport());
             AddScreen("Item Recipe", () => new Main.frmExcelItemImportRecipe());
+            AddScreen("Bill Settlement", () => new frmBillSettlement());
+            AddScreen("Item List", () => new Reports.frmItemList());
+            AddScreen("Customer Report", () => new Reports.frmCustomerReport());
+            AddScreen("Guest Ledger", () => new Reports.frmGuestLedger());
+            AddScreen("GST Report", () => new Reports.frmGSTReport());
+            AddScreen("Hourly Sale Report", () => new Reports.frmhorlysalereport());
+            AddScreen("MIS Report", () => new Reports.frmmisreport());
+            AddScreen("Item Sale With Modifier Detail", () => new Reports.frmcombomodifierreport { RptFlag = "M" });
+            AddScreen("Item Variant Report", () => new Reports.frmcombomodifierreport { RptFlag = "V" });
+            AddScreen("Combo Item Report", () => new Reports.frmcombomodifierreport());
             AddScreen("Item Sales Report", () => new Reports.frmItemSalesReport { ReportFlag = "I" });
             AddScreen("Item Wise Tax Collection", () => new Reports.frmItemSalesReport { ReportFlag = "T" });
             AddScreen("Item Profit Analysis Report", () => new Reports.frmItemSalesReport { ReportFlag = "M" });

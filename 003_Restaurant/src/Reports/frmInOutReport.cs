@@ -447,7 +447,7 @@ namespace Restaurant.Reports
                 cboStore.SelectedValue = dr["def_Store"].ToString();
                 // Text is set from the selected item so the empty-store check in btnok_Click
                 // passes when a default store exists.
-                cboStore.Text = cboStore.GetItemText(cboStore.SelectedItem);
+                cboStore.Text = cboStore.SelectedItem == null ? "" : cboStore.GetItemText(cboStore.SelectedItem);
             }
             dr.Dispose();
             cmd.Dispose();

@@ -159,7 +159,7 @@ public class frmInventoryLedger : System.Windows.Forms.Form
             if (rd.Read())
             {
                 cbostore.SelectedValue = rd["def_Store"].ToString() ;
-                cbostore.Text = cbostore.GetItemText(cbostore.SelectedItem);
+                cbostore.Text = cbostore.SelectedItem == null ? "" : cbostore.GetItemText(cbostore.SelectedItem);
             }
             rd.Dispose(); cm.Dispose();
             global.ResizeAll(this);
