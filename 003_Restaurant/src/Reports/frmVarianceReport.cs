@@ -126,7 +126,7 @@ namespace Restaurant.Reports
                     // The text is set from the selected item so the box shows the store name. If
                     // def_Store matches no active store, the text can stay empty, and the report
                     // then covers all stores.
-                    cbostore.Text = cbostore.GetItemText(cbostore.SelectedItem);
+                    cbostore.Text = cbostore.SelectedItem == null ? "" : cbostore.GetItemText(cbostore.SelectedItem);
                 }
                 // The buttons are coloured last, so an earlier failure in this method leaves them
                 // with their default look.

@@ -177,7 +177,7 @@ namespace Restaurant.Reports
                 this.cboStore.SelectedValue = dr3["def_Store"].ToString();
                 // Text is copied from the selected item because btnOK_Click tests cboStore.Text,
                 // not SelectedValue, to decide whether a store was chosen.
-                cboStore.Text = cboStore.GetItemText(cboStore.SelectedItem);
+                cboStore.Text = cboStore.SelectedItem == null ? "" : cboStore.GetItemText(cboStore.SelectedItem);
             }
 
             ColorButton();
