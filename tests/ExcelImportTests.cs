@@ -56,13 +56,13 @@ public class ExcelImportTests
         object[] header = { "Bar Code", "Item Name", "Unit", "Cost", "Sub Category", "Category", "Kitchen", "Tax Template", "Short Code", "HSN", "Decimal", "Description" };
         string path = Book(header,
             Row(new object[] { "0891", "XL Veg Biryani", null, 120, "XL Biryani", "XL Main", "XL Kitchen", "XL GST", "XVB", "996331", 0, null }, Rates(2, id => new object[] { id == Pos1 ? 250 : 270, 1 })),
-            Row(new object[] { "0892", "XL Egg Biryani", null, 140, "XL Biryani", "XL Main", "XL Kitchen", "XL GST", "XEB", "996331", 0, null }, Rates(2, id => new object[] { id == Pos1 ? 300 : 320, 1 })));
+            Row(new object[] { "0892", "XL Egg Biryani", null, 140, "XL Biryani", "XL Main", "XL Kitchen", "XL GST", "XEB", "996331", 1, null }, Rates(2, id => new object[] { id == Pos1 ? 300 : 320, 1 })));
 
         Assert.Empty(Ui.Messages(() => Ui.Call(new frmExcelItemImport(), "ReadExcel", path)));
 
-        DataTable items = TestDb.Query("select a.ITEM_BARCODE, a.ITEM_SCODE, a.ITEM_COST, c.CAT_DESC, g.GRP_DESC, k.KIT_DESC from POS_ITEM_MST a " +
+        DataTable items = TestDb.Query("select a.ITEM_BARCODE, a.ITEM_SCODE, a.ITEM_COST, c.CAT_DESC, g.GRP_DESC, k.KIT_DESC, a.IS_Decimal from POS_ITEM_MST a " +
             "join POS_CAT_MST c on c.ID=a.CATID join POS_GROUP_MST g on g.ID=c.GRPID join POS_KIT_MST k on k.ID=a.KITID where a.ITEM_DESC like 'XL %' order by a.ITEM_BARCODE");
-        Assert.Equal(new[] { "0891 XVB 120.0000 XL Biryani XL Main XL Kitchen", "0892 XEB 140.0000 XL Biryani XL Main XL Kitchen" },
+        Assert.Equal(new[] { "0891 XVB 120.0000 XL Biryani XL Main XL Kitchen False", "0892 XEB 140.0000 XL Biryani XL Main XL Kitchen True" },
             items.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
         DataTable rates = TestDb.Query("select a.ITEM_SCODE, r.POSID, r.ITEM_RATE, r.TAXID from POS_ITEM_RATE r join POS_ITEM_MST a on a.ID=r.ID " +
             "where a.ITEM_DESC like 'XL %' and r.POSID in (@p0,@p1) order by a.ITEM_SCODE, r.POSID", Pos1, Pos2);

@@ -547,7 +547,11 @@ namespace NetErpDll
 							break;			
 
 						case "BooleanData":
-							FIELDTYPESTRING="bit";
+                            // MySQL's bit stores the text '0' as 1; its boolean takes it as 0.
+                            if (BackEnd == "MYSQL")
+                                FIELDTYPESTRING = "boolean";
+                            else
+							    FIELDTYPESTRING="bit";
 							break;
 
 						case "LongDataBinary":								
