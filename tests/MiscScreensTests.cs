@@ -169,8 +169,6 @@ public class MiscScreensTests
     [Fact]
     public void ReceiptPrinterReport_SaleReport_PreviewsTheDaysTotals()
     {
-        if (TestDb.Query("select * from POS_CONFIG").Rows.Count == 0)
-            TestDb.Exec("insert into POS_CONFIG(Tax1) values ('CGST')");
         TestDb.Exec("update POS_CONFIG set Tax1='CGST',Tax2='SGST'");
         string[] text = Receipt("optsalereport");
 

@@ -18,8 +18,7 @@ public class PrintingTests
         TestDb.Exec("insert into POS_SETTLEMENT_MST(ID,SETT_DESC,Status) values(9101,'GRT Cash','A')");
         TestDb.Exec("delete from POS_Printer where Printer=@p0", Printer);
         TestDb.Exec("insert into POS_Printer(Flag,MachineName,SN,Printer) values('B',@p0,1,@p1)", Environment.MachineName, Printer);
-        if (TestDb.Exec("update POS_CONFIG set Guest_Receipt='GRT001'") == 0)
-            TestDb.Exec("insert into POS_CONFIG(Guest_Receipt) values('GRT001')");
+        TestDb.Exec("update POS_CONFIG set Guest_Receipt='GRT001'");
         File.Delete(PrintFile);
     }
 

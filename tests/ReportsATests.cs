@@ -191,8 +191,6 @@ public class ReportsATests
     {
         SeedMasters();
         SeedBills("_HIS");
-        if (TestDb.Query("select * from POS_CONFIG").Rows.Count == 0)
-            TestDb.Exec("insert into POS_CONFIG(Tax1) values ('CGST')");
         TestDb.Exec("update POS_CONFIG set Tax1='CGST',Tax2='SGST',Tax3='IGST',Tax4='CESS'");
         var form = Open(new Restaurant.frmDashboard());
         Assert.Empty(Ui.Messages(() => Ui.Get<DateTimePicker>(form, "dateTimePicker1").Value = Day));

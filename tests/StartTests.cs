@@ -21,8 +21,6 @@ public class StartTests
         Assert.Same(global.conn, Main.globalclass.conn);
         Assert.Equal(1, Convert.ToInt32(TestDb.Query("select count(*) from information_schema.tables where table_schema=database() and table_name='POS_BILL_TRN'").Rows[0][0]));
 
-        if (TestDb.Query("select * from POS_CONFIG").Rows.Count == 0)
-            TestDb.Exec("insert into POS_CONFIG(Tax1) values ('CGST')");
         TestDb.Exec("update POS_CONFIG set SYS_DATE=@p0", Day.AddHours(9));
         TestDb.Exec("delete from POS_BILL_TRN where POSID=9301");
         TestDb.Exec("insert into POS_BILL_TRN(PROPERTY_ID,POSID,DT,BILL_NO,TOTAL,STS,Taxable,NonTaxable,TAX1,TAX2,TAX3,TAX4,DISC) values (@p0,9301,@p1,'S1',120.5,'B',0,0,0,0,0,0,0),(@p0,9301,@p1,'S2',80,'B',0,0,0,0,0,0,0),(@p0,9301,@p1,'S3',99,'C',0,0,0,0,0,0,0)", main.Get_PropertyId(), Day);

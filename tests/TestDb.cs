@@ -16,7 +16,13 @@ using Xunit;
 /// </summary>
 public static class TestDb
 {
-    static readonly Lazy<MainClass> main = new Lazy<MainClass>(() => new MainClass());
+    static readonly Lazy<MainClass> main = new Lazy<MainClass>(() =>
+    {
+        MainClass program = new MainClass();
+        // The configuration row every screen reads; tests set the columns they need.
+        new SqlCommand("insert into POS_CONFIG(Tax1,Tax2,Tax3,Tax4) select 'CGST','SGST','IGST','CESS' from (select 1 as x) a where not exists (select * from POS_CONFIG)", global.conn).ExecuteNonQuery();
+        return program;
+    });
 
     public static MainClass Main => main.Value;
 
