@@ -187,6 +187,23 @@ public class ReportsATests
     }
 
     [Fact]
+    public void VariantReport_NamesEachBilledItemAndItsVariant()
+    {
+        SeedMasters();
+        SeedBills("_HIS");
+        TestDb.Exec("delete from POS_Variant where VARIANT_CODE=9101; delete from POS_Variant_TRN where POSID=9101");
+        TestDb.Exec("insert into POS_Variant(GRP_CODE,VARIANT_CODE,VARIANT_NAME) values (9101,9101,'RA Large')");
+        TestDb.Exec("insert into POS_Variant_TRN(Property_ID,POSID,DT,ORDER_No,ITEMID,S_No,Variant_Code,Variant_Qty) values (@p0,9101,@p1,'ORA1',9101,1,9101,2),(@p0,9101,@p1,'ORA3',9101,1,9101,2)", Pid, Day);
+        var form = Open(new frmcombomodifierreport { RptFlag = "V" });
+        Ui.Get<DateTimePicker>(form, "dateTimePicker1").Value = Day;
+        Ui.Get<DateTimePicker>(form, "dateTimePicker2").Value = Day;
+
+        ReportDocument report = Shown(form, "btnok_Click");
+
+        Assert.Equal(new[] { "RA Tea|RA Large|180" }, Rows(Data(report), "ITEM_DESC", "Mod_Desc", "amt"));
+    }
+
+    [Fact]
     public void Dashboard_Print_HandsTheDaysFiguresToLiveSale()
     {
         SeedMasters();
