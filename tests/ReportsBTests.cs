@@ -225,18 +225,14 @@ public class ReportsBTests
         string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rb-itemsales.xlsx");
         System.IO.File.Delete(path);
         // The export asks where to save: the test answers in the save dialog.
-        Timer answer = new Timer { Interval = 50 };
-        answer.Tick += (s, e) =>
+        Ui.Messages(() => Ui.Call(form, "btnok_Click", null, EventArgs.Empty), dialog =>
         {
-            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-            if (dialog == null) return;
-            answer.Stop();
+            Button save = dialog.Controls.OfType<Button>().SingleOrDefault(b => b.Text == "Save");
+            if (save == null) return false;
             dialog.Controls.OfType<ComboBox>().Single(c => c.Text == "ItemSales.xlsx").Text = path;
-            dialog.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
-        };
-        answer.Start();
-        Ui.Call(form, "btnok_Click", null, EventArgs.Empty);
-        answer.Dispose();
+            save.PerformClick();
+            return true;
+        });
         form.Close();
         using (ClosedXML.Excel.XLWorkbook book = new ClosedXML.Excel.XLWorkbook(path))
         {

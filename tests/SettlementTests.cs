@@ -179,26 +179,18 @@ public class SettlementTests
     public void Makes_a_bill_complimentary()
     {
         Bill("S7105", "B");
-        Timer picker = new Timer { Interval = 50 };
-        picker.Tick += (s, e) =>
+        using (frmBillSettlement form = CancelOf("S7105", "Owner's guest"))
         {
-            foreach (frmselectNCType dialog in Application.OpenForms.OfType<frmselectNCType>().ToArray())
+            Control<CheckBox>(form, "chkChangeBilltoComplimentary").Checked = true;
+            Ui.Messages(() => Ui.Call(form, "btnokCancel_Click", form, EventArgs.Empty), dialog =>
             {
+                if (!(dialog is frmselectNCType)) return false;
                 ListBox types = Ui.Get<ListBox>(dialog, "lstType");
                 types.SelectedIndex = types.FindStringExact("Settle Staff");
                 Ui.Call(dialog, "btnOK_Click", dialog, EventArgs.Empty);
-            }
-        };
-        picker.Start();
-        try
-        {
-            using (frmBillSettlement form = CancelOf("S7105", "Owner's guest"))
-            {
-                Control<CheckBox>(form, "chkChangeBilltoComplimentary").Checked = true;
-                Click(form, "btnokCancel_Click");
-            }
+                return true;
+            });
         }
-        finally { picker.Dispose(); }
         Assert.Equal("Q", Status("S7105"));
     }
 

@@ -58,10 +58,13 @@ public static class TestDb
     }
 }
 
-/// <summary>Runs a screen's code, closing each modal dialog it opens and keeping its text.</summary>
+/// <summary>
+/// Runs a screen's code, closing each modal dialog it opens and keeping its text; a dialog that
+/// answer takes (returns true for) is left to it.
+/// </summary>
 public static class Ui
 {
-    public static List<string> Messages(Action action)
+    public static List<string> Messages(Action action, Func<Form, bool> answer = null)
     {
         List<string> seen = new List<string>();
         Timer timer = new Timer { Interval = 50 };
@@ -69,6 +72,8 @@ public static class Ui
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
             {
+                if (answer != null && answer(form))
+                    continue;
                 FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 seen.Add(text == null ? form.Text : (string)text.GetValue(form));
                 form.Close();
