@@ -8,6 +8,7 @@ using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Windows.Forms;
 using Restaurant.Reports;
 using Xunit;
+using static ReportViewer;
 
 /// <summary>
 /// Report screens: each test seeds its rows (outlet, guest and items 9101.., bills RA.. on
@@ -48,35 +49,8 @@ public class ReportsATests
         }
     }
 
-    static T Open<T>(T form) where T : Form
-    {
-        Assert.Empty(Ui.Messages(form.Show));
-        return form;
-    }
-
-    // Runs the screen's OK handler and returns the report it showed, closing the viewer.
-    static ReportDocument Shown(Form form, string handler)
-    {
-        Assert.Empty(Ui.Messages(() => Ui.Call(form, handler, null, EventArgs.Empty)));
-        Form viewer = Application.OpenForms.Cast<Form>().Last(f => f.Controls.OfType<CrystalReportViewer>().Any());
-        ReportDocument report = (ReportDocument)viewer.Controls.OfType<CrystalReportViewer>().Single().ReportSource;
-        viewer.Close();
-        form.Close();
-        return report;
-    }
-
     // The index of the bound row whose ID is id.
     static int Find(IList items, string id) => items.Cast<DataRowView>().ToList().FindIndex(r => r["ID"].ToString() == id);
-
-    static DataTable Data(ReportDocument report) => report.DataSource as DataTable ?? ((DataSet)report.DataSource).Tables[0];
-
-    // The given columns of each row joined by '|', numbers written plainly (12, 4.5), rows sorted.
-    static string[] Rows(DataTable table, params string[] columns)
-    {
-        return table.Rows.Cast<DataRow>().Select(r => string.Join("|", columns.Select(c =>
-            r[c] is string || r[c] is DateTime || r[c] == DBNull.Value ? r[c].ToString() : Convert.ToDouble(r[c]).ToString(CultureInfo.InvariantCulture))))
-            .OrderBy(s => s, StringComparer.Ordinal).ToArray();
-    }
 
     [Fact]
     public void ItemList_ById_ListsTheCheckedItems()
@@ -90,7 +64,7 @@ public class ReportsATests
         ReportDocument report = Shown(form, "btnok_Click");
 
         Assert.IsType<RERP_ITEM_LIST_CAT>(report);
-        Assert.Equal(new[] { "9101|RA Tea|RA Group|RA Cat|12" }, Rows(Data(report), "Code", "Description", "str2", "str3", "Cost"));
+        Assert.Equal(new[] { "9101|RA Tea|RA Group|RA Cat|12" }, Rows(Data(report), "", "Code", "Description", "str2", "str3", "Cost"));
         Assert.Equal("'Category'", report.DataDefinition.FormulaFields["str3"].Text);
     }
 
@@ -109,7 +83,7 @@ public class ReportsATests
         ReportDocument report = Shown(form, "btnok_Click");
 
         Assert.IsType<RERP_GUEST_DETAIL_TRN>(report);
-        Assert.Equal(new[] { "RA1|RA Guest|Line 1 Line 2|RA Tea|2" }, Rows(Data(report), "BILL_NO", "GuestName", "Address", "Item_Desc", "Item_Qty"));
+        Assert.Equal(new[] { "RA1|RA Guest|Line 1 Line 2|RA Tea|2" }, Rows(Data(report), "", "BILL_NO", "GuestName", "Address", "Item_Desc", "Item_Qty"));
     }
 
     [Fact]
@@ -127,7 +101,7 @@ public class ReportsATests
         ReportDocument report = Shown(form, "btnok_Click");
 
         Assert.IsType<RERP_Buyer_Vendor_Detail>(report);
-        Assert.Equal(new[] { "RA-R1|RA Guest|300|300|0|cash", "RA-R2|RA Guest|300|0|100|refund" }, Rows(Data(report), "refno", "guestname", "opening", "recamt", "payamt", "remark"));
+        Assert.Equal(new[] { "RA-R1|RA Guest|300|300|0|cash", "RA-R2|RA Guest|300|0|100|refund" }, Rows(Data(report), "", "refno", "guestname", "opening", "recamt", "payamt", "remark"));
         Assert.Equal("'Guest Ledger Detail From 05/02/2013 To 06/02/2013'", report.DataDefinition.FormulaFields["header"].Text);
     }
 
@@ -149,7 +123,7 @@ public class ReportsATests
 
         Assert.IsType<RERP_GST_Report_Summary>(report);
         Assert.Equal(new[] { "RA1|RA Tea|180|4.5|4.5|2.5|2.5", "RA2|RA Tea|180|4.5|4.5|2.5|2.5" },
-            Rows(Data(report), "BillNo", "ItemDesc", "Amt", "cgst", "sgst", "CGSTRate", "SGSTRate"));
+            Rows(Data(report), "", "BillNo", "ItemDesc", "Amt", "cgst", "sgst", "CGSTRate", "SGSTRate"));
     }
 
     [Fact]
@@ -166,7 +140,7 @@ public class ReportsATests
         ReportDocument report = Shown(form, "btnok_Click");
 
         Assert.IsType<POS_Hourly_Sale_Bill_Old>(report);
-        Assert.Equal(new[] { "RA1|210|10|10:00 - 11:00", "RA2|100|13|13:00 - 14:00" }, Rows(Data(report), "BillNo", "Amount", "int1", "str"));
+        Assert.Equal(new[] { "RA1|210|10|10:00 - 11:00", "RA2|100|13|13:00 - 14:00" }, Rows(Data(report), "", "BillNo", "Amount", "int1", "str"));
     }
 
     [Fact]
@@ -183,7 +157,7 @@ public class ReportsATests
         ReportDocument report = Shown(form, "btnok_Click");
 
         Assert.EndsWith("/RPT/month_wise_Sale_Chart.rpt", report.FileName);
-        Assert.Equal(new[] { "February|310" }, Rows(Data(report), "Month", "amount"));
+        Assert.Equal(new[] { "February|310" }, Rows(Data(report), "", "Month", "amount"));
     }
 
     [Fact]
@@ -200,7 +174,7 @@ public class ReportsATests
 
         ReportDocument report = Shown(form, "btnok_Click");
 
-        Assert.Equal(new[] { "RA Tea|RA Large|180" }, Rows(Data(report), "ITEM_DESC", "Mod_Desc", "amt"));
+        Assert.Equal(new[] { "RA Tea|RA Large|180" }, Rows(Data(report), "", "ITEM_DESC", "Mod_Desc", "amt"));
     }
 
     [Fact]
@@ -215,8 +189,8 @@ public class ReportsATests
         ReportDocument report = Shown(form, "btnPrint_Click");
 
         Assert.IsType<POS_Live_Sale>(report);
-        Assert.Equal(new[] { "RA Group|360" }, Rows((DataTable)report.Subreports[0].DataSource, "category", "amount"));
-        Assert.Equal(new[] { "RA Outlet|310|2|4" }, Rows((DataTable)report.Subreports[3].DataSource, "Outlet", "Total Sales", "CGST", "SGST"));
+        Assert.Equal(new[] { "RA Group|360" }, Rows((DataTable)report.Subreports[0].DataSource, "", "category", "amount"));
+        Assert.Equal(new[] { "RA Outlet|310|2|4" }, Rows((DataTable)report.Subreports[3].DataSource, "", "Outlet", "Total Sales", "CGST", "SGST"));
         Assert.Equal(new[] { "310", "2", "'Live Sale As On Date 05/02/2013 '" },
             new[] { "totalsale", "totalbills", "hd" }.Select(f => report.DataDefinition.FormulaFields[f].Text));
     }

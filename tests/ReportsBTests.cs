@@ -8,6 +8,7 @@ using CrystalDecisions.Windows.Forms;
 using Restaurant;
 using Restaurant.Reports;
 using Xunit;
+using static ReportViewer;
 
 /// <summary>
 /// Report screens, part B: each test seeds its rows (store, items and outlet 9201, documents
@@ -96,34 +97,6 @@ public class ReportsBTests
         outlets.SetItemChecked(outlets.Items.IndexOf("RB Outlet"), true);
         Dates(form, Day, Day);
         return form;
-    }
-
-    static T Open<T>(T form) where T : Form
-    {
-        Assert.Empty(Ui.Messages(form.Show));
-        return form;
-    }
-
-    // Runs the screen's handler and returns the report it showed, closing the viewer.
-    static ReportDocument Shown(Form form, string handler, bool close = true)
-    {
-        Assert.Empty(Ui.Messages(() => Ui.Call(form, handler, null, EventArgs.Empty)));
-        Form viewer = Application.OpenForms.Cast<Form>().Last(f => f.Controls.OfType<CrystalReportViewer>().Any());
-        ReportDocument report = (ReportDocument)viewer.Controls.OfType<CrystalReportViewer>().Single().ReportSource;
-        viewer.Close();
-        if (close)
-            form.Close();
-        return report;
-    }
-
-    static DataTable Data(ReportDocument report) => report.DataSource as DataTable ?? ((DataSet)report.DataSource).Tables[0];
-
-    // The given columns of each row joined by '|', numbers written plainly (12, 4.5), rows sorted.
-    static string[] Rows(DataTable table, string filter, params string[] columns)
-    {
-        return table.Select(filter).Select(r => string.Join("|", columns.Select(c =>
-            r[c] is string || r[c] is DateTime || r[c] == DBNull.Value ? r[c].ToString() : Convert.ToDouble(r[c]).ToString(CultureInfo.InvariantCulture))))
-            .OrderBy(s => s, StringComparer.Ordinal).ToArray();
     }
 
     // As the user picks an entry of the list.

@@ -2,9 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Windows.Forms;
 using Restaurant;
 using Xunit;
 
@@ -93,5 +96,37 @@ public static class Ui
     public static T Get<T>(object target, string field)
     {
         return (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
+    }
+}
+
+/// <summary>What a report screen handed the report it showed.</summary>
+public static class ReportViewer
+{
+    public static T Open<T>(T form) where T : Form
+    {
+        Assert.Empty(Ui.Messages(form.Show));
+        return form;
+    }
+
+    // Runs the screen's handler and returns the report it showed, closing the viewer.
+    public static ReportDocument Shown(Form form, string handler, bool close = true)
+    {
+        Assert.Empty(Ui.Messages(() => Ui.Call(form, handler, null, EventArgs.Empty)));
+        Form viewer = Application.OpenForms.Cast<Form>().Last(f => f.Controls.OfType<CrystalReportViewer>().Any());
+        ReportDocument report = (ReportDocument)viewer.Controls.OfType<CrystalReportViewer>().Single().ReportSource;
+        viewer.Close();
+        if (close)
+            form.Close();
+        return report;
+    }
+
+    public static DataTable Data(ReportDocument report) => report.DataSource as DataTable ?? ((DataSet)report.DataSource).Tables[0];
+
+    // The given columns of each row joined by '|', numbers written plainly (12, 4.5), rows sorted.
+    public static string[] Rows(DataTable table, string filter, params string[] columns)
+    {
+        return table.Select(filter).Select(r => string.Join("|", columns.Select(c =>
+            r[c] is string || r[c] is DateTime || r[c] == DBNull.Value ? r[c].ToString() : Convert.ToDouble(r[c]).ToString(CultureInfo.InvariantCulture))))
+            .OrderBy(s => s, StringComparer.Ordinal).ToArray();
     }
 }
