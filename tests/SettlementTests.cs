@@ -54,6 +54,16 @@ public class SettlementTests
         Ui.Call(form, combo + "_SelectedIndexChanged", form, EventArgs.Empty);
     }
 
+    // Answers a bill help as the user does, double-clicking the bill's row.
+    static Func<Form, bool> HelpPick(string billNo) => dialog =>
+    {
+        DataGridView grid = dialog.Controls.OfType<DataGridView>().SingleOrDefault();
+        DataGridViewRow row = grid?.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Cells[0].Value.ToString() == billNo);
+        if (row == null) return false;
+        Ui.Call(grid, "OnCellDoubleClick", new DataGridViewCellEventArgs(0, row.Index));
+        return true;
+    };
+
     static frmBillSettlement Open()
     {
         frmBillSettlement form = new frmBillSettlement();
@@ -102,7 +112,13 @@ public class SettlementTests
     {
         Bill("S7102", "B");
         using (frmBillSettlement form = Open())
+        {
             Assert.Equal(new[] { "Select Bill Number" }, Click(form, "btnOK_Click"));
+            Pick(form, "cboposundo", "Settle Outlet");
+            Assert.Equal(new[] { "Bill No Can't be Blank" }, Click(form, "btnokundocancel_Click"));
+            Pick(form, "cboupdatepos", "Settle Outlet");
+            Assert.Equal(new[] { "Select Bill Number" }, Click(form, "btnsettupdateok_Click"));
+        }
         using (frmBillSettlement form = SettlementOf("S7102"))
         {
             Control<TextBox>(form, "txtSettAmt").Text = "301";
@@ -195,14 +211,67 @@ public class SettlementTests
     }
 
     [Fact]
+    public void Undoes_a_cancellation_and_takes_its_returned_stock_out_again()
+    {
+        Bill("S7108", "C");
+        TestDb.Exec("update POS_BILL_TRN set Reason='Wrong table',AUID='ADMIN',DV_Time=@p1 where POSID=@p0 and BILL_NO='S7108'", Pos, dt);
+        TestDb.Exec("update POS_ITEM_MST set Qty=12 where ID=71");
+        TestDb.Exec("delete from POS_STOCK_OPERATION where Remark='Bill Cancel S7108'");
+        TestDb.Exec("insert into POS_STOCK_OPERATION (Ref_No,DT,Property_ID,Trn_Type,Rec,Iss,ItemID,Remark) values ('S71',@p0,@p1,'C',2,0,71,'Bill Cancel S7108')", dt, TestDb.Main.Get_PropertyId());
+        using (frmBillSettlement form = Open())
+        {
+            // The help lists the Undo Cancel tab's own day, whatever the Cancel tab's date.
+            Control<DateTimePicker>(form, "dtpCancelDate").Value = dt.AddDays(-1);
+            Pick(form, "cboposundo", "Settle Outlet");
+            Assert.Empty(Ui.Messages(() => Ui.Call(form, "btnundobillhelp_Click", form, EventArgs.Empty), HelpPick("S7108")));
+            Assert.Equal("300.00", Control<DataGridView>(form, "grdundocanbills").Rows[0].Cells[1].Value);
+            Assert.Equal("Settle Soup", Control<DataGridView>(form, "dataGridView3").Rows[0].Cells[2].Value);
+            Assert.Empty(Click(form, "btnokundocancel_Click"));
+        }
+        DataRow bill = TestDb.Query("select b.Reason,b.AUID,o.STS as OSTS,i.STS as ISTS from POS_BILL_TRN b,POS_ORDER_TRN o,POS_ITEM_TRN i where b.POSID=@p0 and b.BILL_NO='S7108' and o.POSID=b.POSID and o.Bill_No=b.BILL_NO and i.POSID=o.POSID and i.ORDER_NO=o.ORDER_NO", Pos).Rows[0];
+        Assert.Equal("B", Status("S7108"));
+        Assert.Equal("||B|B", string.Join("|", bill.ItemArray));
+        Assert.Equal(10, Convert.ToDouble(TestDb.Query("select Qty from POS_ITEM_MST where ID=71").Rows[0][0]));
+        Assert.Empty(TestDb.Query("select * from POS_STOCK_OPERATION where Remark='Bill Cancel S7108'").Rows);
+        using (frmBillSettlement form = SettlementOf("S7108"))
+            Settle(form, "Settle Cash", "300");
+        Assert.Equal("P", Status("S7108"));
+    }
+
+    [Fact]
+    public void Changes_a_cash_settlement_to_card_for_the_bill_amount_only()
+    {
+        Bill("S7109", "P");
+        TestDb.Exec("insert into POS_REC_TRN (PROPERTY_ID,POSID,DT,BILL_NO,SETTID,Amount,SETT_TYP,SETT_DATE,UID,REF_NO) values (@p0,@p1,@p2,'S7109',71,300,'B',@p2,'ADMIN','R71')", TestDb.Main.Get_PropertyId(), Pos, dt);
+        using (frmBillSettlement form = Open())
+        {
+            Pick(form, "cboupdatepos", "Settle Outlet");
+            Assert.Empty(Ui.Messages(() => Ui.Call(form, "btnbillhelpupdate_Click", form, EventArgs.Empty), HelpPick("S7109")));
+            Assert.Equal("300.00", Control<TextBox>(form, "txtsettupdate").Text);
+            Assert.Equal("Settle Cash", Control<ComboBox>(form, "cboupdatesett").Text);
+            Pick(form, "cboupdatesett", "Settle Visa");
+            Control<TextBox>(form, "txtupdtcc").Text = "4111";
+            Control<TextBox>(form, "txtsettupdate").Text = "250";
+            Assert.Equal(new[] { "Settlement Amount Should be Equal to Bill Amount" }, Click(form, "btnsettupdateok_Click"));
+            Control<TextBox>(form, "txtsettupdate").Text = "300";
+            Assert.Empty(Click(form, "btnsettupdateok_Click"));
+        }
+        DataTable rec = TestDb.Query("select SETTID,Amount,CC_No,REF_NO,SETT_TYP from POS_REC_TRN where POSID=@p0 and BILL_NO='S7109'", Pos);
+        Assert.Equal(new[] { "72|300|4111|R71|B" }, rec.Rows.Cast<DataRow>().Select(r => string.Join("|", r[0], Convert.ToDouble(r[1]), r[2], r[3], r[4])));
+        Assert.Equal("P", Status("S7109"));
+    }
+
+    [Fact]
     public void Undoes_a_settlement()
     {
         Bill("S7106", "P");
+        TestDb.Exec("insert into POS_ITEM_TRN (POSID,DT,ORDER_NO,S_NO,ITEMID,ITEM_QTY,ITEM_RATE,ITEM_AMT,STS) values (@p0,@p1,'S7106',2,71,1,150,150,'P')", Pos, dt);
         TestDb.Exec("insert into POS_REC_TRN (PROPERTY_ID,POSID,DT,BILL_NO,SETTID,Amount,SETT_TYP,SETT_DATE,UID) values (@p0,@p1,@p2,'S7106',71,300,'B',@p2,'ADMIN')", TestDb.Main.Get_PropertyId(), Pos, dt);
         using (frmBillSettlement form = Open())
         {
             Pick(form, "cboundosettlementpos", "Settle Outlet");
             Choose(form, "cboundosettleBill", "S7106");
+            Assert.Equal(new object[] { 1, 2 }, Control<DataGridView>(form, "grdundosettlement").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
             Assert.Empty(Click(form, "btnokundosettlement_Click"));
         }
         Assert.Equal("B", Status("S7106"));

@@ -119,7 +119,7 @@ namespace Restaurant
                     row.Cells[6].Value = (Convert.ToDouble(itm["ITEM_RATE"]) * Convert.ToDouble(itm["ITEM_QTY"])).ToString("0.00");
                     row.Cells[7].Value = itm["ITEM_REMARK"].ToString();
                     grdundosettlement.Rows.Add(row);
-
+                    i++;
                 }
             }
         }
@@ -259,7 +259,146 @@ namespace Restaurant
 
         private void btnbillhelpupdate_Click(object sender, EventArgs e)
         {
+            if (cboupdatepos.Text == "")
+            {
+                MessageBox.Show("Select POS", "POS");
+                return;
+            }
 
+            cbobillnoupdate.Text = global.objmain.Help_OneColum("POS_Bill_Trn_DATA", "Bill_No", "Bill Number", "Bill Help", 100, 100, "DT='" + dtpupdatedat.Value.ToString("yyyy/MM/dd") + "' and POSID='" + cboupdatepos.SelectedValue.ToString() + "' and sts='P'");
+            cbobillnoupdate_SelectedIndexChanged(this, new System.EventArgs());
+        }
+
+        /// <summary>
+        /// Lists the settled bill's receipts as the Settlement tab does and puts its settlement
+        /// (the amounts of type "B" added up) and its tip ("T") in the fields, to be changed.
+        /// </summary>
+        private void cbobillnoupdate_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (cboupdatepos.SelectedValue == null || cbobillnoupdate.Text == "") return;
+            string his = global.objmain.Get_SYSDATE() == dtpupdatedat.Value ? "" : "_HIS";
+            SqlDataAdapter slda = new SqlDataAdapter("select a.DT,a.Bill_no,a.Amount,b.SETT_DESC,a.SETT_Typ,a.SETT_Date,a.UID,a.CC_No,a.Remark,a.GCODE from POS_REC_Trn" + his + " a,POS_SETTLEMENT_MST b where a.SETTID=b.ID and a.Bill_No=@billno and a.POSID=@pos and a.dt=@dt", global.conn);
+            slda.SelectCommand.Parameters.AddWithValue("@billno", cbobillnoupdate.Text);
+            slda.SelectCommand.Parameters.AddWithValue("@pos", cboupdatepos.SelectedValue.ToString());
+            slda.SelectCommand.Parameters.AddWithValue("@dt", dtpupdatedat.Value.ToString("yyyy/MM/dd"));
+            DataTable dtbl = new DataTable();
+            slda.Fill(dtbl);
+            grdsettbills.Rows.Clear();
+            double amount = 0;
+            foreach (DataRow row in dtbl.Rows)
+            {
+                string amt = Convert.ToDouble(row["Amount"]).ToString("0.00");
+                bool tip = row["SETT_Typ"].ToString() == "T";
+                grdsettbills.Rows.Add(Convert.ToDateTime(row["DT"]).ToString("dd/MM/yyyy"), row["Bill_no"], tip ? "" : amt, row["SETT_DESC"], tip ? amt : "",
+                    Convert.ToDateTime(row["SETT_DATE"]).ToString("dd/MM/yyyy"), Convert.ToDateTime(row["SETT_DATE"]).ToString("hh:mm:ss"), row["UID"]);
+                if (tip)
+                {
+                    txttipupdate.Text = amt;
+                    cbosettUpdate.SelectedIndex = cbosettUpdate.FindStringExact(row["SETT_DESC"].ToString());
+                    txtccupdate.Text = row["CC_No"].ToString();
+                    txtupdateremarktip.Text = row["Remark"].ToString();
+                }
+                else
+                {
+                    amount += Convert.ToDouble(row["Amount"]);
+                    txtsettupdate.Text = amount.ToString("0.00");
+                    cboupdatesett.SelectedIndex = cboupdatesett.FindStringExact(row["SETT_DESC"].ToString());
+                    txtupdtcc.Text = row["CC_No"].ToString();
+                    txtupdateremark.Text = row["Remark"].ToString();
+                    txtcodeupdate.Text = row["GCODE"].ToString();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Replaces the bill's receipts with the entered settlement and tip, under the bill's
+        /// receipt number. The settlement has to be the bill's amount.
+        /// </summary>
+        private void btnsettupdateok_Click(object sender, EventArgs e)
+        {
+            if (cboupdatepos.Text == "")
+            {
+                MessageBox.Show("select Outlet", "Outlet");
+                return;
+            }
+            if (cbobillnoupdate.Text == "")
+            {
+                MessageBox.Show("Select Bill Number", "Bill Number");
+                return;
+            }
+            if (txtsettupdate.Text == "") txtsettupdate.Text = "0";
+            if (txttipupdate.Text == "") txttipupdate.Text = "0";
+            if (Convert.ToDouble(txtsettupdate.Text) != 0 && cboupdatesett.Text == "")
+            {
+                MessageBox.Show("Settlement Mode Can't be Blank", "Settlement Mode");
+                return;
+            }
+            if (Convert.ToDouble(txttipupdate.Text) != 0 && cbosettUpdate.Text == "")
+            {
+                MessageBox.Show("Tip Settlement Mode Can't be Blank", "Settlement Mode");
+                return;
+            }
+            string his = global.objmain.Get_SYSDATE() == dtpupdatedat.Value ? "" : "_HIS";
+            SqlTransaction tran = global.conn.BeginTransaction();
+            try
+            {
+                SqlCommand cmd = new SqlCommand("select TOTAL from POS_BILL_TRN" + his + " where POSID=@pos and DT=@dt and Bill_No=@billno", global.conn, tran);
+                cmd.Parameters.AddWithValue("@billno", cbobillnoupdate.Text);
+                cmd.Parameters.AddWithValue("@pos", cboupdatepos.SelectedValue.ToString());
+                cmd.Parameters.AddWithValue("@dt", dtpupdatedat.Value.ToString("yyyy/MM/dd"));
+                if (Convert.ToDouble(cmd.ExecuteScalar()) != Convert.ToDouble(txtsettupdate.Text))
+                {
+                    tran.Rollback();
+                    MessageBox.Show("Settlement Amount Should be Equal to Bill Amount", "Amount");
+                    return;
+                }
+                cmd.CommandText = "select max(REF_NO) from POS_REC_TRN" + his + " where POSID=@pos and DT=@dt and Bill_No=@billno";
+                cmd.Parameters.AddWithValue("@refno", Convert.ToString(cmd.ExecuteScalar()));
+                cmd.Parameters.AddWithValue("@pid", global.objmain.Get_PropertyId());
+                cmd.Parameters.AddWithValue("@gcode", txtcodeupdate.Text == "" ? (object)DBNull.Value : txtcodeupdate.Text);
+                cmd.Parameters.AddWithValue("@uid", global.objmain.GetUID());
+                cmd.Parameters.AddWithValue("@ipadd", global.objmain.Get_IPADD());
+                cmd.CommandText = "delete from POS_REC_TRN" + his + " where POSID=@pos and DT=@dt and Bill_No=@billno";
+                cmd.ExecuteNonQuery();
+                cmd.CommandText = "insert into POS_REC_TRN" + his + "(PROPERTY_ID,POSID,DT,BILL_NO,SETTID,Amount,SETT_TYP,GCODE,CC_No,SETT_DATE,UID,IPADD,Remark,REF_NO) values(@pid,@pos,@dt,@billno,@settid,@amount,@type,@gcode,@ccno,getdate(),@uid,@ipadd,@remark,@refno)";
+                foreach (object[] rec in new[] {
+                    new object[] { "B", txtsettupdate.Text, cboupdatesett.SelectedValue, txtupdtcc.Text, txtupdateremark.Text },
+                    new object[] { "T", txttipupdate.Text, cbosettUpdate.SelectedValue, txtccupdate.Text, txtupdateremarktip.Text } })
+                {
+                    if (Convert.ToDouble(rec[1]) == 0) continue;
+                    SqlCommand ins = cmd.Clone();
+                    ins.Parameters.AddWithValue("@type", rec[0]);
+                    ins.Parameters.AddWithValue("@amount", Convert.ToDouble(rec[1]));
+                    ins.Parameters.AddWithValue("@settid", rec[2]);
+                    ins.Parameters.AddWithValue("@ccno", rec[3]);
+                    ins.Parameters.AddWithValue("@remark", rec[4]);
+                    ins.ExecuteNonQuery();
+                }
+                tran.Commit();
+            }
+            catch (Exception ex)
+            {
+                tran.Rollback();
+                MessageBox.Show(ex.Message.ToString(), "Error");
+                return;
+            }
+            global.InsertTransactionLog("UPDATE", "Update Settlement", cbobillnoupdate.Text, "", "S", "T");
+            btnsettupdateclear_Click(this, new EventArgs());
+        }
+
+        private void btnsettupdateclear_Click(object sender, EventArgs e)
+        {
+            cbobillnoupdate.Text = "";
+            txtcodeupdate.Text = "";
+            txtsettupdate.Text = "";
+            cboupdatesett.SelectedIndex = -1;
+            txtupdtcc.Text = "";
+            txtupdateremark.Text = "";
+            txttipupdate.Text = "";
+            cbosettUpdate.SelectedIndex = -1;
+            txtccupdate.Text = "";
+            txtupdateremarktip.Text = "";
+            grdsettbills.Rows.Clear();
         }
 
         private void btnbillhelpcancel_Click(object sender, EventArgs e)
@@ -398,7 +537,7 @@ namespace Restaurant
                 return;
             }
 
-            cbobillnoundo.Text = global.objmain.Help_OneColum("POS_Bill_Trn_DATA", "Bill_No", "Bill Number", "Bill Help", 100, 100, "DT='" + dtpCancelDate.Value.ToString("yyyy/MM/dd") + "' and POSID='" + cboposundo.SelectedValue.ToString() + "' and sts='C'");
+            cbobillnoundo.Text = global.objmain.Help_OneColum("POS_Bill_Trn_DATA", "Bill_No", "Bill Number", "Bill Help", 100, 100, "DT='" + dtpundo.Value.ToString("yyyy/MM/dd") + "' and POSID='" + cboposundo.SelectedValue.ToString() + "' and sts='C'");
             cbobillnoundo_SelectedIndexChanged(this, new System.EventArgs());
         }
 

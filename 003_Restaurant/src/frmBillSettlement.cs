@@ -935,9 +935,89 @@ namespace Restaurant
             bindgridsettlement();
         }
 
+        /// <summary>
+        /// Shows the cancelled bill as the Cancel tab shows a bill: its amount, time, user, table,
+        /// covers and reason in the bill grid, and its item lines.
+        /// </summary>
         private void cbobillnoundo_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (cboposundo.SelectedValue == null || cbobillnoundo.Text == "") return;
+            string his = global.objmain.Get_SYSDATE() == dtpundo.Value ? "" : "_HIS";
+            SqlDataAdapter slda = new SqlDataAdapter("select a.Total,a.Time,a.UID,a.Reason,b.Tbl,b.Pax,c.* from POS_BILL_TRN" + his + " a,POS_ORDER_TRN" + his + " b,POS_ITEM_TRN" + his + " c where a.Bill_No=b.Bill_No and a.POSID=b.POSID and a.DT=b.DT and b.ORDER_NO=c.ORDER_NO and b.POSID=c.POSID and b.DT=c.DT and a.Bill_No=@billno and a.POSID=@pos and a.DT=@dt and a.STS='C'", global.conn);
+            slda.SelectCommand.Parameters.AddWithValue("@billno", cbobillnoundo.Text);
+            slda.SelectCommand.Parameters.AddWithValue("@pos", cboposundo.SelectedValue.ToString());
+            slda.SelectCommand.Parameters.AddWithValue("@dt", dtpundo.Value.ToString("yyyy/MM/dd"));
+            DataTable dtbl = new DataTable();
+            slda.Fill(dtbl);
+            grdundocanbills.Rows.Clear();
+            dataGridView3.Rows.Clear();
+            int s = 1;
+            foreach (DataRow row in dtbl.Rows)
+            {
+                if (s == 1)
+                    grdundocanbills.Rows.Add(cbobillnoundo.Text, Convert.ToDouble(row["Total"]).ToString("0.00"), Convert.ToDateTime(row["Time"]).ToString("hh:mm:ss"), row["UID"], row["Tbl"], row["Pax"], row["Reason"]);
+                dataGridView3.Rows.Add(s++, row["ITEMID"], finditemName(Convert.ToInt32(row["ITEMID"]), row["POSID"].ToString(), row["Order_No"].ToString(), row["S_NO"].ToString()), "", row["ITEM_QTY"],
+                    Convert.ToDouble(row["ITEM_RATE"]).ToString("0.00"), (Convert.ToDouble(row["ITEM_RATE"]) * Convert.ToDouble(row["ITEM_QTY"])).ToString("0.00"), row["ITEM_REMARK"]);
+            }
+        }
 
+        /// <summary>
+        /// Puts back what cancelling changed: the bill, its orders and their lines are billed ('B')
+        /// again, with the cancel reason, user and time cleared, and the stock that
+        /// StockOperationCancel returned for the bill is taken out again.
+        /// </summary>
+        private void btnokundocancel_Click(object sender, EventArgs e)
+        {
+            if (cboposundo.Text == "")
+            {
+                MessageBox.Show("POS Can't be Blank", "POS");
+                cboposundo.Focus();
+                return;
+            }
+            if (cbobillnoundo.Text == "")
+            {
+                MessageBox.Show("Bill No Can't be Blank", "Bill No");
+                cbobillnoundo.Focus();
+                return;
+            }
+            string his = global.objmain.Get_SYSDATE() == dtpundo.Value ? "" : "_HIS";
+            string stock = " from POS_STOCK_OPERATION where Trn_Type='C' and DT=@dt and Property_ID=@pid and Remark=@stockremark";
+            SqlTransaction tran = global.conn.BeginTransaction();
+            try
+            {
+                SqlCommand cmd = new SqlCommand("", global.conn, tran);
+                cmd.Parameters.AddWithValue("@billno", cbobillnoundo.Text);
+                cmd.Parameters.AddWithValue("@pos", cboposundo.SelectedValue.ToString());
+                cmd.Parameters.AddWithValue("@dt", dtpundo.Value.ToString("yyyy/MM/dd"));
+                cmd.Parameters.AddWithValue("@pid", global.objmain.Get_PropertyId());
+                cmd.Parameters.AddWithValue("@stockremark", "Bill Cancel " + cbobillnoundo.Text);
+                foreach (string sql in new[] {
+                    "update POS_ITEM_TRN" + his + " set STS='B' where STS='C' and POSID=@pos and DT=@dt and ORDER_NO in(select ORDER_NO from POS_ORDER_TRN" + his + " where POSID=@pos and DT=@dt and Bill_No=@billno)",
+                    "update POS_ORDER_TRN" + his + " set STS='B' where STS='C' and POSID=@pos and DT=@dt and Bill_No=@billno",
+                    "update POS_BILL_TRN" + his + " set STS='B',Remark=null,Reason=null,AUID=null,DV_Time=null where STS='C' and POSID=@pos and DT=@dt and Bill_No=@billno",
+                    "update POS_ITEM_MST set Qty=Qty-(select sum(Rec)" + stock + " and ItemID=POS_ITEM_MST.ID) where ID in(select ItemID" + stock + ")",
+                    "delete" + stock })
+                {
+                    cmd.CommandText = sql;
+                    cmd.ExecuteNonQuery();
+                }
+                tran.Commit();
+            }
+            catch (Exception ex)
+            {
+                tran.Rollback();
+                MessageBox.Show(ex.Message.ToString(), "Error");
+                return;
+            }
+            global.InsertTransactionLog("UNDO", "Undo Bill Cancellation", cbobillnoundo.Text, "", "S", "T");
+            btnclearunocancel_Click(this, new EventArgs());
+        }
+
+        private void btnclearunocancel_Click(object sender, EventArgs e)
+        {
+            cbobillnoundo.Text = "";
+            grdundocanbills.Rows.Clear();
+            dataGridView3.Rows.Clear();
         }
 
         private void btnclearundosettlement_Click(object sender, EventArgs e)
