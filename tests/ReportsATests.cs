@@ -178,6 +178,27 @@ public class ReportsATests
     }
 
     [Fact]
+    public void ModifierReport_ListsTheOutletsBilledLineOncePerModifier()
+    {
+        SeedMasters();
+        SeedBills("");
+        TestDb.Exec("delete from POS_Modifier_Mst where Item_Code=9101; delete from POS_MODIFIER_Detail where POS_CODE in (9101,9102); delete from POS_ORDER_TRN where POSID=9102; delete from POS_ITEM_TRN where POSID=9102");
+        TestDb.Exec("insert into POS_Modifier_Mst(mod_Code,Item_Code,Mod_Desc) values (1,9101,'RA No Sugar'),(2,9101,'RA Lemon')");
+        // A billed line of another outlet, with a modifier, that the picked outlet leaves out.
+        TestDb.Exec("insert into POS_ORDER_TRN(PROPERTY_ID,POSID,DT,ORDER_NO,STS) values (@p0,9102,@p1,'ORA1','B')", Pid, Day);
+        TestDb.Exec("insert into POS_ITEM_TRN(PROPERTY_ID,POSID,DT,ORDER_NO,S_NO,ITEMID,ITEM_QTY,ITEM_RATE,ITEM_DISC) values (@p0,9102,@p1,'ORA1',1,9101,1,100,0)", Pid, Day);
+        TestDb.Exec("insert into POS_MODIFIER_Detail(POS_CODE,DT,Order_No,Item_Code,SN,Modifier) values (9101,@p0,'ORA1',9101,1,1),(9101,@p0,'ORA1',9101,1,2),(9101,@p0,'ORA3',9101,1,1),(9102,@p0,'ORA1',9101,1,1)", Day);
+        var form = Open(new frmcombomodifierreport { RptFlag = "M" });
+        Ui.Get<ComboBox>(form, "cbopos").Text = "RA Outlet";
+        Ui.Get<DateTimePicker>(form, "dateTimePicker1").Value = Day;
+        Ui.Get<DateTimePicker>(form, "dateTimePicker2").Value = Day;
+
+        ReportDocument report = Shown(form, "btnok_Click");
+
+        Assert.Equal(new[] { "RA Tea|RA Lemon|2|180", "RA Tea|RA No Sugar|2|180" }, Rows(Data(report), "", "ITEM_DESC", "Mod_Desc", "ITEM_QTY", "amt"));
+    }
+
+    [Fact]
     public void Dashboard_Print_HandsTheDaysFiguresToLiveSale()
     {
         SeedMasters();

@@ -222,11 +222,14 @@ namespace NetErpDll
         }
 
         // Each _DATA view reads a live table and its history twin, which have the same columns in
-        // the same order, as one.
+        // the same order, as one. The _ALL views give the item and order lines of both under the
+        // names the modifier report reads.
         private void CreateView()
         {
             foreach (string table in new[] { "POS_BILL_TRN", "POS_ITEM_TRN", "POS_ORDER_TRN", "POS_REC_TRN", "POS_TAX_TRN", "POS_CARD_MASTER", "POS_CARD_TRN" })
                 ViewCreate(table + "_DATA", (BackEnd == "MYSQL" ? "create or replace view " : "create view ") + table + "_DATA as select * from " + table + " union all select * from " + table + "_HIS");
+            ViewCreate("POS_ITEM_TRN_ALL", (BackEnd == "MYSQL" ? "create or replace view " : "create view ") + "POS_ITEM_TRN_ALL as select i.PROPERTY_ID,i.POSID as POS_CODE,i.DT,i.ORDER_NO,i.S_NO,i.ITEMID as ITEM_CODE,m.ITEM_DESC,i.ITEM_QTY,i.ITEM_RATE,i.ITEM_DISC from POS_ITEM_TRN_DATA i left join POS_ITEM_MST m on m.ID=i.ITEMID");
+            ViewCreate("POS_ORDER_TRN_ALL", (BackEnd == "MYSQL" ? "create or replace view " : "create view ") + "POS_ORDER_TRN_ALL as select PROPERTY_ID,POSID as POS_CODE,DT,ORDER_NO,STS from POS_ORDER_TRN_DATA");
         }
     }
 }

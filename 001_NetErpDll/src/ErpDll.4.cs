@@ -2429,6 +2429,61 @@ namespace NetErpDll
                     data_table = "POS_Variant_TRN";
                     updateFile(data_table, Fields, sFieldName, sFieldType, lFieldlen, bAllowDBnull, bIsPrimary, NOI, sName, iIndx, bPri, bUni);
                 }
+                //================POS_Modifier_Mst
+                {
+                    // Three columns, so Fields is 2. Each item's modifiers, filled by the order
+                    // taking. This table has no index.
+                    string[] sFieldName = new string[3];
+                    string[] sFieldType = new string[3];
+                    int[] lFieldlen = new int[3];
+                    bool[] bAllowDBnull = new bool[3];
+                    bool[] bIsPrimary = new bool[3];
+
+                    sFieldName[0] = "mod_Code"; sFieldType[0] = "IntegerData"; lFieldlen[0] = 8; bAllowDBnull[0] = true;
+                    sFieldName[1] = "Item_Code"; sFieldType[1] = "IntegerData"; lFieldlen[1] = 20; bAllowDBnull[1] = true;
+                    sFieldName[2] = "Mod_Desc"; sFieldType[2] = "TextData"; lFieldlen[2] = 50;
+
+                    Fields = 2;
+
+                    string[] iIndx = new string[1];
+                    bool[] bPri = new bool[1];
+                    bool[] bUni = new bool[1];
+                    string[] sName = new string[1];
+
+                    NOI = 0;
+
+                    data_table = "POS_Modifier_Mst";
+                    updateFile(data_table, Fields, sFieldName, sFieldType, lFieldlen, bAllowDBnull, bIsPrimary, NOI, sName, iIndx, bPri, bUni);
+                }
+                //================POS_MODIFIER_Detail
+                {
+                    // Six columns, so Fields is 5. The modifiers of an order's item line (SN is
+                    // its S_NO), filled by the order taking. This table has no index.
+                    string[] sFieldName = new string[6];
+                    string[] sFieldType = new string[6];
+                    int[] lFieldlen = new int[6];
+                    bool[] bAllowDBnull = new bool[6];
+                    bool[] bIsPrimary = new bool[6];
+
+                    sFieldName[0] = "POS_CODE"; sFieldType[0] = "IntegerData"; lFieldlen[0] = 8; bAllowDBnull[0] = true;
+                    sFieldName[1] = "DT"; sFieldType[1] = "DateData"; lFieldlen[1] = 8; bAllowDBnull[1] = true;
+                    sFieldName[2] = "Order_No"; sFieldType[2] = "TextData"; lFieldlen[2] = 20; bAllowDBnull[2] = true;
+                    sFieldName[3] = "Item_Code"; sFieldType[3] = "IntegerData"; lFieldlen[3] = 20; bAllowDBnull[3] = true;
+                    sFieldName[4] = "SN"; sFieldType[4] = "IntegerData"; lFieldlen[4] = 8;
+                    sFieldName[5] = "Modifier"; sFieldType[5] = "IntegerData"; lFieldlen[5] = 8;
+
+                    Fields = 5;
+
+                    string[] iIndx = new string[1];
+                    bool[] bPri = new bool[1];
+                    bool[] bUni = new bool[1];
+                    string[] sName = new string[1];
+
+                    NOI = 0;
+
+                    data_table = "POS_MODIFIER_Detail";
+                    updateFile(data_table, Fields, sFieldName, sFieldType, lFieldlen, bAllowDBnull, bIsPrimary, NOI, sName, iIndx, bPri, bUni);
+                }
 
 
 
