@@ -53,7 +53,7 @@ public class ReportsATests
     static int Find(IList items, string id) => items.Cast<DataRowView>().ToList().FindIndex(r => r["ID"].ToString() == id);
 
     [Fact]
-    public void ItemList_ById_ListsTheCheckedItems()
+    public void ItemList_ByIdOrName_ListsTheCheckedItems()
     {
         SeedMasters();
         var form = Open(new frmItemList());
@@ -61,11 +61,17 @@ public class ReportsATests
         CheckedListBox list = Ui.Get<CheckedListBox>(form, "chklst");
         list.SetItemChecked(Find(list.Items, "9101"), true);
 
-        ReportDocument report = Shown(form, "btnok_Click");
+        ReportDocument report = Shown(form, "btnok_Click", false);
 
         Assert.IsType<RERP_ITEM_LIST_CAT>(report);
         Assert.Equal(new[] { "9101|RA Tea|RA Group|RA Cat|12" }, Rows(Data(report), "", "Code", "Description", "str2", "str3", "Cost"));
         Assert.Equal("'Category'", report.DataDefinition.FormulaFields["str3"].Text);
+
+        // By name the list holds the names; the ticked one is listed as by ID.
+        Ui.Get<RadioButton>(form, "optdescription").Checked = true;
+        list.SetItemChecked(Find(list.Items, "9102"), true);
+        report = Shown(form, "btnok_Click");
+        Assert.Equal(new[] { "9102|RA Coffee|RA Group|RA Cat|15" }, Rows(Data(report), "", "Code", "Description", "str2", "str3", "Cost"));
     }
 
     [Fact]

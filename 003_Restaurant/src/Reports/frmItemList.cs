@@ -178,7 +178,7 @@ namespace Restaurant.Reports
                         else
                             da = new SqlDataAdapter("SELECT a.ID as [Code],Item_Desc as [Description],d.grp_Desc as [str1], b.CAT_DESC as [str2],c.KIT_DESC as [str3],Item_Cost as [Cost] from POS_ITEM_MST a,POS_CAT_MST b,POS_KIT_MST c,POS_GROUP_MST d where a.CATID=b.ID and a.KITID=c.ID and b.grpID =d.ID and b.grpID in(" + sss + ")", global.conn);
                     }
-                    else if (optcode.Checked)
+                    else if (optcode.Checked || optdescription.Checked)
                     {
                         // str1 is an empty literal here because an ID list has no grouping label.
                         // Rows are ordered by a.ID instead.
