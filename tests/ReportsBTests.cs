@@ -64,12 +64,12 @@ public class ReportsBTests
     // Outlet 9201 on Day, cashier RBU: billed orders RB1 (2 teas at 100 less 10%, paid 180 after
     // 20 off), RB2 (a coffee, history, bill void) and RB3 (a tea, bill pending); void KOT RB4,
     // unbilled KOT RB5 (3 teas, once 4), NC order RB6 (2 coffees for Owner); bill RB1 once 200
-    // before a change; a table transfer.
+    // before a change; a table transfer. Outlet 9209's KOT ORB5 of that day: 7 coffees, once 9.
     static void SeedBills()
     {
         SeedSales();
         foreach (string t in new[] { "POS_BILL_TRN", "POS_ORDER_TRN", "POS_ITEM_TRN" })
-            TestDb.Exec("delete from " + t + " where POSID=9201; delete from " + t + "_HIS where POSID=9201; delete from " + t + "_MOD where POSID=9201");
+            TestDb.Exec("delete from " + t + " where POSID in (9201,9209); delete from " + t + "_HIS where POSID=9201; delete from " + t + "_MOD where POSID in (9201,9209)");
         TestDb.Exec("delete from POS_EMP_MST where USERID='RBU'; delete from POS_TBL_TRANSFER where REF_NO='RBT1'");
         TestDb.Exec("insert into POS_EMP_MST(ID,PROPERTY_ID,USERID,Name,Status) values (9201,@p0,'RBU','RB Cashier','A')", Pid);
         TestDb.Exec("insert into POS_TBL_TRANSFER(From_POS,To_POS,From_Tbl,To_Tbl,REF_NO,DT,Time,UID) values ('9201','9201','T1','T2','RBT1',@p0,@p0,'RBU')", Day);
@@ -88,6 +88,9 @@ public class ReportsBTests
         foreach (object[] b in bills)
             TestDb.Exec("insert into POS_BILL_TRN" + b[0] + "(" + ((string)b[0] == "_MOD" ? "SNO," : "") + "PROPERTY_ID,POSID,DT,BILL_NO,STS,TOTAL,DISC,SUB_TOTAL,Taxable,UID,AUID,Time,DV_Time,Tbl,Remark) values (" + ((string)b[0] == "_MOD" ? "1," : "") + "@p0,9201,@p1,@p2,@p3,@p4,@p5,@p6,@p4,'RBU','RBU',@p7,@p8,'T1',@p2)",
                 Pid, Day, b[1], b[2], b[3], b[4], b[5], Day.AddHours((string)b[0] == "_MOD" ? 12.75 : 13), Day.AddHours(13.5));
+        TestDb.Exec("insert into POS_ORDER_TRN_MOD(SNO,PROPERTY_ID,POSID,DT,ORDER_NO,STS,UID,AUID,Time,DV_Time) values (1,@p0,9209,@p1,'ORB5','O','RBU','RBU',@p2,@p2)", Pid, Day, Day.AddHours(12));
+        foreach (string t in new[] { "", "_MOD" })
+            TestDb.Exec("insert into POS_ITEM_TRN" + t + "(" + (t == "" ? "" : "SN,") + "PROPERTY_ID,POSID,DT,ORDER_NO,S_NO,ITEMID,ITEM_QTY,ITEM_RATE,STS) values (" + (t == "" ? "" : "1,") + "@p0,9209,@p1,'ORB5',1,9202,@p2,50,'O')", Pid, Day, t == "" ? 7 : 9);
     }
 
     static frmItemSalesReport ItemSales(string flag)
@@ -237,6 +240,7 @@ public class ReportsBTests
     [Theory]
     [InlineData("BILLMOD", "RERP_BILL_MODIFY", "BillNo,orderno,itemname,itemqty,BillAmount,uid,time", "RB1|ORB1|RB Tea|2|200|RBU|12:45")]
     [InlineData("ORDMOD", "RERP_ORDER_MODIFY", "orderno,itemname,itemqty,uid,Cantime,sts", "ORB5|RB Tea|4|RB Cashier|12:30|O")]
+    [InlineData("ORDMOD", "RERP_ORDER_MODIFY -Deleted", "orderno,itemname,itemqty,Auid,Cantime", "ORB5|RB Tea|-1|RB Cashier|12:30", "optSummary")]
     [InlineData("ORDREG", "RERP_Order_Register_Detail", "orderno,itemname,itemqty,BillNo,sts", "ORB1|RB Tea|2|RB1|B;ORB2|RB Coffee|1|RB2|B;ORB3|RB Tea|1|RB3|B;ORB4|RB Coffee|1||C;ORB5|RB Tea|3||O;ORB6|RB Coffee|2||Q")]
     [InlineData("TBLTR", "RERP_TBL_Transfer", "REF_NO,POS_DESC,From_Tbl,To_Tbl", "RBT1|RB Outlet|T1|T2")]
     [InlineData("COMP", "rerP_COMP_REPORT_DETAIL", "Order_No,Comp_Guest,item_desc,Item_Qty,Item_Rate", "ORB6|Owner|RB Coffee|2|50")]
@@ -246,11 +250,12 @@ public class ReportsBTests
     [InlineData("BILLCAN", "rerP_Bill_Cancellation_Detail", "Bill_No,Item_Desc,Item_Qty,Item_Rate,Total,UID", "RB2|RB Coffee|1|50|50|RB Cashier")]
     [InlineData("BILLPEN", "rerP_Bill_Cancellation_Detail", "Bill_No,Item_Desc,Item_Qty,Item_Rate,Total,UID", "RB3|RB Tea|1|100|100|RB Cashier")]
     [InlineData("DISBILL", "RERP_DISCOUNT_BILL_DETAIL", "Bill_No,Item_Desc,Item_Qty,Sub_Total,DISC,Total,ITEM_DISC", "RB1|RB Tea|2|200|20|180|10")]
-    public void MiscellaneousReport_gives_the_rows_of_each_report_code(string code, string name, string columns, string rows)
+    public void MiscellaneousReport_gives_the_rows_of_each_report_code(string code, string name, string columns, string rows, string option = "optDetail")
     {
         SeedBills();
         TestDb.Main.Set_reportflag(code);
         frmmiscellaneousreport form = Open(new frmmiscellaneousreport());
+        Ui.Get<RadioButton>(form, option).Checked = true;
         CheckedListBox outlets = Ui.Get<CheckedListBox>(form, "lstpos");
         outlets.SetItemChecked(outlets.Items.IndexOf("RB Outlet"), true);
         Dates(form, Day, Day);

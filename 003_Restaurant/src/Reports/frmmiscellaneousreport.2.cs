@@ -424,7 +424,7 @@ namespace Restaurant.Reports
 						else
 						{
 							//select by date and posid
-							da = new SqlDataAdapter("select a.order_no,a.ITEMID,isnull((b.ITEM_QTY),0)-isnull((a.Item_Qty),0) as qty,c.Remark,c.AUId,c.dv_time,c.time,c.dt,c.posid,a.s_no from POS_ORDER_TRN_MOD c,POS_ITEM_TRN_MOD a left outer join POS_ITEM_TRN_DATA b on a.ORDER_NO =b.ORDER_NO and a.POSID =b.POSID and a.DT =b.dt and a.ITEMID =b.ITEMID where c.order_No=a.Order_No and c.POSID=a.POSID and c.dt=a.dt and c.bill_no is null and a.Bill_No is Null  and c.DT>='" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "' and c.DT<='" + dateTimePicker2.Value.ToString("yyyy/MM/dd") + "' and POSID in(Select ID from POS_POS_MST where Pos_Desc in(" + postring + ")) and c.SNO=(select MIN(sno) from POS_ORDER_TRN_MOD g where g.POSID =a.POSID and a.ORDER_NO =g.ORDER_NO and a.DT=g.dt and g.Bill_No is Null) and a.SN=(select MIN(sn) from POS_ITEM_TRN_MOD f where a.DT=f.DT and a.POS_CODE =f.POS_CODE and a.ORDER_NO =f.ORDER_NO and f.Bill_No is Null) and  SUM(a.Item_Qty)<>isnull(sum(b.ITEM_QTY),0)", global.conn);
+							da = new SqlDataAdapter("select a.order_no,a.ITEMID,isnull((b.ITEM_QTY),0)-isnull((a.Item_Qty),0) as qty,c.Remark,c.Auid,c.dv_time,c.time,c.dt,c.posid,a.s_no from POS_ORDER_TRN_MOD c,POS_ITEM_TRN_MOD a left outer join POS_ITEM_TRN_DATA b on a.ORDER_NO =b.ORDER_NO and a.POSID =b.POSID and a.DT =b.dt and a.ITEMID =b.ITEMID where c.order_No=a.Order_No and c.POSID=a.POSID and c.dt=a.dt and c.bill_no is null and a.Bill_No is Null  and c.DT>='" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "' and c.DT<='" + dateTimePicker2.Value.ToString("yyyy/MM/dd") + "' and c.POSID in(Select ID from POS_POS_MST where Pos_Desc in(" + postring + ")) and c.SNO=(select MIN(sno) from POS_ORDER_TRN_MOD g where g.POSID =a.POSID and a.ORDER_NO =g.ORDER_NO and a.DT=g.dt and g.Bill_No is Null) and a.SN=(select MIN(sn) from POS_ITEM_TRN_MOD f where a.DT=f.DT and a.POSID =f.POSID and a.ORDER_NO =f.ORDER_NO and f.Bill_No is Null)", global.conn);
 						}
 						// The correlated MIN subqueries run once per row, so this query is given
 						// 120 seconds.
@@ -593,11 +593,11 @@ namespace Restaurant.Reports
 						{
 							// POS_POS_MST is outer-joined, so an order whose outlet record is
 							// missing is still returned, with an empty POS_DESC.
-							da = new SqlDataAdapter("select d.POS_DESC,c.POSID,c.order_no,b.ITEMID,b.ITEM_QTY as qty,b.Item_Rate,c.time,c.dt,c.stw,c.tbl,c.Bill_No,c.UID,c.Remark,C.STS,b.S_No from POS_ORDER_TRN_DATA c  left outer join POS_ITEM_TRN_DATA b on c.ORDER_NO =b.ORDER_NO and c.POSID =c.POSID and c.DT =b.dt left outer join POS_POS_MST d on c.POSID=d.ID where  c.DT>='" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "' and c.DT<='" + dateTimePicker2.Value.ToString("yyyy/MM/dd") + "' order by Order_No", global.conn);
+							da = new SqlDataAdapter("select d.POS_DESC,c.POSID,c.order_no,b.ITEMID,b.ITEM_QTY as qty,b.Item_Rate,c.time,c.dt,c.stw,c.tbl,c.Bill_No,c.UID,c.Remark,C.STS,b.S_No from POS_ORDER_TRN_DATA c  left outer join POS_ITEM_TRN_DATA b on c.ORDER_NO =b.ORDER_NO and c.POSID =b.POSID and c.DT =b.dt left outer join POS_POS_MST d on c.POSID=d.ID where  c.DT>='" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "' and c.DT<='" + dateTimePicker2.Value.ToString("yyyy/MM/dd") + "' order by Order_No", global.conn);
 						}
 						else
 						{
-							da = new SqlDataAdapter("select d.POS_DESC,c.POSID,c.order_no,b.ITEMID,b.ITEM_QTY as qty,b.Item_Rate,c.time,c.dt,c.stw,c.tbl,c.Bill_No,c.UID,c.Remark,C.STS,b.S_No from POS_ORDER_TRN_DATA c  left outer join POS_ITEM_TRN_DATA b on c.ORDER_NO =b.ORDER_NO and c.POSID =c.POSID and c.DT =b.dt  left outer join POS_POS_MST d on c.POSID=d.ID where  c.DT>='" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "' and c.DT<='" + dateTimePicker2.Value.ToString("yyyy/MM/dd") + "' and c.POSID in(Select ID From POS_POS_MST where POS_DESC in(" + postring + ")) order by Order_No", global.conn);
+							da = new SqlDataAdapter("select d.POS_DESC,c.POSID,c.order_no,b.ITEMID,b.ITEM_QTY as qty,b.Item_Rate,c.time,c.dt,c.stw,c.tbl,c.Bill_No,c.UID,c.Remark,C.STS,b.S_No from POS_ORDER_TRN_DATA c  left outer join POS_ITEM_TRN_DATA b on c.ORDER_NO =b.ORDER_NO and c.POSID =b.POSID and c.DT =b.dt  left outer join POS_POS_MST d on c.POSID=d.ID where  c.DT>='" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "' and c.DT<='" + dateTimePicker2.Value.ToString("yyyy/MM/dd") + "' and c.POSID in(Select ID From POS_POS_MST where POS_DESC in(" + postring + ")) order by Order_No", global.conn);
 						}
 						da.SelectCommand.CommandTimeout = 120;
 						da.Fill(ds, "ORDREG");
@@ -650,11 +650,11 @@ namespace Restaurant.Reports
 						//'kot register summary
 						if (string.Compare(postring, "") == 0)
 						{
-							da = new SqlDataAdapter("select d.POS_DESC,c.POSID,c.order_no,b.ITEMID,b.ITEM_QTY as qty,b.Item_Rate,c.time,c.dt,c.stw,c.tbl,c.Bill_No,c.UID,c.Remark,C.STS,b.S_No from POS_ORDER_TRN_DATA c  left outer join POS_ITEM_TRN_DATA b on c.ORDER_NO =b.ORDER_NO and c.POSID =c.POSID and c.DT =b.dt left outer join POS_POS_MST d on c.POSID=d.ID where  c.DT>='" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "' and c.DT<='" + dateTimePicker2.Value.ToString("yyyy/MM/dd") + "' order by Order_No", global.conn);
+							da = new SqlDataAdapter("select d.POS_DESC,c.POSID,c.order_no,b.ITEMID,b.ITEM_QTY as qty,b.Item_Rate,c.time,c.dt,c.stw,c.tbl,c.Bill_No,c.UID,c.Remark,C.STS,b.S_No from POS_ORDER_TRN_DATA c  left outer join POS_ITEM_TRN_DATA b on c.ORDER_NO =b.ORDER_NO and c.POSID =b.POSID and c.DT =b.dt left outer join POS_POS_MST d on c.POSID=d.ID where  c.DT>='" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "' and c.DT<='" + dateTimePicker2.Value.ToString("yyyy/MM/dd") + "' order by Order_No", global.conn);
 						}
 						else
 						{
-							da = new SqlDataAdapter("select d.POS_DESC,c.POSID,c.order_no,b.ITEMID,b.ITEM_QTY as qty,b.Item_Rate,c.time,c.dt,c.stw,c.tbl,c.Bill_No,c.UID,c.Remark,C.STS,b.S_No from POS_ORDER_TRN_DATA c  left outer join POS_ITEM_TRN_DATA b on c.ORDER_NO =b.ORDER_NO and c.POSID =c.POSID and c.DT =b.dt  left outer join POS_POS_MST d on c.POSID=d.ID where  c.DT>='" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "' and c.DT<='" + dateTimePicker2.Value.ToString("yyyy/MM/dd") + "' and c.POSID in(Select ID From POS_POS_MST where POS_DESC in(" + postring + ")) order by Order_No", global.conn);
+							da = new SqlDataAdapter("select d.POS_DESC,c.POSID,c.order_no,b.ITEMID,b.ITEM_QTY as qty,b.Item_Rate,c.time,c.dt,c.stw,c.tbl,c.Bill_No,c.UID,c.Remark,C.STS,b.S_No from POS_ORDER_TRN_DATA c  left outer join POS_ITEM_TRN_DATA b on c.ORDER_NO =b.ORDER_NO and c.POSID =b.POSID and c.DT =b.dt  left outer join POS_POS_MST d on c.POSID=d.ID where  c.DT>='" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "' and c.DT<='" + dateTimePicker2.Value.ToString("yyyy/MM/dd") + "' and c.POSID in(Select ID From POS_POS_MST where POS_DESC in(" + postring + ")) order by Order_No", global.conn);
 						}
 						da.SelectCommand.CommandTimeout = 120;
 						da.Fill(ds, "ORDREG");
