@@ -155,7 +155,7 @@ public class ReportsBTests
         Dates(form, Day, Day, "dtpfrom", "dtpto");
         ReportDocument report = Shown(form, "btnOK_Click");
         Assert.EndsWith("/RPT/RERP_Variance_Report.rpt", report.FileName);
-        Assert.Equal(new[] { "9201|RB Onion|RB Store|2|", "9201|RB Onion|RB Store||1" }, Rows(Data(report), "code=9201", "code", "Name", "S_Name", "PIQTY", "PDQTY"));
+        Assert.Equal(new[] { "9201|RB Onion|RB Store|2||10|", "9201|RB Onion|RB Store||1||5" }, Rows(Data(report), "code=9201", "code", "Name", "S_Name", "PIQTY", "PDQTY", "PIAMT", "PDAMT"));
     }
 
     [Fact]
