@@ -137,13 +137,19 @@ public class ReportsBTests
     public void StockSummary_gives_stock_movement_from_the_opening_quantity()
     {
         SeedStock();
+        // An HT row of Day, which neither the receipts nor the issues count.
+        TestDb.Exec("insert into POS_INV_ITEM_TRN(AUTO_ID,DT,REF_NO,S_CODE,SNO,CODE,QTY,Rate,Amount,UOM,TRN_TYPE,Property_ID) values (29299,@p0,'RBH1',9201,1,9201,2,5,10,9201,'HT',@p1)", Day, Pid);
         frmstockSummary form = Open(new frmstockSummary());
         Pick(Ui.Get<ComboBox>(form, "cboStore"), "RB Store");
         Dates(form, Day, Day);
-        ReportDocument report = Shown(form, "btnOK_Click");
+        ReportDocument report = Shown(form, "btnOK_Click", false);
         Assert.EndsWith("/RPT/RERP_STOCK_MOVEMENT.rpt", report.FileName);
         // The movement counts receipts (GR, MI) and issues (IE, MD) of the range.
         Assert.Equal(new[] { "RB Onion|RB Veg|14|7|4|17|RB Kg" }, Rows(Data(report), "ItemCode='9201'", "ItemName", "Category", "OpQty", "RecQty", "ISSQty", "QOH", "UOM"));
+
+        // The day's closing is the next day's opening.
+        Dates(form, Day.AddDays(1), Day.AddDays(1));
+        Assert.Equal(new[] { "17" }, Rows(Data(Shown(form, "btnOK_Click")), "ItemCode='9201'", "OpQty"));
     }
 
     [Fact]

@@ -138,8 +138,8 @@ namespace Restaurant
         public static double findQOHReport(string itemId, string storeId, DateTime date)
         {
             return Convert.ToDouble(Scalar("select coalesce((select sum(OP_Bal) from POS_INV_ITEM_QOH where ID=@code and S_CODE=@store),0)" +
-                "+coalesce((select sum(case when TRN_TYPE in('RE','GR','MI','TR','HR','SP') then Qty else -Qty end) from POS_INV_ITEM_TRN where CODE=@code and S_CODE=@store and DT<@dt and Property_ID=@pid" +
-                " and TRN_TYPE in('RE','GR','MI','TR','HR','SP','IE','MD','CO','SW','ST','SA','SR','HI','HT')),0)",
+                "+coalesce((select sum(case when TRN_TYPE in('RE','GR','MI','TR','SP') then Qty else -Qty end) from POS_INV_ITEM_TRN where CODE=@code and S_CODE=@store and DT<@dt and Property_ID=@pid" +
+                " and TRN_TYPE in('RE','GR','MI','TR','SP','IE','MD','CO','SW','ST','SR')),0)",
                 new SqlParameter("@code", itemId), new SqlParameter("@store", storeId), new SqlParameter("@dt", date.Date), new SqlParameter("@pid", objmain.Get_PropertyId())));
         }
 
