@@ -85,4 +85,23 @@ public class PrintingTests
         Assert.Contains("Birthday", text);
         Assert.Contains("1200.50", text);
     }
+
+    [Fact]
+    public void CardReprintShowsAPastDaysOperation()
+    {
+        DateTime day = new DateTime(2012, 6, 1);
+        TestDb.Exec("delete from POS_CARD_TRN_HIS where Ref_No='CRP1'");
+        TestDb.Exec("insert into POS_CARD_TRN_HIS(PropertyID,Ref_No,DT,Head,Rec,Pay,Guest,C_NO,Session,SETTID,Remark,Time) values(1,'CRP1',@p0,'New',300,0,'','K91',1,0,'',@p0)", day);
+        frmCardReprint frm = new frmCardReprint();
+        frm.Show();
+        Ui.Get<ComboBox>(frm, "cbotrntype").Text = "New";
+        Ui.Get<DateTimePicker>(frm, "dateTimePicker1").Value = day;
+        Ui.Get<TextBox>(frm, "txtrefno").Text = "CRP1";
+        Assert.Equal(new[] { "Bill" }, Ui.Messages(() => Ui.Call(frm, "btnshow_Click", frm, EventArgs.Empty)));
+        string text = TestDb.Main.Get_ReturnValue();
+        Assert.Contains("Ref No  : CRP1", text);
+        Assert.Contains("Card No : K91", text);
+        Assert.Contains("300.00", text);
+        frm.Close();
+    }
 }

@@ -111,12 +111,12 @@ namespace Restaurant
                 if (cbotrntype.Text.Substring(0, 3) == "New")
                 {
                     System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand();
-                    // Both branches run the same statement against POS_card_Trn, so the date
-                    // comparison does not change which table is read.
+                    // Today's operation is read from POS_card_Trn and an earlier day's from
+                    // POS_card_Trn_HIS, as the help lists them.
                     if (dateTimePicker1.Value.ToString("yyyy/MM/dd") == global.objmain.Get_SYSDATE().ToString("yyyy/MM/dd"))
                         cmd.CommandText = "Select * from POS_card_Trn where Ref_No=@refno and DT=@dt";
                     else
-                        cmd.CommandText = "Select * from POS_card_Trn where Ref_No=@refno and DT=@dt";
+                        cmd.CommandText = "Select * from POS_card_Trn_HIS where Ref_No=@refno and DT=@dt";
                     cmd.Parameters.AddWithValue("@refno", txtrefno.Text);
                     // The date is sent as a yyyy/MM/dd string, and the server converts it when
                     // comparing with DT.
@@ -188,7 +188,7 @@ namespace Restaurant
                     if (dateTimePicker1.Value.ToString("yyyy/MM/dd") == global.objmain.Get_SYSDATE().ToString("yyyy/MM/dd"))
                         cmd.CommandText = "Select * from POS_card_Trn where Ref_No=@refno and DT=@dt";
                     else
-                        cmd.CommandText = "Select * from POS_card_Trn where Ref_No=@refno and DT=@dt";
+                        cmd.CommandText = "Select * from POS_card_Trn_HIS where Ref_No=@refno and DT=@dt";
                     cmd.Parameters.AddWithValue("@refno", txtrefno.Text);
                     cmd.Parameters.AddWithValue("@dt", dateTimePicker1.Value.ToString("yyyy/MM/dd"));
                     cmd.Connection = global.conn;
@@ -242,7 +242,7 @@ namespace Restaurant
                     if (dateTimePicker1.Value.ToString("yyyy/MM/dd") == global.objmain.Get_SYSDATE().ToString("yyyy/MM/dd"))
                         cmd.CommandText = "Select * from POS_card_Trn where Ref_No=@refno and DT=@dt";
                     else
-                        cmd.CommandText = "Select * from POS_card_Trn where Ref_No=@refno and DT=@dt";
+                        cmd.CommandText = "Select * from POS_card_Trn_HIS where Ref_No=@refno and DT=@dt";
                     cmd.Parameters.AddWithValue("@refno", txtrefno.Text);
                     cmd.Parameters.AddWithValue("@dt", dateTimePicker1.Value.ToString("yyyy/MM/dd"));
                     cmd.Connection = global.conn;
@@ -330,7 +330,7 @@ namespace Restaurant
                     if (dateTimePicker1.Value.ToString("yyyy/MM/dd") == global.objmain.Get_SYSDATE().ToString("yyyy/MM/dd"))
                         cmd.CommandText = "Select * from POS_card_Trn where Ref_No=@refno and DT=@dt";
                     else
-                        cmd.CommandText = "Select * from POS_card_Trn where Ref_No=@refno and DT=@dt";
+                        cmd.CommandText = "Select * from POS_card_Trn_HIS where Ref_No=@refno and DT=@dt";
                     cmd.Parameters.AddWithValue("@refno", txtrefno.Text);
                     cmd.Parameters.AddWithValue("@dt", dateTimePicker1.Value.ToString("yyyy/MM/dd"));
                     cmd.Connection = global.conn;
@@ -382,7 +382,7 @@ namespace Restaurant
                     if (dateTimePicker1.Value.ToString("yyyy/MM/dd") == global.objmain.Get_SYSDATE().ToString("yyyy/MM/dd"))
                         cmd.CommandText = "Select * from POS_card_Trn where Ref_No=@refno and DT=@dt";
                     else
-                        cmd.CommandText = "Select * from POS_card_Trn where Ref_No=@refno and DT=@dt";
+                        cmd.CommandText = "Select * from POS_card_Trn_HIS where Ref_No=@refno and DT=@dt";
                     cmd.Parameters.AddWithValue("@refno", txtrefno.Text);
                     cmd.Parameters.AddWithValue("@dt", dateTimePicker1.Value.ToString("yyyy/MM/dd"));
                     cmd.Connection = global.conn;
@@ -433,7 +433,7 @@ namespace Restaurant
                     if (dateTimePicker1.Value.ToString("yyyy/MM/dd") == global.objmain.Get_SYSDATE().ToString("yyyy/MM/dd"))
                         cmd.CommandText = "Select * from POS_card_Trn where Ref_No=@refno and DT=@dt";
                     else
-                        cmd.CommandText = "Select * from POS_card_Trn where Ref_No=@refno and DT=@dt";
+                        cmd.CommandText = "Select * from POS_card_Trn_HIS where Ref_No=@refno and DT=@dt";
                     cmd.Parameters.AddWithValue("@refno", txtrefno.Text);
                     cmd.Parameters.AddWithValue("@dt", dateTimePicker1.Value.ToString("yyyy/MM/dd"));
                     cmd.Connection = global.conn;
