@@ -670,9 +670,9 @@ namespace NetErpDll
             X[15] = "Item_Rate"; Y[15] = "DoubleData"; Z[15] = 8;
             X[16] = "Item_Name"; Y[16] = "TextData"; Z[16] = 40;
             X[17] = "SN"; Y[17] = "IntegerData"; Z[17] = 8; NN[17] = true;
-            // In this table Edit_No is a one-character text column, while the other history tables
+            // In this table Edit_No is a text column, while the other history tables
             // store it as IntegerData.
-            X[18] = "Edit_No"; Y[18] = "TextData"; Z[18] = 1;
+            X[18] = "Edit_No"; Y[18] = "TextData"; Z[18] = 8;
             X[19] = "TYP"; Y[19] = "TextData"; Z[19] = 1;
             Fields = 19;
             IDXCOL = new string[1]; IDXDESC = new bool[1]; IDXUNQ = new bool[1]; IDXNAME = new string[1];
