@@ -83,6 +83,7 @@ namespace NetErpDll
             selectsql = selectsql + " declare @tottax money \n";
             selectsql = selectsql + " declare @dtt datetime \n";
             selectsql = selectsql + " declare @head nvarchar(12) \n";
+            selectsql = selectsql + " set xact_abort on \n";
             selectsql = selectsql + " begin tran \n";
             selectsql = selectsql + "   begin \n";
             selectsql = selectsql + "       if @edit='y' \n";
@@ -105,11 +106,12 @@ namespace NetErpDll
             selectsql = selectsql + "           Delete from FO_Checkin where GR_No=@regno \n";
             selectsql = selectsql + "           Delete from FO_Checkin_Detail where GR_No=@regno \n";
             selectsql = selectsql + "           Delete from FO_Checkin_PAX_Detail where GR_No=@regno \n";
+            selectsql = selectsql + "           Update FO_BILL_TRN set Status='C' where Reg_No=@regno and Remark='Auto' and Property_ID=@propertyid and TRN_Type=(Select Code from FO_Transaction_Head_Mst where Head='Lodging') \n";
             selectsql = selectsql + "       End \n";
             selectsql = selectsql + "       insert Fo_Checkin(GR_NO,BILL_NO,ARRIVAL_DATE,ARRIVAL_TIME,C_TYPE,UID,BOOKING_NO,RATE_TYPE,FD_DISC,Visit_purpose,Remark,Status,Exp_Dep,Exp_Time,DT,Property_ID,AgentID,Folio) values(@regno,'',@arrdate,@arrtime,@checkintype,@uid,@refno,@ratetype,@fddisc,@visitpurpose,@remark,'I',@expdepdate,@expdeptime,@dt,@propertyid,@agent,@folio) \n";
             selectsql = selectsql + "       set @applylodging=(select Apply_Lodging from FO_Config where Property_ID=@propertyid) \n";
             // An advance of zero writes no receipt and leaves the receipt counter untouched.
-            selectsql = selectsql + "       if @advamt<>0 \n";
+            selectsql = selectsql + "       if @advamt<>0 and @edit<>'y' \n";
             selectsql = selectsql + "       begin \n";
             // Rec_No is read, used as the receipt reference, then advanced with dbo.OrderNo and
             // stored back, so the next receipt gets the following number.
@@ -179,6 +181,8 @@ namespace NetErpDll
             selectsql = selectsql + "               if @head<>'' \n";
             selectsql = selectsql + "               Begin \n";
             selectsql = selectsql + "                   declare @tmptax POS_TMP_TAX_TYPE \n";
+            selectsql = selectsql + "                   delete from @tmptax \n";
+            selectsql = selectsql + "                   Delete from #temp \n";
             selectsql = selectsql + "                   declare taxm cursor for select taxcodeid from POS_TAXSTRUTRN where taxstruid=@taxstru \n";
             selectsql = selectsql + "                   open taxm \n";
             selectsql = selectsql + "                   fetch next from taxm into @taxcode \n";
@@ -269,11 +273,14 @@ namespace NetErpDll
             selectsql = selectsql + "       select @regno \n";
             // The number is selected back to the caller before it is advanced, so the caller
             // receives the registration number this check-in used, not the next free one.
+            selectsql = selectsql + "       if @edit<>'y' \n";
+            selectsql = selectsql + "       begin \n";
             selectsql = selectsql + "       set @regno = (select dbo.OrderNoNew(@regno)); \n";
             // FO_Config.Reg_No always holds the next registration number. It is stepped only for
             // the row just written, so reading it first and writing it back last keeps each
             // check-in on its own number.
             selectsql = selectsql + "       update FO_Config set Reg_No=@regno; \n";
+            selectsql = selectsql + "       end \n";
             selectsql = selectsql + "   end \n";
             selectsql = selectsql + " IF (@@ERROR = 0) \n";
             selectsql = selectsql + "   commit tran \n";
@@ -789,6 +796,7 @@ namespace NetErpDll
             selectsql = selectsql + "           End \n";
             selectsql = selectsql + "           Close taxd \n";
             selectsql = selectsql + "           Deallocate taxd \n";
+            selectsql = selectsql + "     delete from @tmptax \n";
             selectsql = selectsql + "     declare @BillNo nvarchar(20) \n";
             // A charge on a registration that has already been billed carries that bill number.
             // Otherwise the bill number is stored empty.
@@ -1316,9 +1324,9 @@ namespace NetErpDll
             selectsql = selectsql + "   set @dtt=(select getdate()) \n";
             selectsql = selectsql + "   insert into FO_BILL_MST(Bill_No,Reg_No,DT,Amount,Discount,Status,CGST,SGST,IGST,CESS,REMARK,PROPERTY_ID,UID,TRN_TIME,Total,IS_Split,IS_Food)VALUES(@BillNo,@regno,@DT,round(@BillAmt,0),@Discount,@Status,@tax1tot,@tax2tot,@tax3tot,@tax4tot,@remark,@propertyid,@uid,@dtt,@BillAmt,@IsSplit,@IsFood) \n";
             selectsql = selectsql + "   Insert into FO_Operation_Log(IPADD,DT,UID,TRN,Remark,Ref_No,Type) values(' ',getdate(),@uid,'Checkout Modify',@regno+ ' '+ str(@BillAmt),@BillNo,'Update')\n";
-            // The tax summary is taken from every charge of the registration, not only those under
-            // this bill number.
-            selectsql = selectsql + "   declare taxtrn cursor for select taxcode,sum(TaxOnAmt),sum(TaxAmt),taxper from FO_TRN_TAX where TRN_RefNo in(Select Trn_refNo from FO_Bill_Trn where reg_No=@regno) group by taxcode,taxper \n";
+            // The tax summary is taken from the charges of the registration under this bill
+            // number.
+            selectsql = selectsql + "   declare taxtrn cursor for select taxcode,sum(TaxOnAmt),sum(TaxAmt),taxper from FO_TRN_TAX where TRN_RefNo in(Select Trn_refNo from FO_Bill_Trn where reg_No=@regno and Bill_No=@BillNo) group by taxcode,taxper \n";
             selectsql = selectsql + "       open taxtrn \n";
             selectsql = selectsql + "       fetch next from taxtrn into @taxcode,@tottaxable,@tottax,@taxper \n";
             selectsql = selectsql + "       while @@FETCH_STATUS =0  \n";
@@ -1330,7 +1338,7 @@ namespace NetErpDll
             selectsql = selectsql + "       deallocate taxtrn  \n";
             selectsql = selectsql + "     update FO_Checkin set Bill_No=@BillNo,Status='O',Arrival_Date=@arrdate,Arrival_Time=@arrtime,DEP_Date=@depdate,Dep_Time=@deptime where GR_No=@regno and Property_ID =@propertyid \n";
             selectsql = selectsql + "     update FO_REC_TRN set Bill_No=@BillNo where GR_No=@regno and Property_ID =@propertyid \n";
-            selectsql = selectsql + "     update FO_Checkin_Detail set Status='O',Dep_Date=@dt,Arr_Date=@arrdate,Arr_Time=@arrtime,Dep_Time=@deptime,Adult=@Adult,Minor=@minor,Meal_Plan=@mealplan,CompID=@compid where Room_No=@ROOM and GR_No=@regno and Property_ID =@propertyid \n";
+            selectsql = selectsql + "     update FO_Checkin_Detail set Status='O',Dep_Date=@depdate,Arr_Date=@arrdate,Arr_Time=@arrtime,Dep_Time=@deptime,Adult=@Adult,Minor=@minor,Meal_Plan=@mealplan,CompID=@compid where Room_No=@ROOM and GR_No=@regno and Property_ID =@propertyid \n";
             selectsql = selectsql + " IF (@@ERROR = 0) \n";
             selectsql = selectsql + "     commit tran \n";
             selectsql = selectsql + " Else \n";
@@ -1510,8 +1518,11 @@ namespace NetErpDll
             selectsql = selectsql + " end \n";
             // The reservation number is returned before Res_No is advanced.
             selectsql = selectsql + " select @resno \n";
+            selectsql = selectsql + " if @editmode<>'y' \n";
+            selectsql = selectsql + " begin \n";
             selectsql = selectsql + " set @ResNo = (select dbo.OrderNo(@ResNo)); \n";
             selectsql = selectsql + " update FO_Config set Res_No=@ResNo where Property_ID=@propertyid; \n";
+            selectsql = selectsql + " end \n";
             CreateProcedure("ReservationSave", selectsql);
             // Modifies a live check-in: header, guest, one room's detail and company GST, then
             // replaces all pax rows of the registration.
@@ -1647,7 +1658,7 @@ namespace NetErpDll
             selectsql = selectsql + "       set @tax4tot=0 \n";
             selectsql = selectsql + "       declare item  cursor \n";
             selectsql = selectsql + "       for \n";
-            selectsql = selectsql + "       (select  TRN_TYPE,AMOUNT,DISC,TAX_STRU,TRN_REFNO  from FO_BILL_TRN where Bill_No=@tmpBillNo AND REG_NO=@regno ) \n";
+            selectsql = selectsql + "       (select  TRN_TYPE,AMOUNT,DISC,TAX_STRU,TRN_REFNO  from FO_BILL_TRN where Bill_No=@tmpBillNo AND REG_NO=@regno AND Status<>'C' ) \n";
             selectsql = selectsql + "       open item \n";
             selectsql = selectsql + "       fetch next from item into @itemcode,@rate,@disc,@taxstru,@ORDNO \n";
             selectsql = selectsql + "       while @@fetch_status =0 \n";
