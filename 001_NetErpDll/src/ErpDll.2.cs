@@ -136,10 +136,10 @@ namespace NetErpDll
             primary_flag[0] = true;
             unique_flag[0] = true;
 
-            Idx_name[0] = "FO_Company_Master_UNQ_INDX";
-            Idx_key[0] = "Name";
-            primary_flag[0] = false;
-            unique_flag[0] = true;
+            Idx_name[1] = "FO_Company_Master_UNQ_INDX";
+            Idx_key[1] = "Name";
+            primary_flag[1] = false;
+            unique_flag[1] = true;
 
 
 
@@ -1142,8 +1142,8 @@ namespace NetErpDll
             Idx_name[1] = "POS_ONLINE_MST_UNQ_INDX";
             // Composite unique key. The same Description may appear once for each Flag value.
             Idx_key[1] = "Description,Flag";
-            primary_flag[0] = false;
-            unique_flag[0] = true;
+            primary_flag[1] = false;
+            unique_flag[1] = true;
 
             updateFile(data_table, Fields, fieldName, fieldType, flen, Isnull,
             Keyfld, NOI, Idx_name, Idx_key, primary_flag, unique_flag);
@@ -1644,8 +1644,8 @@ namespace NetErpDll
             Idx_name[1] = "POS_TAXCODE_UNQ_INDX";
             // TaxName is indexed as well as the ID, so tax names can be searched by name.
             Idx_key[1] = "TaxName";
-            primary_flag[0] = false;
-            unique_flag[0] = true;
+            primary_flag[1] = false;
+            unique_flag[1] = true;
 
 
 
@@ -1895,8 +1895,8 @@ namespace NetErpDll
 
             Idx_name[1] = "POS_TAXSTRU_UNQ_INDX";
             Idx_key[1] = "TaxStruName";
-            primary_flag[0] = false;
-            unique_flag[0] = true;
+            primary_flag[1] = false;
+            unique_flag[1] = true;
 
 
 
@@ -2151,8 +2151,8 @@ namespace NetErpDll
             // SETT_DESC is indexed as well as the ID, so settlement descriptions can be searched
             // by description.
             Idx_key[1] = "SETT_DESC";
-            primary_flag[0] = false;
-            unique_flag[0] = true;
+            primary_flag[1] = false;
+            unique_flag[1] = true;
 
 
 
@@ -2280,8 +2280,8 @@ namespace NetErpDll
 
             Idx_name[1] = "POS_UOM_MST_UNQ_INDX";
             Idx_key[1] = "UOM_DESC";
-            primary_flag[0] = false;
-            unique_flag[0] = true;
+            primary_flag[1] = false;
+            unique_flag[1] = true;
 
 
 
@@ -2354,8 +2354,8 @@ namespace NetErpDll
 
             Idx_name[1] = "POS_EXPENSE_MST_UNQ_INDX";
             Idx_key[1] = "Name";
-            primary_flag[0] = false;
-            unique_flag[0] = true;
+            primary_flag[1] = false;
+            unique_flag[1] = true;
 
 
 
@@ -2981,8 +2981,8 @@ namespace NetErpDll
 
             Idx_name[1] = "POS_User_Typ_UNQ_INDX";
             Idx_key[1] = "Description";
-            primary_flag[0] = false;
-            unique_flag[0] = true;
+            primary_flag[1] = false;
+            unique_flag[1] = true;
 
 
 
@@ -3158,8 +3158,8 @@ namespace NetErpDll
             Idx_name[1] = "POS_Vendor_MST_UNQ_INDX";
             // The vendor NAME is indexed as well as the ID, so vendors can be searched by name.
             Idx_key[1] = "NAME";
-            primary_flag[0] = false;
-            unique_flag[0] = true;
+            primary_flag[1] = false;
+            unique_flag[1] = true;
 
 
             data_table = "POS_VENDOR_MST";
