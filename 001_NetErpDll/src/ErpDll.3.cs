@@ -353,7 +353,7 @@ namespace NetErpDll
 
 
                 fields[6] = "REMARK";
-                fieldtype[6] = "DoubleData";
+                fieldtype[6] = "TextData";
                 fieldsize[6] = 20;
 
 
