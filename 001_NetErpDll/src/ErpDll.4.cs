@@ -379,7 +379,7 @@ namespace NetErpDll
                     sName[1] = "POS_POS_MST_UNQ_INDX";
                     // The second index spans Property_ID and POS_DESC, so one description per
                     // property is the intended uniqueness scope.
-                    iIndx[1] = "Property_ID,POS_DESC"; bUni[0] = true;
+                    iIndx[1] = "Property_ID,POS_DESC"; bUni[1] = true;
 
                     data_table = "POS_POS_MST";
                     updateFile(data_table, Fields, sFieldName, sFieldType, lFieldlen, bAllowDBnull, bIsPrimary, NOI, sName, iIndx, bPri, bUni);
@@ -680,7 +680,7 @@ namespace NetErpDll
                     sName[0] = "POS_FLOOR_MST_INDX";
                     iIndx[0] = "ID"; bPri[0] = true; bUni[0] = true;
                     sName[1] = "POS_FLOOR_MST_UNQ_INDX";
-                    iIndx[1] = "POSID,FLOOR_DESC"; bPri[0] = true; bUni[0] = true;
+                    iIndx[1] = "POSID,FLOOR_DESC"; bPri[0] = true; bUni[1] = true;
 
                     data_table = "POS_Floor_MST";
                     updateFile(data_table, Fields, sFieldName, sFieldType, lFieldlen, bAllowDBnull, bIsPrimary, NOI, sName, iIndx, bPri, bUni);
@@ -1544,7 +1544,7 @@ namespace NetErpDll
                     NOI = 1;
                     sName[0] = "POS_ORDER_TRN_MOD_INDX";
                     // A plain index, so repeated key values are allowed.
-                    iIndx[0] = "PROPERTY_ID,POS_CODE,DT,ORDER_NO,SNO"; bPri[0] = false; bUni[0] = false;
+                    iIndx[0] = "PROPERTY_ID,POSID,DT,ORDER_NO,SNO"; bPri[0] = false; bUni[0] = false;
 
                     data_table = "POS_ORDER_TRN_MOD";
                     updateFile(data_table, Fields, sFieldName, sFieldType, lFieldlen, bAllowDBnull, bIsPrimary, NOI, sName, iIndx, bPri, bUni);
