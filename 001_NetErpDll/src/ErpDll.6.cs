@@ -60,7 +60,7 @@ namespace NetErpDll {
                 // For example, "INV009" gives prefix "INV" and suffix "009".
                 varQ += "         WHILE @cnt < LEN(@no) \n";
                 varQ += "         BEGIN \n";
-                varQ += "             IF ISNUMERIC(SUBSTRING(@no, LEN(@no)-@cnt, 1)) = 1 \n";
+                varQ += "             IF SUBSTRING(@no, LEN(@no)-@cnt, 1) LIKE '[0-9]' \n";
                 varQ += "                 SET @suffix = SUBSTRING(@no, LEN(@no)-@cnt, 1) + @suffix;  \n";
                 varQ += "             ELSE \n";
                 varQ += "                 BREAK; \n";
@@ -102,7 +102,7 @@ namespace NetErpDll {
                 varQ += "     BEGIN \n";
                 varQ += "         WHILE @cnt < LEN(@no) \n";
                 varQ += "         BEGIN \n";
-                varQ += "             IF ISNUMERIC(SUBSTRING(@no, LEN(@no)-@cnt, 1)) = 1 \n";
+                varQ += "             IF SUBSTRING(@no, LEN(@no)-@cnt, 1) LIKE '[0-9]' \n";
                 varQ += "                 SET @suffix = SUBSTRING(@no, LEN(@no)-@cnt, 1) + @suffix;  \n";
                 varQ += "             ELSE \n";
                 varQ += "                 BREAK; \n";
@@ -612,8 +612,9 @@ namespace NetErpDll {
                 varQ += " Declare @refNo nvarchar(20) \n";
                 varQ += " declare @dtt datetime \n";
                 varQ += " set @dtt=(select getdate()) \n";
+                varQ += " SET XACT_ABORT ON \n";
                 varQ += " begin tran \n";
-                varQ += " set @refNo =(select DAY_REFNO from POS_Config) \n";
+                varQ += " set @refNo =(select DAY_REFNO from POS_Config with (updlock, holdlock)) \n";
                 // Flag 'R' books the amount as a receipt (Rec). Any other flag books it as a
                 // payment (Pay).
                 varQ += " if(@Flg='R') \n";
@@ -658,10 +659,11 @@ namespace NetErpDll {
             varQ += " as  \n";
             varQ += " Declare @refNo nvarchar(20) \n";
             varQ += " Declare @tmpguestid nvarchar(20) \n";
+            varQ += " SET XACT_ABORT ON \n";
             varQ += " begin tran \n";
             varQ += " declare @dtt datetime \n";
             varQ += " set @dtt=(select getdate()) \n";
-            varQ += " set @refNo =(select Guest_Receipt from POS_Config) \n";
+            varQ += " set @refNo =(select Guest_Receipt from POS_Config with (updlock, holdlock)) \n";
             // A guest is matched by phone number among Flag 'D' rows. If none is found, a new
             // guest is created and its identity is used. More than one match makes this subquery
             // fail.
@@ -710,6 +712,7 @@ namespace NetErpDll {
             varQ += " WITH ENCRYPTION \n";
             varQ += " as  \n";
             varQ += " Declare @tmpguestid nvarchar(20) \n";
+            varQ += " SET XACT_ABORT ON \n";
             varQ += " begin tran \n";
             varQ += " declare @dtt datetime \n";
             varQ += " set @dtt=(select getdate()) \n";
