@@ -96,8 +96,8 @@ namespace NetErpDll {
             Unique_Key[0] = true;
             Index_Name[1] = "POS_STORE_MST_UNQ_INDX";
             Field_Index_Name[1] = "S_NAME";
-            Primary_Key[0] = false;
-            Unique_Key[0] = true;
+            Primary_Key[1] = false;
+            Unique_Key[1] = true;
             data_table = "POS_STORE_MST";
             updateFile(data_table, Fields, inpName, inpType, inpSize, inpKey, inpUnique, NOI, Index_Name, Field_Index_Name, Primary_Key, Unique_Key);
 
@@ -121,8 +121,8 @@ namespace NetErpDll {
             Unique_Key[0] = true;
             Index_Name[1] = "POS_INV_DEPT_UNQ_INDX";
             Field_Index_Name[1] = "D_DESC";
-            Primary_Key[0] = false;
-            Unique_Key[0] = true;
+            Primary_Key[1] = false;
+            Unique_Key[1] = true;
             data_table = "POS_INV_DEPT_MST";
             updateFile(data_table, Fields, inpName, inpType, inpSize, inpKey, inpUnique, NOI, Index_Name, Field_Index_Name, Primary_Key, Unique_Key);
 
@@ -179,8 +179,8 @@ namespace NetErpDll {
             Unique_Key[0] = true;
             Index_Name[1] = "POS_INV_ITEM_MST_UNQ_INDX";
             Field_Index_Name[1] = "NAME";
-            Primary_Key[0] = false;
-            Unique_Key[0] = true;
+            Primary_Key[1] = false;
+            Unique_Key[1] = true;
             data_table = "POS_INV_ITEM_MST";
             updateFile(data_table, Fields, inpName, inpType, inpSize, inpKey, inpUnique, NOI, Index_Name, Field_Index_Name, Primary_Key, Unique_Key);
 
