@@ -225,8 +225,8 @@ namespace NetErpDll
             }
 
 
-            // Entries flagged as primary are dropped as constraints. All others are dropped with
-            // DROP INDEX.
+            // Entries flagged as primary are dropped as constraints. All others are dropped as
+            // constraints when a key constraint of that name exists, otherwise with DROP INDEX.
             for (int i = 0; i <= noofindex - 1; i++)
             {
                 if (Primary_Key[i])
@@ -235,7 +235,7 @@ namespace NetErpDll
                     ExecuteNon(sqlexec);	        }
                 else
                 {
-                    sqlexec = "Drop  Index " + indexname[i] + " on " + tablename;
+                    sqlexec = "if exists (select * from sys.key_constraints where name = '" + indexname[i].Replace("'", "''") + "' and parent_object_id = object_id('" + tablename.Replace("'", "''") + "')) Alter Table " + tablename + " Drop Constraint " + indexname[i] + " else Drop  Index " + indexname[i] + " on " + tablename;
                     ExecuteNon(sqlexec);
 
                 }
