@@ -364,17 +364,23 @@ namespace Restaurant
                     // MemoryStream.ToArray still returns the bytes of a closed stream, so the same
                     // buffer can be read once per printer row.
                     SqlDataReader rdr = cmd.ExecuteReader();
-                    // Every printer with Flag 'B' for this machine gets an identical copy of the
-                    // receipt. If no row matches, nothing is printed and the method still returns
-                    // true.
-                    while (rdr.Read())
+                    try
                     {
-                        // An exception from one printer ends the loop, so printers in later rows
-                        // get nothing. The catch below then reports the error and returns false.
-                        Print(rdr["Printer"].ToString(), ms.ToArray());
+                        // Every printer with Flag 'B' for this machine gets an identical copy of the
+                        // receipt. If no row matches, nothing is printed and the method still returns
+                        // true.
+                        while (rdr.Read())
+                        {
+                            // An exception from one printer ends the loop, so printers in later rows
+                            // get nothing. The catch below then reports the error and returns false.
+                            Print(rdr["Printer"].ToString(), ms.ToArray());
+                        }
                     }
-                    rdr.Dispose();
-                    cmd.Dispose();
+                    finally
+                    {
+                        rdr.Dispose();
+                        cmd.Dispose();
+                    }
                 }
                 else
                 {
@@ -731,12 +737,18 @@ namespace Restaurant
                     cmd.Parameters.AddWithValue("@MachineName", global.objmain.Get_MachineName() ?? "");
                     cmd.Connection = global.conn;
                     SqlDataReader rdr = cmd.ExecuteReader();
-                    while (rdr.Read())
+                    try
                     {
-                        Print(rdr["Printer"].ToString(), ms.ToArray());
+                        while (rdr.Read())
+                        {
+                            Print(rdr["Printer"].ToString(), ms.ToArray());
+                        }
                     }
-                    rdr.Dispose();
-                    cmd.Dispose();
+                    finally
+                    {
+                        rdr.Dispose();
+                        cmd.Dispose();
+                    }
                 }
                 else
                 {
