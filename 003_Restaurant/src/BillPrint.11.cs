@@ -374,10 +374,9 @@ namespace Restaurant
                     // is what preview returns.
                     tempprint = printstring;
 
-                    // BinaryWriter.Write(string) writes a length prefix before the encoded
-                    // characters. That prefix reaches the printer as raw bytes in front of the
-                    // text.
-                    writer.Write(printstring);
+                    // The text is written as its UTF-8 bytes with no length prefix, so only the
+                    // text reaches the printer.
+                    writer.Write(System.Text.Encoding.UTF8.GetBytes(printstring));
 
 
                     string MerchantName = "", UPI = "";
@@ -437,7 +436,7 @@ namespace Restaurant
                     // ESC i is the paper-cut command. It comes after the feed lines so the cut
                     // falls below the footer.
                     if (!ShowFlag) printstring += Convert.ToChar(27).ToString() + "i";
-                    writer.Write(printstring);
+                    writer.Write(System.Text.Encoding.UTF8.GetBytes(printstring));
 
                     writer.Flush();
 
@@ -733,29 +732,29 @@ namespace Restaurant
                 Footer = "";
                 foreach (string st in tempstringHF)
                 {
-                    Footer = Footer + st + "'+ chr(010) +'";
+                    Footer = Footer + st.Replace("'", "''") + "'+ chr(010) +'";
                 }
 
                 tempstringHF = Header.Split(new string[] { "\n", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                 Header = "";
                 foreach (string st in tempstringHF)
                 {
-                    Header = Header + st + "'+ chr(010) +'";
+                    Header = Header + st.Replace("'", "''") + "'+ chr(010) +'";
                 }
 
-                // Each value is wrapped in single quotes as a formula literal. A value that itself
-                // contains a quote breaks the formula, and setting it throws.
+                // Each value is wrapped in single quotes as a formula literal. Quotes inside a
+                // value are doubled so the literal stays whole.
                 cryRpt.DataDefinition.FormulaFields["header"].Text = "'" + Header + "'";
                 cryRpt.DataDefinition.FormulaFields["footer"].Text = "'" + Footer + "'";
-                cryRpt.DataDefinition.FormulaFields["billno"].Text = "'" + BillNo + "'";
+                cryRpt.DataDefinition.FormulaFields["billno"].Text = "'" + BillNo.Replace("'", "''") + "'";
                 cryRpt.DataDefinition.FormulaFields["billamount"].Text = "'" + BillAmt.ToString("0.00") + "'";
                 cryRpt.DataDefinition.FormulaFields["billdate"].Text = "'" + dt.ToString("dd/MM/yyyy") + "' ";
-                cryRpt.DataDefinition.FormulaFields["buyersname"].Text = "'" + GuestName + "' ";
+                cryRpt.DataDefinition.FormulaFields["buyersname"].Text = "'" + GuestName.Replace("'", "''") + "' ";
                 string strcompb = GuestAddress1 + " " + GuestAddress2;
-                cryRpt.DataDefinition.FormulaFields["address"].Text = "'" + strcompb + "' ";
-                cryRpt.DataDefinition.FormulaFields["gstin"].Text = "'" + gstin + "' ";
-                cryRpt.DataDefinition.FormulaFields["state"].Text = "'" + statename + "' ";
-                cryRpt.DataDefinition.FormulaFields["statecode"].Text = "'" + state + "' ";
+                cryRpt.DataDefinition.FormulaFields["address"].Text = "'" + strcompb.Replace("'", "''") + "' ";
+                cryRpt.DataDefinition.FormulaFields["gstin"].Text = "'" + gstin.Replace("'", "''") + "' ";
+                cryRpt.DataDefinition.FormulaFields["state"].Text = "'" + statename.Replace("'", "''") + "' ";
+                cryRpt.DataDefinition.FormulaFields["statecode"].Text = "'" + state.Replace("'", "''") + "' ";
 
                 if (ShowFlag)
                 {
