@@ -390,7 +390,7 @@ namespace Restaurant
                             // display name (including any "(Free)" suffix) and its variant text
                             // are all already in their lists. The merge target is then found by
                             // the position of the name in itemname.
-                            if (itemcode.Contains(dr3["Itemid"].ToString()) && itemname.Contains(str1) && variants.Contains(variant))
+                            if (itemcode.Contains(dr3["Itemid"].ToString()) && itemname.Contains(str1) && Convert.ToString(variants[itemname.IndexOf(str1)]) == variant)
                             {
                                 itemqty[itemname.IndexOf(str1)] = Convert.ToDouble(itemqty[itemname.IndexOf(str1)]) + Convert.ToDouble(dr3["Item_Qty"].ToString());
                                 itemdiscount[itemname.IndexOf(str1)] = Convert.ToDouble(itemdiscount[itemname.IndexOf(str1)]) + (Convert.ToDouble(dr3["Item_Qty"]) * Convert.ToDouble(dr3["Item_Rate"]) * Convert.ToDouble(dr3["Item_Disc"]) / 100);
@@ -405,11 +405,11 @@ namespace Restaurant
                                 for (int j = 0; j <= stra2.Length - 1; j++)
                                 {
                                     string[] stra = stra2[j].Split(Convert.ToChar(1));
-                                    // The inner loop runs once for each active tax code counted
-                                    // into n at the start. If no tax code is active, n is 0 and
+                                    // This runs only when at least one tax code was counted into
+                                    // n at the start. If no tax code is active, n is 0 and
                                     // nothing is added to the rate or CGST, SGST or IGST lists for
                                     // this item.
-                                    for (int i = 0; i <= n - 1; i++)
+                                    if (n > 0)
                                     {
                                         if (stra[0] != null)
                                         {
@@ -448,9 +448,8 @@ namespace Restaurant
                                 itemRemark.Add(dr3["Item_Remark"].ToString());
                                 itemdiscount.Add(Convert.ToDouble(dr3["Item_Qty"]) * Convert.ToDouble(dr3["Item_Rate"]) * Convert.ToDouble(dr3["Item_Disc"]) / 100);
                                 itemtaxes.Add(Convert.ToDouble(dr3["Item_Tax1"]) + Convert.ToDouble(dr3["Item_Tax2"]) + Convert.ToDouble(dr3["Item_Tax3"]) + Convert.ToDouble(dr3["Item_Tax4"]));
-                                // itemRemark receives a second append here, so it gets two entries
-                                // for each new line.
-                                itemRemark.Add(dr3["Item_Remark"].ToString());
+                                // itemRemark is appended once above, with the other per-item
+                                // lists.
                                 variants.Add(variant);
                                 itemcombo.Add("");
                                 UOM.Add(finditemunit(Convert.ToInt32(dr3["ItemID"].ToString())));
@@ -461,7 +460,7 @@ namespace Restaurant
                                 for (int j = 0; j <= stra2.Length - 1; j++)
                                 {
                                     string[] stra = stra2[j].Split(Convert.ToChar(1));
-                                    for (int i = 0; i <= n - 1; i++)
+                                    if (n > 0)
                                     {
                                         if (stra[0] != null)
                                         {
