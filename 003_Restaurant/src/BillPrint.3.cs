@@ -234,6 +234,8 @@ namespace Restaurant
 					else
 						printStr += Convert.ToChar(27).ToString() + "!" + Convert.ToChar(8).ToString() + Footer + "\n";
 
+					binaryWriter.Write(printStr.ToCharArray());
+					int writtenLen=printStr.Length;
 					RenderLogoFooter(binaryWriter);
 
 					for(int i=0; i<= billAfter; i++)
@@ -246,7 +248,7 @@ namespace Restaurant
 					if(ShowFlag==false)
 						printStr+=Convert.ToChar(27).ToString()+"i";
 
-					binaryWriter.Write(printStr);
+					binaryWriter.Write(printStr.Substring(writtenLen).ToCharArray());
 					binaryWriter.Write((byte)66);
 					binaryWriter.Write((byte)3);
 					binaryWriter.Flush();
@@ -519,7 +521,7 @@ namespace Restaurant
 					// The preview is captured before the QR codes and trailing feeds are added.
 					// Preview text therefore ends at the footer.
 					previewStr=printStr;
-					binaryWriter.Write(printStr);
+					binaryWriter.Write(printStr.ToCharArray());
 					string gstin_no="";
 					string upi="";
 					if(ShowFlag==false)
@@ -571,7 +573,7 @@ namespace Restaurant
 					if(ShowFlag==false)
 						printStr+=Convert.ToChar(27).ToString()+"i";
 
-					binaryWriter.Write(printStr);
+					binaryWriter.Write(printStr.ToCharArray());
 					binaryWriter.Flush();
 
 				}
