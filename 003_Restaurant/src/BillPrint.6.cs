@@ -211,7 +211,7 @@ namespace Restaurant
                     // The preview text is taken here, before the QR codes and the trailing feed
                     // and cut are added.
                     upilink = sqr;
-                    writer.Write(sqr);
+                    writer.Write(sqr.ToCharArray());
                     string strMerchant = "";
                     string sUPI = "";
                     if (!ShowFlag)
@@ -435,7 +435,7 @@ namespace Restaurant
                     if (ShowFlag) sqr = sqr + Footer + "\n";
                     else sqr = sqr + Convert.ToChar(27).ToString() + "!" + (Convert.ToChar(8)).ToString() + Footer + "\n";
                     upilink = sqr;
-                    writer.Write(sqr);
+                    writer.Write(sqr.ToCharArray());
                     string strMerchant = "";
                     string sUPI = "";
                     if (!ShowFlag)
