@@ -209,9 +209,9 @@ namespace Restaurant
                     if (ShowFlag == false)
                         strout = strout + Convert.ToChar(27) + "i";
 
-                    // BinaryWriter.Write(string) puts a length prefix ahead of the text bytes, and
-                    // that prefix goes into the stream sent to the printer.
-                    bw.Write(strout);
+                    // The text is written as characters, so only the text bytes go into the
+                    // stream sent to the printer.
+                    bw.Write(strout.ToCharArray());
                     bw.Flush();
                 }
 
@@ -518,7 +518,7 @@ namespace Restaurant
                     strout = strout1;
                     // The text goes into the stream before the QR images so the codes print under
                     // the footer.
-                    bw.Write(strout1);
+                    bw.Write(strout1.ToCharArray());
                     string merchname = "";
                     string upiid = "";
 
@@ -571,7 +571,7 @@ namespace Restaurant
                     if (ShowFlag == false)
                         strout1 = strout1 + Convert.ToChar(27) + "i";
 
-                    bw.Write(strout1);
+                    bw.Write(strout1.ToCharArray());
                     bw.Flush();
                 }
 
