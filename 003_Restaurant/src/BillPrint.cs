@@ -114,9 +114,10 @@ namespace Restaurant
                                 // printed lines rather than the unrounded products.
                                 amt = (((Convert.ToDouble(dr2["Rec"]) + Convert.ToDouble(dr2["Iss"])) * Convert.ToDouble(dr2["Rate"]))).ToString("0.00");
                                 tot = tot + Convert.ToDouble(amt);
-                                // Names longer than 22 characters print no line at all, yet their
-                                // amount has already gone into the total, so the total can exceed
-                                // the sum of the visible lines.
+                                // Names longer than 22 characters are cut to 22, so every line
+                                // prints and the total matches the sum of the visible lines.
+                                if (itemname.Length > 22)
+                                    itemname = itemname.Substring(0, 22);
                                 if (itemname.Length <= 22)
                                 {
                                     // Columns are 22 + 8 + 10 = 40 characters, the width of the
@@ -155,6 +156,8 @@ namespace Restaurant
                                     qty = ((Convert.ToDouble(dr2["Rec"]) + Convert.ToDouble(dr2["Iss"])).ToString("0.00")) + " "+findunit(dr2["ItemID"].ToString());
                                     amt = (((Convert.ToDouble(dr2["Rec"]) + Convert.ToDouble(dr2["Iss"])) * Convert.ToDouble(dr2["Rate"]))).ToString("0.00");
                                     tot = tot + Convert.ToDouble(amt);
+                                    if (itemname.Length > 22)
+                                        itemname = itemname.Substring(0, 22);
                                     if (itemname.Length <= 22)
                                     {
                                         text = text + itemname.PadRight(22) + qty.PadLeft(8) + amt.PadLeft(10) + "\n";
@@ -171,9 +174,9 @@ namespace Restaurant
                             text = text + "\n";
                         }
                         text = text + Convert.ToChar(27).ToString() + "i";
-                        // BinaryWriter writes a string with a length prefix ahead of its bytes, so
-                        // the printer receives that prefix before the text.
-                        bw.Write(text);
+                        // The text is written as its characters alone, with no length prefix
+                        // ahead of them.
+                        bw.Write(text.ToCharArray());
                         // Bytes 66 and 3 follow the cut command in the stream, after the text.
                         bw.Write((byte)66);
                         bw.Write((byte)3);
@@ -204,6 +207,8 @@ namespace Restaurant
                                     qty = ((Convert.ToDouble(dr2["Rec"]) + Convert.ToDouble(dr2["Iss"])).ToString("0.00")) + " " + findunit(dr2["ItemID"].ToString());
                                     amt = (((Convert.ToDouble(dr2["Rec"]) + Convert.ToDouble(dr2["Iss"])) * Convert.ToDouble(dr2["Rate"]))).ToString("0.00");
                                     tot = tot + Convert.ToDouble(amt);
+                                    if (itemname.Length > 22)
+                                        itemname = itemname.Substring(0, 22);
                                     if (itemname.Length <= 22)
                                     {
                                         text = text + itemname.PadRight(22) + qty.PadLeft(8) + amt.PadLeft(10) + "\n";
@@ -219,7 +224,7 @@ namespace Restaurant
                             text = text + "\n";
                         }
                         text = text + Convert.ToChar(27).ToString() + "i";
-                        bw.Write(text);
+                        bw.Write(text.ToCharArray());
                         bw.Write((byte)66);
                         bw.Write((byte)3);
                         bw.Flush();
