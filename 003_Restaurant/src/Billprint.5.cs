@@ -234,7 +234,7 @@ namespace Restaurant
                     if (ShowFlag) strPrint = strPrint + Footer + "\n";
                     else strPrint = strPrint + Convert.ToChar(27).ToString() + "!" + Convert.ToChar(8).ToString() + Footer + "\n";
                     returnString = strPrint;
-                    w.Write(strPrint);
+                    w.Write(strPrint.ToCharArray());
 
                     /// Generate and print QR code
                     string merchantName = "", UPI_ID = "";
@@ -512,7 +512,7 @@ namespace Restaurant
                     if (ShowFlag) strPrint = strPrint + Footer + "\n";
                     else strPrint = strPrint + Convert.ToChar(27).ToString() + "!" + Convert.ToChar(8).ToString() + Footer + "\n";
                     returnString = strPrint;
-                    w.Write(strPrint);
+                    w.Write(strPrint.ToCharArray());
                     /// Generate and print QR code
                     string merchantName = "", UPI_ID = "";
                     // QR codes are printed only on paper. The UPI link carries the gross amount
