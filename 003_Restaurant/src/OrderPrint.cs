@@ -430,8 +430,8 @@ namespace Restaurant
                     da.SelectCommand.Parameters.AddWithValue("@dt", dt.ToString("yyyy/MM/dd"));
                     da.Fill(ds1);
                     // All the item lists grow together, one entry per order line, and the formats
-                    // index them in parallel. itemvariants stays in step here, but the modify
-                    // branch below adds to and removes from the other lists without touching it.
+                    // index them in parallel. itemvariants stays in step here and in the modify
+                    // branch below.
                     foreach (DataRow dr2 in ds1.Tables[0].Rows)
                     {
                         itemcode.Add(dr2["ItemID"].ToString());
@@ -526,8 +526,8 @@ namespace Restaurant
                             if (found)
                             {
                                 // An unchanged quantity drops the line from the ticket. Removing
-                                // it shifts every later index down by one, but itemvariants is not
-                                // shifted with the others.
+                                // it shifts every later index down by one in every list,
+                                // itemvariants included.
                                 if (Convert.ToDouble(dr1["Item_Qty"]) == Convert.ToDouble(itemqty[i]))
                                 {
                                     itemcode.RemoveAt(i);
@@ -536,6 +536,7 @@ namespace Restaurant
                                     itemqty.RemoveAt(i);
                                     itemprintername.RemoveAt(i);
                                     slipname.RemoveAt(i);
+                                    itemvariants.RemoveAt(i);
                                 }
                                 else if (Convert.ToDouble(dr1["Item_Qty"]) > Convert.ToDouble(itemqty[i]))
                                 {
@@ -567,8 +568,8 @@ namespace Restaurant
                     foreach (DataRow dr2 in ds3.Tables[0].Rows)
                     {
                         itemcode.Add(dr2["ITEMID"].ToString());
-                        // These rows are added without a variant entry, so itemvariants ends up
-                        // shorter than the other lists.
+                        // These rows get an empty variant entry below, so itemvariants keeps the
+                        // same length as the other lists.
                         itemname.Add(finditemdesc(Convert.ToInt32(dr2["ITEMID"]), dr2["Order_No"].ToString(), dr2["S_NO"].ToString(), poscode) + "(-)");
                         itemRate.Add(dr2["ITEM_RATE"].ToString());
                         itemqty.Add(dr2["ITEM_Qty"].ToString());
@@ -576,6 +577,7 @@ namespace Restaurant
                         // A deleted item gets an empty remark so slipname stays the same length as
                         // itemname.
                         slipname.Add("");
+                        itemvariants.Add("");
                     }
                 }
                 // order_Format selects the layout. Formats 1, 2 and 5–8 print a counter order slip
@@ -765,11 +767,10 @@ namespace Restaurant
                             {
                                 if (str == finditemdesc(Convert.ToInt32(dr2["ItemID"]), dr1["Order_No"].ToString(), dr2["S_No"].ToString(), poscode))
                                 {
-                                    // Quantities are summed as integers here, so a fractional
-                                    // quantity makes Convert.ToInt32 round it to the nearest
-                                    // integer, or throw for a non-numeric string. Every entry with
-                                    // a matching name is increased.
-                                    itemqty[i] = Convert.ToInt32(itemqty[i]) + Convert.ToInt32(dr2["Item_Qty"].ToString());
+                                    // Quantities are summed as doubles here, so fractional
+                                    // quantities are kept; a non-numeric string throws. Every entry
+                                    // with a matching name is increased.
+                                    itemqty[i] = Convert.ToDouble(itemqty[i]) + Convert.ToDouble(dr2["Item_Qty"].ToString());
                                 }
                                 i++;
                             }
@@ -1031,14 +1032,14 @@ namespace Restaurant
         }
         /// <summary>
         /// Delivery-platform order numbers linked to a bill. Flag "Z" and "S" rows are printed on
-        /// tickets and other flags are ignored. dt must be a string Convert.ToDateTime can parse;
-        /// tickets pass dd/MM/yyyy, which depends on the current culture.
+        /// tickets and other flags are ignored. dt must be in dd/MM/yyyy form with the current
+        /// culture's date separator, as the tickets pass it.
         /// </summary>
         private DataSet findAggOrders(string BillNo, string dt)
         {
             SqlDataAdapter da = new SqlDataAdapter("Select SOrder_No,Flag from POS_AGG_Order where  Bill_no=@billno and DT=@dt", global.conn);
             da.SelectCommand.Parameters.AddWithValue("@billno", BillNo ?? "");
-            da.SelectCommand.Parameters.AddWithValue("@dt", Convert.ToDateTime(dt).ToString("yyyy/MM/dd"));
+            da.SelectCommand.Parameters.AddWithValue("@dt", DateTime.ParseExact(dt, "dd/MM/yyyy", null).ToString("yyyy/MM/dd"));
             DataSet ds = new DataSet();
             da.Fill(ds, "tbl");
             return ds;
@@ -1980,8 +1981,8 @@ namespace Restaurant
             }
         }
         /// <summary>
-        /// Bill-modification ticket split per kitchen, used when BM_KOT is on. Every item is
-        /// printed on every kitchen's ticket, because the list is not filtered by kitchen.
+        /// Bill-modification ticket split per kitchen, used when BM_KOT is on. Each kitchen's
+        /// ticket lists only that kitchen's items.
         /// </summary>
         private bool KitchenFormat1BillKitchen(string posName, string OrderNo, string dt, string time, string uid, ArrayList itemcode, ArrayList itemname, ArrayList itemRate, ArrayList itemqty, bool ShowFlag, string Steward, string postype, string tbl, ArrayList itemKit, string OrderFlag, string orderRemark, ArrayList itemremark, int lineafter)
         {
@@ -2022,6 +2023,7 @@ namespace Restaurant
                         strPrint = strPrint + "------------------------------------------\n";
                         for (int i = 0; i <= itemname.Count - 1; i++)
                         {
+                            if (ip != itemKit[i].ToString()) continue;
                             if (itemname[i].ToString().Length <= 36)
                                 strPrint = strPrint + itemname[i].ToString().PadRight(36) + itemqty[i].ToString().PadLeft(5) + "\n";
                             else
@@ -3087,9 +3089,9 @@ namespace Restaurant
                     }
                     if (!ShowFlag)
                     {
-                        // Matches printers on the POS_Printer ID column, not KIT_CODE, and on the
-                        // outlet found by its description.
-                        SqlDataAdapter da1 = new SqlDataAdapter("select * from POS_Printer where Flag='T' and Tbl=@tbl and POSID=(Select POSID from POS_Pos_mst where pos_desc=@posname) and ID=@kitcode and MachineName=@machine", global.conn);
+                        // Matches printers on KIT_CODE, and on the outlet found by its
+                        // description.
+                        SqlDataAdapter da1 = new SqlDataAdapter("select * from POS_Printer where Flag='T' and Tbl=@tbl and POSID=(Select POSID from POS_Pos_mst where pos_desc=@posname) and KIT_CODE=@kitcode and MachineName=@machine", global.conn);
                         da1.SelectCommand.Parameters.AddWithValue("@tbl", tbl ?? "");
                         da1.SelectCommand.Parameters.AddWithValue("@posname", posName ?? "");
                         da1.SelectCommand.Parameters.AddWithValue("@kitcode", findkitcode(ip));
