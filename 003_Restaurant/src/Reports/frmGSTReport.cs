@@ -726,12 +726,15 @@ namespace Restaurant.Reports
 						progressBar1.Maximum = ds.Tables[0].Rows.Count;
 					foreach (DataRow dr2 in ds.Tables[0].Rows)
 					{
-						// Tax amounts are reset for each row. The rate variables are not, so a row
-						// whose taxes do not include a type keeps the rate from an earlier row.
+						// Tax amounts are reset for each row. The rate variables are too, so a row
+						// whose taxes do not include a type reports a zero rate for it.
 						ro_cgst = 0;
 						ro_sgst = 0;
 						ro_igst = 0;
 						ro_oth = 0;
+						cgstrate = 0;
+						sgstrate = 0;
+						igstrate = 0;
 						progressBar1.Value = progressBar1.Value + 1;
 						//Calculate Taxes
 						string taxitem = global.objmain.CalculateTax(dr2["TAXID"].ToString(), dr2["amt"].ToString(), "0", null);
