@@ -65,19 +65,25 @@ namespace Restaurant.Reports
             cmd.Connection = global.conn;
             
             SqlDataReader dr = cmd.ExecuteReader();
-            if (dr.Read())
+            try
             {
-                // SUM over no rows returns NULL, which gives an empty string here, so an item with
-                // no movements keeps its zero totals.
-                if (dr[0].ToString() != "")
+                if (dr.Read())
                 {
-                    opnqty = Convert.ToDouble(dr[0]);
-                    dblval = Convert.ToDouble(dr[1]);
+                    // SUM over no rows returns NULL, which gives an empty string here, so an item with
+                    // no movements keeps its zero totals.
+                    if (dr[0].ToString() != "")
+                    {
+                        opnqty = Convert.ToDouble(dr[0]);
+                        dblval = Convert.ToDouble(dr[1]);
+                    }
                 }
             }
-            // The reader is disposed before the next ExecuteReader because the shared connection
-            // can hold only one open reader at a time.
-            dr.Dispose();
+            finally
+            {
+                // The reader is disposed before the next ExecuteReader because the shared connection
+                // can hold only one open reader at a time.
+                dr.Dispose();
+            }
             cmd.Dispose();
             // Outward codes, the same list findIssue uses. They are subtracted from the inward
             // totals.
