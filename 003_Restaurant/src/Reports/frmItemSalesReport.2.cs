@@ -955,7 +955,7 @@ namespace Restaurant.Reports
 					// chosen date range. Otherwise cost is quantity times the master Item_Cost, so
 					// 3 at a cost of 20 gives 60.
 					if(global.objmain.Get_OperationType()=="O" || global.objmain.Get_OperationType()=="G")
-						dr["CostVal"]=findCostPrice(row["POS_CODE"].ToString(),row["ITEM_CODE"].ToString(),dateTimePicker1.Value,dateTimePicker2.Value);
+						dr["CostVal"]=findCostPrice(row["POSID"].ToString(),row["ITEMID"].ToString(),dateTimePicker1.Value,dateTimePicker2.Value);
 					else
 						dr["CostVal"]=Convert.ToDouble(row["qty"].ToString())*Convert.ToDouble(row["Item_Cost"].ToString());
 					dtt.Rows.Add(dr);
