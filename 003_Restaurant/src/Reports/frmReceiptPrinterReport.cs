@@ -114,13 +114,19 @@ namespace Restaurant.Reports
                 // be disposed before any other command runs on that connection, because SqlClient
                 // allows only one open reader per connection by default.
                 SqlDataReader reader = command.ExecuteReader();
-                while (reader.Read())
+                try
                 {
-                    // output.ToArray still works after the using block disposed the writer, which
-                    // also closed the stream. The same byte array goes to every matching printer.
-                    Print(reader["Printer"].ToString(), output.ToArray());
+                    while (reader.Read())
+                    {
+                        // output.ToArray still works after the using block disposed the writer, which
+                        // also closed the stream. The same byte array goes to every matching printer.
+                        Print(reader["Printer"].ToString(), output.ToArray());
+                    }
                 }
-                reader.Dispose();
+                finally
+                {
+                    reader.Dispose();
+                }
                 command.Dispose();
             }
             catch
@@ -506,17 +512,17 @@ namespace Restaurant.Reports
 
         /// <summary>
         /// Acts as a toggle. If anything is checked, everything is unchecked; otherwise everything
-        /// is checked. The loop reads an "ID" column from a DataRowView, so it throws when the list
-        /// holds plain strings (terminal or shift items) or is bound to a table without ID, such as
-        /// the user list.
+        /// is checked. The loop reads an "ID" column from a DataRowView when one is present, and
+        /// otherwise uses the item text, so plain strings and tables without ID are handled.
         /// </summary>
         private void chkselect_CheckedChanged(object sender, EventArgs e)
         {
             string str = "";
             foreach (object obj2 in this.checkedListBox1.CheckedItems)
             {
-                DataRow row = (obj2 as DataRowView).Row;
-                str = row["ID"].ToString();
+                DataRowView view = obj2 as DataRowView;
+                DataRow row = (view != null) ? view.Row : null;
+                str = (row != null && row.Table.Columns.Contains("ID")) ? row["ID"].ToString() : obj2.ToString();
             }
             if (str == "")
             {
