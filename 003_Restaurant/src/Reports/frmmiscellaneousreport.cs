@@ -94,9 +94,9 @@ namespace Restaurant.Reports
             @global.setFormLabel(this);
             this.ColorButton();
             // Sets the start to the first day of the system date's month, giving a month-to-date
-            // range by default. The string is built as day/month/year and parsed with the current
-            // culture, so the result depends on a culture that reads that order.
-            this.dateTimePicker1.Value = Convert.ToDateTime("01/" + Convert.ToDateTime(@global.objmain.Get_SYSDATE()).Month.ToString() + "/" + Convert.ToDateTime(@global.objmain.Get_SYSDATE()).Year.ToString());
+            // range by default. The date is built from the year and month numbers, so it does not
+            // depend on the culture's date order.
+            this.dateTimePicker1.Value = new DateTime(Convert.ToDateTime(@global.objmain.Get_SYSDATE()).Year, Convert.ToDateTime(@global.objmain.Get_SYSDATE()).Month, 1);
             this.dateTimePicker2.Value = @global.objmain.Get_SYSDATE();
             // Users without admin rights or the matching report right get both pickers locked to
             // the system date, so they can only report on the current day.
