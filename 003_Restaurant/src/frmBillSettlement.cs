@@ -101,7 +101,7 @@ namespace Restaurant
             if (e.KeyCode == Keys.Return)
             {
                 Control control = GetNextControl(this.ActiveControl, true);
-                control.Focus();
+                if (control != null) control.Focus();
             }
         }
 
@@ -666,6 +666,7 @@ namespace Restaurant
                             }
                         }
 
+                        SqlTransaction tran = null;
                         try
                         {
                             // When the box is ticked, the bill is made complimentary through
@@ -700,7 +701,9 @@ namespace Restaurant
                             else
                             {
 
-                                SqlCommand cmd = new SqlCommand("BillCancellation", global.conn);
+                                bool stockOnline = global.StockOnline;
+                                tran = global.conn.BeginTransaction();
+                                SqlCommand cmd = new SqlCommand("BillCancellation", global.conn, tran);
                                 cmd.CommandType = CommandType.StoredProcedure;
 
                                 cmd.Parameters.Add("@uid", SqlDbType.NVarChar).Value = global.objmain.GetUID();
@@ -714,9 +717,9 @@ namespace Restaurant
                                 // when stock is tracked online. If the cancellation throws, the
                                 // stock call is skipped, because both are inside the same try
                                 // block.
-                                if (global.StockOnline)
+                                if (stockOnline)
                                 {
-                                    SqlCommand cmd1 = new SqlCommand("StockOperationCancel", global.conn);
+                                    SqlCommand cmd1 = new SqlCommand("StockOperationCancel", global.conn, tran);
                                     cmd1.CommandType = CommandType.StoredProcedure;
                                     cmd1.Parameters.Add("@propertyid", SqlDbType.Int).Value = global.objmain.getPropertyID();
                                     cmd1.Parameters.Add("@dt", SqlDbType.DateTime).Value = dtpCancelDate.Value.ToString("yyyy/MM/dd");
@@ -724,17 +727,19 @@ namespace Restaurant
                                     cmd1.Parameters.Add("@UID", SqlDbType.NVarChar).Value = global.objmain.GetUID();
                                     cmd1.ExecuteNonQuery();
                                 }
+                                tran.Commit();
                             }
                             btnclearcancel_Click(this, new EventArgs());
                             // The outlet list is refilled after a cancel or complimentary change
                             // so the screen reflects the change. Any exception in this block is
-                            // caught and dropped without a message, so a failed cancellation
-                            // leaves the form as it was.
+                            // caught, an open cancellation is rolled back, and the message is
+                            // shown.
                             fillCancelPos();
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
-
+                            if (tran != null && tran.Connection != null) tran.Rollback();
+                            MessageBox.Show(ex.Message.ToString(), "Bill Cancellation");
                         }
 
                     }
