@@ -455,9 +455,10 @@ namespace Restaurant
                         MessageBox.Show("Process Completed", "Success");
 
                     }
-                    catch (Exception)
+                    catch (Exception Ex)
                     {
                         tran.Rollback();
+                        MessageBox.Show(Ex.Message.ToString(), "Error");
                     }
                 }
             }
