@@ -298,9 +298,13 @@ namespace Restaurant
                     // and changes every rate row with the old template. Only the transaction
                     // update below is narrowed by outlet here, and the sub-category is never
                     // applied in this mode.
+                    SqlTransaction tran = @global.conn.BeginTransaction();
+                    try
+                    {
                     if (@global.objmain.Get_OperationType() == "O" || @global.objmain.Get_OperationType() == "G")
                     {
                         SqlCommand cmd1 = new SqlCommand();
+                        cmd1.Transaction = tran;
                         cmd1.CommandText = "Update POS_ITEM_RATE set TAXID=@NewTax where TAXID=@OldTax";
                         cmd1.Parameters.AddWithValue("@NewTax", cboNewTax.SelectedValue.ToString());
                         cmd1.Parameters.AddWithValue("@OldTax", cboOldTax.SelectedValue.ToString());
@@ -310,6 +314,7 @@ namespace Restaurant
                     else
                     {
                         SqlCommand cmd1 = new SqlCommand();
+                        cmd1.Transaction = tran;
                         if (cboPOS.Text == "")
                         {
                             cmd1.CommandText = "Update POS_ITEM_RATE set TAXID=@NewTax where TAXID=@OldTax";
@@ -329,10 +334,11 @@ namespace Restaurant
                         }
 
                     }
-                    // The master rows are updated first and the transaction rows second, each as
-                    // its own command with no shared transaction. If the second command throws,
-                    // the rate changes stay in place and no log entry is written.
+                    // The master rows are updated first and the transaction rows second, inside
+                    // one shared transaction. If the second command throws, both updates are
+                    // rolled back and no log entry is written.
                     SqlCommand cmd = new SqlCommand();
+                    cmd.Transaction = tran;
                     if (cboPOS.Text == "")
                     {
                         cmd.CommandText = "Update POS_ITEM_TRN_HIS set TAXID=@NewTax where TAXID=@OldTax and DT>=@FromDate and DT<=@ToDate";
@@ -353,6 +359,13 @@ namespace Restaurant
                         cmd.Parameters.AddWithValue("@PosId", cboPOS.SelectedValue.ToString());
                         cmd.Connection = @global.conn;
                         cmd.ExecuteNonQuery();
+                    }
+                    tran.Commit();
+                    }
+                    catch
+                    {
+                        tran.Rollback();
+                        throw;
                     }
                     // This branch is logged with the "T" flag, the same as transaction-only mode,
                     // even though master rates were changed too.
