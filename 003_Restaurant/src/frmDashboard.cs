@@ -30,8 +30,8 @@ namespace Restaurant {
         /// <summary>
         /// Recomputes every panel except grdsales for the date in dateTimePicker1. Each query
         /// returns at most one aggregate row, or grouped rows. A null SUM comes back as DBNull,
-        /// whose ToString() is empty, so the empty-string checks leave the label unchanged rather
-        /// than throwing. A label therefore keeps its previous date's value when the new date has
+        /// whose ToString() is empty, so the empty-string checks leave the label at its reset value
+        /// rather than throwing. A label therefore shows zero when the new date has
         /// no data.
         /// </summary>
         private void filldata() {
@@ -58,6 +58,7 @@ namespace Restaurant {
                 // totalsale starts as the billed total, excluding statuses 'Q' and 'C'. The
                 // occupied-order value is added below to give lblgrandtotal.
                 double totalsale = 0;
+                lbltotalsale.Text = "0.00"; lbltotalbills.Text = "0"; lblocctables.Text = "0"; lblncvalue.Text = "0.00"; lbloccvalue.Text = "0.00";
                 foreach (DataRow dr in ds.Tables[0].Rows) {
                     if (dr[0].ToString() != "") {
                         lbltotalsale.Text = Convert.ToDouble(dr[0]).ToString("0.00");
