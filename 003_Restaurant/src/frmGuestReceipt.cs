@@ -252,9 +252,9 @@ namespace Restaurant
                         // party group is disabled then. The party date keeps whatever value it
                         // last held.
                         sqlCommand.Parameters.Add("@partydate", SqlDbType.NVarChar).Value = this.dtppartydate.Value.ToString("yyyy/MM/dd");
-                        if (this.cboVenue.Text == "")
+                        if (this.cboVenue.Text == "" || this.cboVenue.SelectedValue == null)
                         {
-                            // A blank venue is sent as 0. A non-blank venue is sent as the
+                            // A blank or unlisted venue is sent as 0. A listed venue is sent as the
                             // selected ID's text, which the Int parameter converts on execution.
                             sqlCommand.Parameters.Add("@VenueID", SqlDbType.Int).Value = 0;
                         }
@@ -299,7 +299,7 @@ namespace Restaurant
                             sqlCommand.Parameters.Add("@Flg", SqlDbType.NVarChar).Value = "S";
                         }
                         sqlCommand.Parameters.Add("@partydate", SqlDbType.NVarChar).Value = this.dtppartydate.Value.ToString("yyyy/MM/dd");
-                        if (this.cboVenue.Text == "")
+                        if (this.cboVenue.Text == "" || this.cboVenue.SelectedValue == null)
                         {
                             sqlCommand.Parameters.Add("@VenueID", SqlDbType.Int).Value = 0;
                         }
