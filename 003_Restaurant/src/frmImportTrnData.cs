@@ -121,27 +121,21 @@ namespace Restaurant
 		}
 
 		/// <summary>
-		/// Runs a query on the given connection. It returns null on any error instead of throwing.
+		/// Runs a query on the given connection. Any error is passed on to the caller.
 		/// </summary>
 		private DataSet GetDataset(string strsql,SqlConnection conn)
 		{
 
-			try
-			{
-				SqlDataAdapter da=new SqlDataAdapter(strsql,conn);
-				DataSet ds=new DataSet();
-				da.Fill(ds);
-				return ds;
-			}
-			catch(Exception)
-			{
-				return null;
-			}
+			SqlDataAdapter da=new SqlDataAdapter(strsql,conn);
+			DataSet ds=new DataSet();
+			da.Fill(ds);
+			return ds;
 		}
 
 		/// <summary>
-		/// Deletes the local range, then copies six tables row by row. No transaction wraps these
-		/// steps, so an error partway through leaves the range with only the rows inserted so far.
+		/// Reads six remote tables, deletes the local range, then inserts the rows one by one. No
+		/// transaction wraps the deletes and inserts, so an error partway through them leaves the
+		/// range with only the rows inserted so far.
 		/// </summary>
 		private void btnimport_Click(object sender, System.EventArgs e)
 		{
@@ -150,6 +144,12 @@ namespace Restaurant
 				// The bounds are inclusive and written as yyyy/MM/dd. The same strings are used
 				// for the deletes and the remote selects, so the removed range matches the copied
 				// range.
+				DataSet myitems= GetDataset("Select * from POS_ITEM_TRN_HIS where DT>='"+dateTimePicker1.Value.ToString("yyyy/MM/dd")+"' and DT<='"+dateTimePicker2.Value.ToString("yyyy/MM/dd")+"'",conn);
+				DataSet mydeviation= GetDataset("Select * from POS_ITEM_DEVIATION where DT>='"+dateTimePicker1.Value.ToString("yyyy/MM/dd")+"' and DT<='"+dateTimePicker2.Value.ToString("yyyy/MM/dd")+"'",conn);
+				DataSet myorder= GetDataset("select * from POS_ORDER_TRN_HIS where DT>='"+dateTimePicker1.Value.ToString("yyyy/MM/dd")+"' and DT<='"+dateTimePicker2.Value.ToString("yyyy/MM/dd")+"' ",conn);
+				DataSet mybill= GetDataset("select * from POS_BILL_TRN_HIS where DT>='"+dateTimePicker1.Value.ToString("yyyy/MM/dd")+"' and DT<='"+dateTimePicker2.Value.ToString("yyyy/MM/dd")+"' ",conn);
+				DataSet mytax= GetDataset("select * from POS_TAX_TRN_HIS where DT>='"+dateTimePicker1.Value.ToString("yyyy/MM/dd")+"' and DT<='"+dateTimePicker2.Value.ToString("yyyy/MM/dd")+"' ",conn);
+				DataSet myrec= GetDataset("select * from POS_REC_TRN_HIS where DT>='"+dateTimePicker1.Value.ToString("yyyy/MM/dd")+"' and DT<='"+dateTimePicker2.Value.ToString("yyyy/MM/dd")+"' ",conn);
 				global.ExecuteNonQuery("delete from POS_ITEM_TRN_HIS where DT>='"+dateTimePicker1.Value.ToString("yyyy/MM/dd")+"' and DT<='"+dateTimePicker2.Value.ToString("yyyy/MM/dd")+"'");
 				global.ExecuteNonQuery("delete from POS_ORDER_TRN_HIS where DT>='"+dateTimePicker1.Value.ToString("yyyy/MM/dd")+"' and DT<='"+dateTimePicker2.Value.ToString("yyyy/MM/dd")+"'");
 				global.ExecuteNonQuery("delete from POS_BILL_TRN_HIS where DT>='"+dateTimePicker1.Value.ToString("yyyy/MM/dd")+"' and DT<='"+dateTimePicker2.Value.ToString("yyyy/MM/dd")+"'");
@@ -164,7 +164,6 @@ namespace Restaurant
 				// Rows are read from the remote connection and written locally one INSERT at a
 				// time. Every value, numeric ones included, is sent as a quoted literal and
 				// converted by the server to the column type.
-				DataSet myitems= GetDataset("Select * from POS_ITEM_TRN_HIS where DT>='"+dateTimePicker1.Value.ToString("yyyy/MM/dd")+"' and DT<='"+dateTimePicker2.Value.ToString("yyyy/MM/dd")+"'",conn);
 				foreach(DataRow pr in myitems.Tables[0].Rows)
 				{
 					global.ExecuteNonQuery("Insert Into  POS_ITEM_TRN_HIS(PROPERTY_ID,POSID,DT,ORDER_NO,S_NO,ITEMID,ITEM_QTY,ITEM_RATE,ITEM_AMT,ITEM_DISC,ITEM_FLAG,ITEM_DISCTYP,TAXID,ITEM_REMARK,ITEM_TAX1,ITEM_TAX2,ITEM_TAX3,ITEM_TAX4,Order_Rate,TAX_TYPE,ITEM_TYP,MAIN_ITEM,GrpID,STS,COMP_TYPE) values('"+SqlText(pr["PROPERTY_ID"])+"','"+SqlText(pr["POSID"])+"'" +
@@ -175,7 +174,6 @@ namespace Restaurant
 							",'"+SqlText(pr["TAX_TYPE"])+"','"+SqlText(pr["ITEM_TYP"])+"','"+SqlText(pr["MAIN_ITEM"])+"','"+SqlText(pr["GrpID"])+"','"+SqlText(pr["STS"])+"','"+SqlText(pr["COMP_TYPE"])+"' )");
 				}
 
-				DataSet mydeviation= GetDataset("Select * from POS_ITEM_DEVIATION where DT>='"+dateTimePicker1.Value.ToString("yyyy/MM/dd")+"' and DT<='"+dateTimePicker2.Value.ToString("yyyy/MM/dd")+"'",conn);
 				foreach(DataRow pr in mydeviation.Tables[0].Rows)
 				{
 					global.ExecuteNonQuery("Insert Into  POS_ITEM_DEVIATION(PROPERTY_ID,POSID,DT,ORDER_NO,S_NO,ITEMID,ITEM_DESC) values('"+SqlText(pr["PROPERTY_ID"])+"','"+SqlText(pr["POSID"])+"'" +
@@ -184,7 +182,6 @@ namespace Restaurant
 				}
 
 
-				DataSet myorder= GetDataset("select * from POS_ORDER_TRN_HIS where DT>='"+dateTimePicker1.Value.ToString("yyyy/MM/dd")+"' and DT<='"+dateTimePicker2.Value.ToString("yyyy/MM/dd")+"' ",conn);
 				foreach(DataRow ppp in myorder.Tables[0].Rows)
 				{
 					// Time is written as yyyy/MM/dd HH:mm, which drops seconds. For example,
@@ -197,7 +194,6 @@ namespace Restaurant
 						",'"+SqlText(ppp["AUID"])+"','"+SqlText(ppp["Bill_No"])+"','"+SqlText(ppp["Total"])+"' )");
 				}
 
-				DataSet mybill= GetDataset("select * from POS_BILL_TRN_HIS where DT>='"+dateTimePicker1.Value.ToString("yyyy/MM/dd")+"' and DT<='"+dateTimePicker2.Value.ToString("yyyy/MM/dd")+"' ",conn);
 				foreach(DataRow bil in mybill.Tables[0].Rows)
 				{
 					// Column order in this list must match the value order below. The list has 32
@@ -236,7 +232,6 @@ namespace Restaurant
 
 				}
 
-				DataSet mytax= GetDataset("select * from POS_TAX_TRN_HIS where DT>='"+dateTimePicker1.Value.ToString("yyyy/MM/dd")+"' and DT<='"+dateTimePicker2.Value.ToString("yyyy/MM/dd")+"' ",conn);
 				foreach(DataRow tr in mytax.Tables[0].Rows)
 				{
 					global.ExecuteNonQuery("Insert Into  POS_TAX_TRN_HIS(PROPERTY_ID,POSID,DT,BILL_NO,TAXID,TAXONAMT,TAXAMT) values" +
@@ -248,7 +243,6 @@ namespace Restaurant
 				}
 
 				
-				DataSet myrec= GetDataset("select * from POS_REC_TRN_HIS where DT>='"+dateTimePicker1.Value.ToString("yyyy/MM/dd")+"' and DT<='"+dateTimePicker2.Value.ToString("yyyy/MM/dd")+"' ",conn);
 				foreach(DataRow rec in myrec.Tables[0].Rows)
 				{
 					global.ExecuteNonQuery("Insert Into  POS_REC_TRN_HIS(PROPERTY_ID,POSID,DT,BILL_NO,SETTID,Amount,SETT_TYP,GCODE,Gflag,CC_No,SETT_DATE,UID,IPADD,Remark,REF_NO,ROOM) values" +
