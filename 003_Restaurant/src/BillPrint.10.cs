@@ -293,7 +293,7 @@ namespace Restaurant
                     // printStr is captured here, before the QR codes and trailing feeds are
                     // written. So the preview text holds only the receipt text.
                     printStr = StrToPrint;
-                    bWriter.Write(StrToPrint);
+                    bWriter.Write(StrToPrint.ToCharArray());
 
 
                     //UPI code
@@ -351,7 +351,7 @@ namespace Restaurant
 
                     if (ShowFlag == false)
                         StrToPrint = StrToPrint + Convert.ToChar(27) + "i"; //cutter
-                    bWriter.Write(StrToPrint);
+                    bWriter.Write(StrToPrint.ToCharArray());
                     bWriter.Flush(); //This Flushes the writer to memory
                 }
                 if (ShowFlag == false)
@@ -681,7 +681,7 @@ namespace Restaurant
                         StrToPrint = StrToPrint + Convert.ToString(Convert.ToChar(27)) + "!" + Convert.ToChar(8) + Footer + "\n";
 
                     printStr = StrToPrint;
-                    bWriter.Write(StrToPrint);
+                    bWriter.Write(StrToPrint.ToCharArray());
 
                     //UPI code
                     string merchantname = "";
@@ -727,7 +727,7 @@ namespace Restaurant
 
                     if (ShowFlag == false)
                         StrToPrint = StrToPrint + Convert.ToChar(27) + "i"; //cutter
-                    bWriter.Write(StrToPrint);
+                    bWriter.Write(StrToPrint.ToCharArray());
                     bWriter.Flush(); //This Flushes the writer to memory
                 }
                 if (ShowFlag == false)

@@ -225,7 +225,7 @@ namespace Restaurant
                     // The preview text is captured here, so it never includes the QR codes, the
                     // trailing feed or the cut.
                     returnvalue = PrintString;
-                    sm.Write(PrintString);
+                    sm.Write(PrintString.ToCharArray());
 
 
                     string bname="";
@@ -277,7 +277,7 @@ namespace Restaurant
                     }
                     if (!ShowFlag)
                         PrintString += (char)27 + "i";
-                    sm.Write(PrintString);
+                    sm.Write(PrintString.ToCharArray());
                     sm.Flush();
                 }
 
@@ -525,7 +525,7 @@ namespace Restaurant
                         PrintString += (char)27 + "!" + (char)8 + Footer + "\n";
 
                     returnvalue = PrintString;
-                    sm.Write(PrintString);
+                    sm.Write(PrintString.ToCharArray());
 
 
                     string bname = "";
@@ -570,7 +570,7 @@ namespace Restaurant
                     }
                     if (!ShowFlag)
                         PrintString += (char)27 + "i";
-                    sm.Write(PrintString);
+                    sm.Write(PrintString.ToCharArray());
                     sm.Flush();
                 }
 

@@ -258,7 +258,7 @@ namespace Restaurant
                     // cutter before ESC i cuts the paper.
                     for (int i = 0; i <= billAfter; i++) sqr = sqr + "\n";
                     if (!ShowFlag) sqr = sqr + Convert.ToChar(27).ToString() + "i";
-                    writer.Write(sqr);
+                    writer.Write(sqr.ToCharArray());
                     writer.Flush();
                 }
                 if (!ShowFlag)
@@ -470,7 +470,7 @@ namespace Restaurant
                     sqr = "";
                     for (int i = 0; i <= billAfter; i++) sqr = sqr + "\n";
                     if (!ShowFlag) sqr = sqr + Convert.ToChar(27).ToString() + "i";
-                    writer.Write(sqr);
+                    writer.Write(sqr.ToCharArray());
                     writer.Flush();
                 }
                 if (!ShowFlag)

@@ -211,7 +211,7 @@ namespace Restaurant
                         strPrintStr1 = strPrintStr1 + Convert.ToChar(27) + "!" + Convert.ToChar(8) + Footer + "\n";
 
                     //Write the data into the I/O Stream
-                    mm.Write(strPrintStr1);
+                    mm.Write(strPrintStr1.ToCharArray());
 
                     string mName = "", upiid = "";
                     // The QR codes are printer-only and are never part of the preview text.
@@ -264,7 +264,7 @@ namespace Restaurant
                     }
                     // ESC i asks the printer to cut the paper. The preview gets only the newlines.
                     if ((ShowFlag == false)) tempRecData = tempRecData + Convert.ToChar(27) + "i";
-                    mm.Write(tempRecData);
+                    mm.Write(tempRecData.ToCharArray());
                     //Flush
                     mm.Flush();
                 }
@@ -451,7 +451,7 @@ namespace Restaurant
                         strPrintStr1 = strPrintStr1 + Convert.ToChar(27) + "!" + Convert.ToChar(8) + Footer + "\n";
 
                     //Write the data into the I/O Stream
-                    mm.Write(strPrintStr1);
+                    mm.Write(strPrintStr1.ToCharArray());
 
                     string mName = "", upiid = "";
                     
@@ -492,7 +492,7 @@ namespace Restaurant
                         tempRecData = tempRecData + "\n";
                     }
                     if ((ShowFlag == false)) tempRecData = tempRecData + Convert.ToChar(27) + "i";
-                    mm.Write(tempRecData);
+                    mm.Write(tempRecData.ToCharArray());
 
                     //Flush
                     mm.Flush();
@@ -676,7 +676,7 @@ namespace Restaurant
                         strPrintStr1 = strPrintStr1 + Convert.ToChar(27) + "!" + Convert.ToChar(8) + Footer + "\n";
 
                     //Write the data into the I/O Stream
-                    mm.Write(strPrintStr1);
+                    mm.Write(strPrintStr1.ToCharArray());
 
                     string mName = "", upiid = "";
                     if ((ShowFlag == false))
@@ -716,7 +716,7 @@ namespace Restaurant
                         tempRecData = tempRecData + "\n";
                     }
                     if ((ShowFlag == false)) tempRecData = tempRecData + Convert.ToChar(27) + "i";
-                    mm.Write(tempRecData);
+                    mm.Write(tempRecData.ToCharArray());
 
                     //Flush
                     mm.Flush();

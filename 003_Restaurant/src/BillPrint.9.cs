@@ -236,7 +236,7 @@ namespace Restaurant
                     // Keep this snapshot here. Preview text is taken before the QR codes and the
                     // trailing feed are added, so the preview never contains them.
                     tempstr = strLine;
-                    bw.Write(strLine);
+                    bw.Write(strLine.ToCharArray());
                     string str = "";
                     string upi = "";
                     if (!ShowFlag)
@@ -284,7 +284,7 @@ namespace Restaurant
                         // stays free of control characters.
                         if (!ShowFlag)
                             strLine += Convert.ToChar(27).ToString() + "i";
-                    bw.Write(strLine);
+                    bw.Write(strLine.ToCharArray());
                     bw.Flush();
                 }
                 // Printing and preview are exclusive. Printing sends the bytes to the configured
@@ -526,7 +526,7 @@ namespace Restaurant
                         strLine += Convert.ToChar(27).ToString() + "!" + Convert.ToChar(8).ToString() + Footer + "\n"; //Bold Print
                     // The preview snapshot excludes the QR codes and the trailing feed.
                     tempstr = strLine;
-                    bw.Write(strLine);
+                    bw.Write(strLine.ToCharArray());
                     string str = "";
                     string upi = "";
                     if (!ShowFlag)
@@ -570,7 +570,7 @@ namespace Restaurant
                     }
                         if (!ShowFlag)
                             strLine += Convert.ToChar(27).ToString() + "i";
-                    bw.Write(strLine);
+                    bw.Write(strLine.ToCharArray());
                     bw.Flush();
                 }
                 if (!ShowFlag)

@@ -290,7 +290,7 @@ namespace Restaurant
                         strPrint += "\n";
                     }
                     if (!ShowFlag) strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                    w.Write(strPrint);
+                    w.Write(strPrint.ToCharArray());
                     w.Flush();
                 }
                 // MemoryStream.ToArray still works after the writer has closed the stream, so the
@@ -563,7 +563,7 @@ namespace Restaurant
                         strPrint += "\n";
                     }
                     if (!ShowFlag) strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                    w.Write(strPrint);
+                    w.Write(strPrint.ToCharArray());
                     w.Flush();
                 }
                 if (!ShowFlag)

@@ -1173,9 +1173,9 @@ namespace Restaurant
                         }
                         // ESC i is the partial-cut command.
                         strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                        // BinaryWriter.Write(string) puts a length prefix before the string's
-                        // UTF-8 bytes, and that prefix reaches the printer as well.
-                        writer.Write(strPrint);
+                        // The text is written as its UTF-8 characters alone, with no length
+                        // prefix ahead of them.
+                        writer.Write(strPrint.ToCharArray());
                         // These two raw bytes are appended after the text exactly as the other
                         // formats append them.
                         writer.Write((byte)66);
@@ -1307,7 +1307,7 @@ namespace Restaurant
                             strPrint = strPrint + "\n";
                         }
                         strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                        writer.Write(strPrint);
+                        writer.Write(strPrint.ToCharArray());
                         writer.Write((byte)66);
                         writer.Write((byte)3);
                         writer.Flush();
@@ -1441,7 +1441,7 @@ namespace Restaurant
                             strPrint = strPrint + "\n";
                         }
                         strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                        writer.Write(strPrint);
+                        writer.Write(strPrint.ToCharArray());
                         writer.Write((byte)66);
                         writer.Write((byte)3);
                         writer.Flush();
@@ -1579,7 +1579,7 @@ namespace Restaurant
                             strPrint = strPrint + "\n";
                         }
                         strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                        writer.Write(strPrint);
+                        writer.Write(strPrint.ToCharArray());
                         writer.Write((byte)66);
                         writer.Write((byte)3);
                         writer.Flush();
@@ -1743,7 +1743,7 @@ namespace Restaurant
                             strPrint = strPrint + "\n";
                         }
                         strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                        writer.Write(strPrint);
+                        writer.Write(strPrint.ToCharArray());
                         writer.Write((byte)66);
                         writer.Write((byte)3);
                         writer.Flush();
@@ -1899,7 +1899,7 @@ namespace Restaurant
                             strPrint = strPrint + "\n";
                         }
                         strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                        writer.Write(strPrint);
+                        writer.Write(strPrint.ToCharArray());
                         writer.Write((byte)66);
                         writer.Write((byte)3);
                         writer.Flush();
@@ -1959,7 +1959,7 @@ namespace Restaurant
                         strPrint = strPrint + "\n";
                     }
                     strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                    writer.Write(strPrint);
+                    writer.Write(strPrint.ToCharArray());
                     writer.Write((byte)66);
                     writer.Write((byte)3);
                     writer.Flush();
@@ -2042,7 +2042,7 @@ namespace Restaurant
                             strPrint = strPrint + "\n";
                         }
                         strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                        writer.Write(strPrint);
+                        writer.Write(strPrint.ToCharArray());
                         writer.Write((byte)66);
                         writer.Write((byte)3);
                         writer.Flush();
@@ -2114,7 +2114,7 @@ namespace Restaurant
                         strPrint = strPrint + "\n";
                     }
                     strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                    writer.Write(strPrint);
+                    writer.Write(strPrint.ToCharArray());
                     writer.Write((byte)66);
                     writer.Write((byte)3);
                     writer.Flush();
@@ -2182,7 +2182,7 @@ namespace Restaurant
                         strPrint = strPrint + "\n";
                         strPrint = strPrint + "\n";
                         strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                        writer.Write(strPrint);
+                        writer.Write(strPrint.ToCharArray());
                         writer.Write((byte)66);
                         writer.Write((byte)3);
                         writer.Flush();
@@ -2299,7 +2299,7 @@ namespace Restaurant
                             strPrint = strPrint + "\n";
                         }
                         strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                        writer.Write(strPrint);
+                        writer.Write(strPrint.ToCharArray());
                         writer.Write((byte)66);
                         writer.Write((byte)3);
                         writer.Flush();
@@ -2447,7 +2447,7 @@ namespace Restaurant
                             strPrint = strPrint + "\n";
                         }
                         strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                        writer.Write(strPrint);
+                        writer.Write(strPrint.ToCharArray());
                         writer.Write((byte)66);
                         writer.Write((byte)3);
                         writer.Flush();
@@ -2600,7 +2600,7 @@ namespace Restaurant
                             strPrint = strPrint + "\n";
                         }
                         strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                        writer.Write(strPrint);
+                        writer.Write(strPrint.ToCharArray());
                         writer.Write((byte)66);
                         writer.Write((byte)3);
                         writer.Flush();
@@ -2725,7 +2725,7 @@ namespace Restaurant
                         strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
                         // BinaryWriter is disposed at the end of the using block, which flushes it
                         // before stream.ToArray below.
-                        writer.Write(strPrint);
+                        writer.Write(strPrint.ToCharArray());
                     }
                     if (!ShowFlag)
                     {
@@ -2844,7 +2844,7 @@ namespace Restaurant
                             strPrint = strPrint + "\n";
                         }
                         strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                        writer.Write(strPrint);
+                        writer.Write(strPrint.ToCharArray());
                     }
                     if (!ShowFlag)
                     {
@@ -2964,7 +2964,7 @@ namespace Restaurant
                             strPrint = strPrint + "\n";
                         }
                         strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                        writer.Write(strPrint);
+                        writer.Write(strPrint.ToCharArray());
                         writer.Write((byte)66);
                         writer.Write((byte)3);
                         writer.Flush();
@@ -3082,7 +3082,7 @@ namespace Restaurant
                         strPrint = strPrint + "\n";
                         strPrint = strPrint + "\n";
                         strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                        writer.Write(strPrint);
+                        writer.Write(strPrint.ToCharArray());
                         writer.Write((byte)66);
                         writer.Write((byte)3);
                         writer.Flush();
@@ -3169,7 +3169,7 @@ namespace Restaurant
                     strPrint = strPrint + "\n";
                     strPrint = strPrint + "\n";
                     strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                    writer.Write(strPrint);
+                    writer.Write(strPrint.ToCharArray());
                     writer.Write((byte)66);
                     writer.Write((byte)3);
 
@@ -3265,7 +3265,7 @@ namespace Restaurant
                         strPrint = strPrint + "\n";
                     }
                     strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                    writer.Write(strPrint);
+                    writer.Write(strPrint.ToCharArray());
                     writer.Write((byte)66);
                     writer.Write((byte)3);
 
@@ -3358,7 +3358,7 @@ namespace Restaurant
                         strPrint = strPrint + "\n";
                     }
                     strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                    writer.Write(strPrint);
+                    writer.Write(strPrint.ToCharArray());
                     writer.Write((byte)66);
                     writer.Write((byte)3);
 
@@ -3451,7 +3451,7 @@ namespace Restaurant
                         strPrint = strPrint + "\n";
                     }
                     strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                    writer.Write(strPrint);
+                    writer.Write(strPrint.ToCharArray());
                     writer.Write((byte)66);
                     writer.Write((byte)3);
 
@@ -3545,7 +3545,7 @@ namespace Restaurant
                         strPrint = strPrint + "\n";
                     }
                     strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                    writer.Write(strPrint);
+                    writer.Write(strPrint.ToCharArray());
                     writer.Write((byte)66);
                     writer.Write((byte)3);
 
@@ -3640,7 +3640,7 @@ namespace Restaurant
                         strPrint = strPrint + "\n";
                     }
                     strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                    writer.Write(strPrint);
+                    writer.Write(strPrint.ToCharArray());
                     writer.Write((byte)66);
                     writer.Write((byte)3);
 
@@ -3732,7 +3732,7 @@ namespace Restaurant
                         strPrint = strPrint + "\n";
                     }
                     strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                    writer.Write(strPrint);
+                    writer.Write(strPrint.ToCharArray());
                     writer.Write((byte)66);
                     writer.Write((byte)3);
 
@@ -3846,7 +3846,7 @@ namespace Restaurant
                         strPrint = strPrint + "\n";
                     }
                     strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                    writer.Write(strPrint);
+                    writer.Write(strPrint.ToCharArray());
                     writer.Write((byte)66);
                     writer.Write((byte)3);
 
@@ -3920,7 +3920,7 @@ namespace Restaurant
                     strPrint = strPrint + "\n";
                     strPrint = strPrint + "\n";
                     strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                    writer.Write(strPrint);
+                    writer.Write(strPrint.ToCharArray());
                     writer.Write((byte)66);
                     writer.Write((byte)3);
 

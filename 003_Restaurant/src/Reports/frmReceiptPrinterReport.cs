@@ -96,10 +96,9 @@ namespace Restaurant.Reports
                     // ESC ! sets the print mode. The value 8 selects emphasized (bold) text.
                     str = str + Convert.ToChar(0x1b) + "!" + Convert.ToChar(8);
                     str = str + @strstring;
-                    // BinaryWriter.Write(string) writes a length prefix before the encoded text,
-                    // so that prefix byte(s) also reach the printer. For example, a 10-character
-                    // ASCII string is preceded by the byte 10.
-                    writer.Write(str);
+                    // The text is written as its characters alone, with no length prefix ahead
+                    // of them.
+                    writer.Write(str.ToCharArray());
                     // The two raw bytes after the text are written as bytes, not chars, so no
                     // encoding or length prefix is added to them.
                     writer.Write((byte)0x42);
