@@ -457,12 +457,18 @@ namespace Restaurant
                     // The same bytes are sent to every printer row with Flag 'B' for this machine
                     // name. If there are no rows, nothing prints and the method still returns
                     // true.
-                    while (dr.Read())
+                    try
                     {
-                        Print(dr["Printer"].ToString(), memoryStream.ToArray());
+                        while (dr.Read())
+                        {
+                            Print(dr["Printer"].ToString(), memoryStream.ToArray());
+                        }
                     }
-                    dr.Dispose();
-                    cmd.Dispose();
+                    finally
+                    {
+                        dr.Dispose();
+                        cmd.Dispose();
+                    }
                 }
                 else
                 {

@@ -262,16 +262,22 @@ namespace Restaurant
 					cmd.Parameters.AddWithValue("@MachineName", global.objmain.Get_MachineName());
 					cmd.Connection = global.conn ;
 					SqlDataReader dr = cmd.ExecuteReader();
-					while (dr.Read())
+					try
 					{
-						// output was closed when the using block ended, but MemoryStream.ToArray
-						// still returns the bytes after disposal. Every printer row flagged 'B'
-						// for this machine gets the same bytes. If no row matches, nothing is
-						// printed, yet the method still returns true.
-						Print(dr["Printer"].ToString(), output.ToArray());
+						while (dr.Read())
+						{
+							// output was closed when the using block ended, but MemoryStream.ToArray
+							// still returns the bytes after disposal. Every printer row flagged 'B'
+							// for this machine gets the same bytes. If no row matches, nothing is
+							// printed, yet the method still returns true.
+							Print(dr["Printer"].ToString(), output.ToArray());
+						}
 					}
-					dr.Dispose();
-					cmd.Dispose();
+					finally
+					{
+						dr.Dispose();
+						cmd.Dispose();
+					}
 				}
 				else
 				{
@@ -585,12 +591,18 @@ namespace Restaurant
 					cmd.Parameters.AddWithValue("@MachineName", global.objmain.Get_MachineName());
 					cmd.Connection = global.conn ;
 					SqlDataReader dr = cmd.ExecuteReader();
-					while (dr.Read())
+					try
 					{
-						Print(dr["Printer"].ToString(), output.ToArray());
+						while (dr.Read())
+						{
+							Print(dr["Printer"].ToString(), output.ToArray());
+						}
 					}
-					dr.Dispose();
-					cmd.Dispose();
+					finally
+					{
+						dr.Dispose();
+						cmd.Dispose();
+					}
 				}
 				else
 				{

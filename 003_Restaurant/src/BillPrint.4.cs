@@ -293,12 +293,18 @@ namespace Restaurant
                     SqlDataReader dr = cmd.ExecuteReader();
                     // Each matching printer row gets the same full byte array, so one machine can
                     // print the bill on several printers.
-                    while (dr.Read())
+                    try
                     {
-                        Print(dr["Printer"].ToString(), mstrm.ToArray());
+                        while (dr.Read())
+                        {
+                            Print(dr["Printer"].ToString(), mstrm.ToArray());
+                        }
                     }
-                    dr.Dispose();
-                    cmd.Dispose();
+                    finally
+                    {
+                        dr.Dispose();
+                        cmd.Dispose();
+                    }
                 }
                 else
                 {
@@ -618,12 +624,18 @@ namespace Restaurant
                     cmd.Parameters.AddWithValue("@MachineName", global.objmain.Get_MachineName());
                     cmd.Connection = global.conn;
                     SqlDataReader dr = cmd.ExecuteReader();
-                    while (dr.Read())
+                    try
                     {
-                        Print(dr["Printer"].ToString(), mstrm.ToArray());
+                        while (dr.Read())
+                        {
+                            Print(dr["Printer"].ToString(), mstrm.ToArray());
+                        }
                     }
-                    dr.Dispose();
-                    cmd.Dispose();
+                    finally
+                    {
+                        dr.Dispose();
+                        cmd.Dispose();
+                    }
                     
 
                     

@@ -271,12 +271,18 @@ namespace Restaurant
                     cmdcashdrw.Parameters.AddWithValue("@MachineName", @global.objmain.Get_MachineName() ?? "");
                     cmdcashdrw.Connection = @global.conn;
                     SqlDataReader drdrw = cmdcashdrw.ExecuteReader();
-                    while (drdrw.Read())
+                    try
                     {
-                        Print(drdrw["Printer"].ToString(), mStream.ToArray());
+                        while (drdrw.Read())
+                        {
+                            Print(drdrw["Printer"].ToString(), mStream.ToArray());
+                        }
                     }
-                    drdrw.Dispose();
-                    cmdcashdrw.Dispose();
+                    finally
+                    {
+                        drdrw.Dispose();
+                        cmdcashdrw.Dispose();
+                    }
                 }
                 else
                 {
@@ -480,12 +486,18 @@ namespace Restaurant
                     cmdcashdrw.Parameters.AddWithValue("@MachineName", @global.objmain.Get_MachineName() ?? "");
                     cmdcashdrw.Connection = @global.conn;
                     SqlDataReader drdrw = cmdcashdrw.ExecuteReader();
-                    while (drdrw.Read())
+                    try
                     {
-                        Print(drdrw["Printer"].ToString(), mStream.ToArray());
+                        while (drdrw.Read())
+                        {
+                            Print(drdrw["Printer"].ToString(), mStream.ToArray());
+                        }
                     }
-                    drdrw.Dispose();
-                    cmdcashdrw.Dispose();
+                    finally
+                    {
+                        drdrw.Dispose();
+                        cmdcashdrw.Dispose();
+                    }
                 }
                 else
                 {

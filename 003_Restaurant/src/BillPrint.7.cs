@@ -280,12 +280,18 @@ namespace Restaurant
                     myCommand12.Parameters.AddWithValue("@MachineName", global.objmain.Get_MachineName() ?? "");
                     myCommand12.Connection = global.conn;
                     SqlDataReader dr12 = myCommand12.ExecuteReader();
-                    while (dr12.Read())
+                    try
                     {
-                        Print(dr12["Printer"].ToString(), m.ToArray());
+                        while (dr12.Read())
+                        {
+                            Print(dr12["Printer"].ToString(), m.ToArray());
+                        }
                     }
-                    dr12.Dispose();
-                    myCommand12.Dispose();
+                    finally
+                    {
+                        dr12.Dispose();
+                        myCommand12.Dispose();
+                    }
                 }
                 else
                 {
@@ -505,12 +511,18 @@ namespace Restaurant
                     myCommand12.Parameters.AddWithValue("@MachineName", global.objmain.Get_MachineName() ?? "");
                     myCommand12.Connection = global.conn;
                     SqlDataReader dr12 = myCommand12.ExecuteReader();
-                    while (dr12.Read())
+                    try
                     {
-                        Print(dr12["Printer"].ToString(), m.ToArray());
+                        while (dr12.Read())
+                        {
+                            Print(dr12["Printer"].ToString(), m.ToArray());
+                        }
                     }
-                    dr12.Dispose();
-                    myCommand12.Dispose();
+                    finally
+                    {
+                        dr12.Dispose();
+                        myCommand12.Dispose();
+                    }
                 }
                 else
                 {
@@ -729,12 +741,18 @@ namespace Restaurant
                     myCommand12.Parameters.AddWithValue("@MachineName", global.objmain.Get_MachineName() ?? "");
                     myCommand12.Connection = global.conn;
                     SqlDataReader dr12 = myCommand12.ExecuteReader();
-                    while (dr12.Read())
+                    try
                     {
-                        Print(dr12["Printer"].ToString(), m.ToArray());
+                        while (dr12.Read())
+                        {
+                            Print(dr12["Printer"].ToString(), m.ToArray());
+                        }
                     }
-                    dr12.Dispose();
-                    myCommand12.Dispose();
+                    finally
+                    {
+                        dr12.Dispose();
+                        myCommand12.Dispose();
+                    }
                 }
                 else
                 {

@@ -222,16 +222,22 @@ namespace Restaurant
                     cmd1.Parameters.AddWithValue("@MachineName", @global.objmain.Get_MachineName() ?? "");
                     cmd1.Connection = @global.conn;
                     SqlDataReader dr1 = cmd1.ExecuteReader();
-                    while (dr1.Read())
+                    try
                     {
-                        // Once the using block disposes the writer, the MemoryStream is closed,
-                        // but ToArray still returns its contents. Every matching printer row gets
-                        // its own full copy of the bill. If no row matches, nothing prints and the
-                        // method still returns true.
-                        Print(dr1["Printer"].ToString(), ms.ToArray());
+                        while (dr1.Read())
+                        {
+                            // Once the using block disposes the writer, the MemoryStream is closed,
+                            // but ToArray still returns its contents. Every matching printer row gets
+                            // its own full copy of the bill. If no row matches, nothing prints and the
+                            // method still returns true.
+                            Print(dr1["Printer"].ToString(), ms.ToArray());
+                        }
                     }
-                    dr1.Dispose();
-                    cmd1.Dispose();
+                    finally
+                    {
+                        dr1.Dispose();
+                        cmd1.Dispose();
+                    }
                 }
                 else
                 {
@@ -582,12 +588,18 @@ namespace Restaurant
                     cmd1.Parameters.AddWithValue("@MachineName", @global.objmain.Get_MachineName() ?? "");
                     cmd1.Connection = @global.conn;
                     SqlDataReader dr1 = cmd1.ExecuteReader();
-                    while (dr1.Read())
+                    try
                     {
-                        Print(dr1["Printer"].ToString(), ms.ToArray());
+                        while (dr1.Read())
+                        {
+                            Print(dr1["Printer"].ToString(), ms.ToArray());
+                        }
                     }
-                    dr1.Dispose();
-                    cmd1.Dispose();
+                    finally
+                    {
+                        dr1.Dispose();
+                        cmd1.Dispose();
+                    }
                 }
                 else
                 {

@@ -298,16 +298,22 @@ namespace Restaurant
                     cmd1.Parameters.AddWithValue("@MachineName", global.objmain.Get_MachineName() ?? "");
                     cmd1.Connection = global.conn;
                     SqlDataReader dr1 = cmd1.ExecuteReader();
-                    while (dr1.Read())
+                    try
                     {
-                        // Every Flag 'B' printer row for this machine gets the same bytes. If
-                        // there are no rows, nothing prints and the method still returns true.
-                        // ToArray still returns the buffer after the using block has closed the
-                        // MemoryStream.
-                        Print(dr1["Printer"].ToString(), f.ToArray());
+                        while (dr1.Read())
+                        {
+                            // Every Flag 'B' printer row for this machine gets the same bytes. If
+                            // there are no rows, nothing prints and the method still returns true.
+                            // ToArray still returns the buffer after the using block has closed the
+                            // MemoryStream.
+                            Print(dr1["Printer"].ToString(), f.ToArray());
+                        }
                     }
-                    dr1.Dispose();
-                    cmd1.Dispose();
+                    finally
+                    {
+                        dr1.Dispose();
+                        cmd1.Dispose();
+                    }
                 }
                 else
                 {
@@ -580,14 +586,20 @@ namespace Restaurant
                     cmd1.Parameters.AddWithValue("@MachineName", global.objmain.Get_MachineName() ?? "");
                     cmd1.Connection = global.conn;
                     SqlDataReader dr1 = cmd1.ExecuteReader();
-                    while (dr1.Read())
+                    try
                     {
-                        // The same bytes go to every Flag 'B' printer for this machine. ToArray
-                        // works even though the stream is closed.
-                        Print(dr1["Printer"].ToString(), f.ToArray());
+                        while (dr1.Read())
+                        {
+                            // The same bytes go to every Flag 'B' printer for this machine. ToArray
+                            // works even though the stream is closed.
+                            Print(dr1["Printer"].ToString(), f.ToArray());
+                        }
                     }
-                    dr1.Dispose();
-                    cmd1.Dispose();
+                    finally
+                    {
+                        dr1.Dispose();
+                        cmd1.Dispose();
+                    }
                 }
                 else
                 {

@@ -240,12 +240,18 @@ namespace Restaurant
                     cmd.Parameters.AddWithValue("@MachineName", global.objmain.Get_MachineName());
                     cmd.Connection = global.conn;
                     SqlDataReader Rdr = cmd.ExecuteReader();
-                    while (Rdr.Read())
+                    try
                     {
-                        Print(Rdr["Printer"].ToString(), os.ToArray());
+                        while (Rdr.Read())
+                        {
+                            Print(Rdr["Printer"].ToString(), os.ToArray());
+                        }
                     }
-                    Rdr.Dispose();
-                    cmd.Dispose();
+                    finally
+                    {
+                        Rdr.Dispose();
+                        cmd.Dispose();
+                    }
                 }
                 else
                 {

@@ -304,14 +304,20 @@ namespace Restaurant
                     cn.Parameters.AddWithValue("@MachineName", (object)global.objmain.Get_MachineName() ?? DBNull.Value);
                     cn.Connection = global.conn;
                     SqlDataReader dr = cn.ExecuteReader();
-                    while (dr.Read())
+                    try
                     {
-                        // The same byte buffer goes to every matching printer, so each prints an
-                        // identical copy.
-                        Print(dr["Printer"].ToString(), m.ToArray());
+                        while (dr.Read())
+                        {
+                            // The same byte buffer goes to every matching printer, so each prints an
+                            // identical copy.
+                            Print(dr["Printer"].ToString(), m.ToArray());
+                        }
                     }
-                    dr.Dispose();
-                    cn.Dispose();
+                    finally
+                    {
+                        dr.Dispose();
+                        cn.Dispose();
+                    }
                 }
                 else
                 {
@@ -575,13 +581,19 @@ namespace Restaurant
                     cn.Parameters.AddWithValue("@MachineName", (object)global.objmain.Get_MachineName() ?? DBNull.Value);
                     cn.Connection = global.conn;
                     SqlDataReader dr = cn.ExecuteReader();
-                    while (dr.Read())
+                    try
                     {
-                        // Every printer flagged 'B' for this machine receives the same buffer.
-                        Print(dr["Printer"].ToString(), m.ToArray());
+                        while (dr.Read())
+                        {
+                            // Every printer flagged 'B' for this machine receives the same buffer.
+                            Print(dr["Printer"].ToString(), m.ToArray());
+                        }
                     }
-                    dr.Dispose();
-                    cn.Dispose();
+                    finally
+                    {
+                        dr.Dispose();
+                        cn.Dispose();
+                    }
                 }
                 else
                 {
