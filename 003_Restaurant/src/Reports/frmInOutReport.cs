@@ -91,15 +91,21 @@ namespace Restaurant.Reports
                               "S_CODE=@S_CODE and DT<'" + Convert.ToDateTime(dateTimePicker1.Value).ToString("yyyy/MM/dd") + "' and Property_ID=" + global.objmain.Get_PropertyId().ToString() + " and trn_type in('IE','MD','CO','SW','ST','SA','SR','HI','HT')";
             cmd.Connection = global.conn;
             dr = cmd.ExecuteReader();
-            if (dr.Read())
+            try
             {
-                if (dr[0].ToString() != "")
+                if (dr.Read())
                 {
-                    opnqty = opnqty - Convert.ToDouble(dr[0].ToString());
-                    dblval = dblval - Convert.ToDouble(dr[1]);
+                    if (dr[0].ToString() != "")
+                    {
+                        opnqty = opnqty - Convert.ToDouble(dr[0].ToString());
+                        dblval = dblval - Convert.ToDouble(dr[1]);
+                    }
                 }
             }
-            dr.Dispose();
+            finally
+            {
+                dr.Dispose();
+            }
             cmd.Dispose();
             // The opening-balance value is added only after the transaction totals are netted.
             dblval = dblval + opnval;
@@ -121,15 +127,21 @@ namespace Restaurant.Reports
                   "S_CODE=@S_CODE and DT>='" + Convert.ToDateTime(dateTimePicker1.Value).ToString("yyyy/MM/dd") + "'  and DT <='" + Convert.ToDateTime(dateTimePicker2.Value).ToString("yyyy/MM/dd") + "' and Property_ID=" + global.objmain.Get_PropertyId().ToString() + " and trn_type in('RE','GR','MI','TR','HR','SP')";
             cmd.Connection = global.conn;
             SqlDataReader dr = cmd.ExecuteReader();
-            if (dr.Read())
+            try
             {
-                if (dr[0].ToString() != "")
+                if (dr.Read())
                 {
-                    inwdqty = Convert.ToDouble(dr[0]);
-                    dblval = Convert.ToDouble(dr[1]);
+                    if (dr[0].ToString() != "")
+                    {
+                        inwdqty = Convert.ToDouble(dr[0]);
+                        dblval = Convert.ToDouble(dr[1]);
+                    }
                 }
             }
-            dr.Dispose();
+            finally
+            {
+                dr.Dispose();
+            }
             cmd.Dispose();
             return  inwdqty ;
         }
@@ -150,15 +162,21 @@ namespace Restaurant.Reports
                    "S_CODE=@S_CODE and DT>='" + Convert.ToDateTime(dateTimePicker1.Value).ToString("yyyy/MM/dd") + "'  and DT <='" + Convert.ToDateTime(dateTimePicker2.Value).ToString("yyyy/MM/dd") + "' and Property_ID=" + global.objmain.Get_PropertyId().ToString() + " and trn_type in('IE','MD','CO','SW','ST','SA','SR','HI','HT')";
             cmd.Connection = global.conn;
             SqlDataReader dr = cmd.ExecuteReader();
-            if (dr.Read())
+            try
             {
-                if (dr[0].ToString() != "")
+                if (dr.Read())
                 {
-                    issqty = Convert.ToDouble(dr[0]);
-                    dblval = Convert.ToDouble(dr[1]);
+                    if (dr[0].ToString() != "")
+                    {
+                        issqty = Convert.ToDouble(dr[0]);
+                        dblval = Convert.ToDouble(dr[1]);
+                    }
                 }
             }
-            dr.Dispose();
+            finally
+            {
+                dr.Dispose();
+            }
             cmd.Dispose();
             
             return issqty;
