@@ -49,10 +49,9 @@ namespace Restaurant.Reports
             // Runs before the pickers and the month list are filled.
             global.setFormLabel(this);
 
-            // Builds the first day of the current month as day/month/year text, e.g. system date
-            // 15 March 2024 gives "01/3/2024". Convert.ToDateTime parses it with the current
-            // culture, so this only lands on the 1st when that culture reads the day first.
-            dtpfromdate.Value = Convert.ToDateTime("01/" + Convert.ToDateTime(global.objmain.Get_SYSDATE()).Month.ToString() + "/" + Convert.ToDateTime(global.objmain.Get_SYSDATE()).Year.ToString());
+            // The first day of the current month, e.g. system date 15 March 2024 gives
+            // 1 March 2024, whatever the culture's date order.
+            dtpfromdate.Value = new DateTime(Convert.ToDateTime(global.objmain.Get_SYSDATE()).Year, Convert.ToDateTime(global.objmain.Get_SYSDATE()).Month, 1);
             // The range defaults to the first of the current month through today.
             dtptodate.Value = global.objmain.Get_SYSDATE();
             dtpondate.Value = global.objmain.Get_SYSDATE();

@@ -359,10 +359,9 @@ namespace Restaurant.Reports
 			try
 			{
 				global.setFormLabel(this);
-				// Sets the From date to the first day of the system date's month. The string
-				// "01/<month>/<year>" is parsed with the current culture, so it only means day 1
-				// where the culture reads dates as day/month/year.
-				dateTimePicker1.Value = Convert.ToDateTime("01/" + Convert.ToDateTime(global.objmain.Get_SYSDATE()).Month.ToString() + "/" + Convert.ToDateTime(global.objmain.Get_SYSDATE()).Year.ToString());
+				// Sets the From date to the first day of the system date's month, built from
+				// the year and month numbers whatever the culture's date order.
+				dateTimePicker1.Value = new DateTime(Convert.ToDateTime(global.objmain.Get_SYSDATE()).Year, Convert.ToDateTime(global.objmain.Get_SYSDATE()).Month, 1);
 				// The To date defaults to the system date, so the default range runs from the
 				// start of the month to today.
 				dateTimePicker2.Value = Convert.ToDateTime(global.objmain.Get_SYSDATE());

@@ -119,9 +119,8 @@ namespace Restaurant.Reports
 				lstpos.Items.Add(dr["POS_DESC"].ToString());
 			}
 			// Starts the range on the first day of the current system month, e.g. a system date in
-			// mid-March gives 01/3/<year> up to that date. The string is parsed with the current
-			// culture, so it relies on day-first ordering.
-			dateTimePicker1.Value = Convert.ToDateTime("01/" + Convert.ToDateTime(objmain.Get_SYSDATE()).Month.ToString() + "/" + Convert.ToDateTime(objmain.Get_SYSDATE()).Year.ToString());
+			// mid-March gives 1 March up to that date, whatever the culture's date order.
+			dateTimePicker1.Value = new DateTime(Convert.ToDateTime(objmain.Get_SYSDATE()).Year, Convert.ToDateTime(objmain.Get_SYSDATE()).Month, 1);
 			dateTimePicker2.Value = objmain.Get_SYSDATE();
 			if (!(objmain.Get_AdminRights()))
 			{

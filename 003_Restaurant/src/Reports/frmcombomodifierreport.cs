@@ -81,10 +81,9 @@ namespace Restaurant.Reports
                 {
                     this.Text = "Combo Item Report";
                 }
-                // Builds the first day of the system date's month from a string parsed with the
-                // current culture. A system date of 15 March 2024 gives "01/3/2024", which reads
-                // as 1 March only under a day-first culture.
-                dateTimePicker1.Value = Convert.ToDateTime("01/" + Convert.ToDateTime(global.objmain.Get_SYSDATE()).Month.ToString()+ "/"+Convert.ToDateTime(global.objmain.Get_SYSDATE()).Year.ToString());
+                // The first day of the system date's month: 15 March 2024 gives 1 March 2024,
+                // whatever the culture's date order.
+                dateTimePicker1.Value = new DateTime(Convert.ToDateTime(global.objmain.Get_SYSDATE()).Year, Convert.ToDateTime(global.objmain.Get_SYSDATE()).Month, 1);
                 dateTimePicker2.Value = global.objmain.Get_SYSDATE();
                 ColorButton();
             }
