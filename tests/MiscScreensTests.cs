@@ -139,6 +139,13 @@ public class MiscScreensTests
         Ui.Get<DateTimePicker>(form, "dateTimePicker1").Value = day;
         Ui.Get<DateTimePicker>(form, "dateTimePicker2").Value = day;
         Assert.Equal(new[] { "Process Completed" }, Ui.Messages(() => Ui.Call(form, "btnimport_Click", null, EventArgs.Empty)));
+        // A source without one of the tables stops the import before anything here is deleted.
+        using (SqlConnection conn = new SqlConnection(source))
+        {
+            conn.Open();
+            new SqlCommand("drop table POS_ITEM_DEVIATION", conn).ExecuteNonQuery();
+        }
+        Assert.Single(Ui.Messages(() => Ui.Call(form, "btnimport_Click", null, EventArgs.Empty)));
         form.Close();
 
         Assert.Equal(new[] { "MSI1|210" }, TestDb.Query("select BILL_NO,TOTAL from POS_BILL_TRN_HIS where POSID=9301").Rows.Cast<DataRow>().Select(r => r[0] + "|" + Convert.ToDouble(r[1])).ToArray());
@@ -180,8 +187,40 @@ public class MiscScreensTests
     }
 
     [Fact]
+    public void ReceiptPrinterReport_Print_SendsTheTextRightAfterTheResetCodes()
+    {
+        const string printer = "MSReceiptTest";
+        string file = System.IO.Path.Combine(Environment.GetEnvironmentVariable("WINSPOOL_DIR") ?? System.IO.Path.Combine(Environment.GetEnvironmentVariable("TMPDIR") ?? "/tmp", "printers"), printer + ".prn");
+        TestDb.Exec("delete from POS_Printer where Printer=@p0; insert into POS_Printer(Flag,MachineName,SN,Printer) values('B',@p1,1,@p0)", printer, Environment.MachineName);
+        System.IO.File.Delete(file);
+        try
+        {
+            var form = Open(new frmReceiptPrinterReport());
+            Ui.Get<RadioButton>(form, "optsalereport").Checked = true;
+            Ui.Messages(() => Ui.Call(form, "btnPrint_Click", null, EventArgs.Empty));
+            form.Close();
+        }
+        finally
+        {
+            TestDb.Exec("delete from POS_Printer where Printer=@p0", printer);
+        }
+        byte[] job = System.IO.File.ReadAllBytes(file);
+        Assert.Equal(new byte[] { 0x1B, 0x1B, 0x40, 0x1B, 0x61, 1 }, job.Take(6).ToArray());
+    }
+
+    [Fact]
     public void ReceiptPrinterReport_UserWiseCollection_SubtotalsEachUser()
     {
+        TestDb.Exec("delete from POS_EMP_MST where UserID='MSU1'; insert into POS_EMP_MST(PROPERTY_ID,UserID,Name,Status) values (@p0,'MSU1','MS User','A')", Pid);
+        var form = Open(new frmReceiptPrinterReport());
+        Ui.Get<RadioButton>(form, "optuserwisecollection").Checked = true;
+        CheckedListBox users = Ui.Get<CheckedListBox>(form, "checkedListBox1");
+        users.SetItemChecked(0, true);
+        // Select all, with something checked, clears the list of users.
+        Ui.Get<CheckBox>(form, "chkselect").Checked = true;
+        Assert.Empty(users.CheckedItems);
+        form.Close();
+
         string[] text = Receipt("optuserwisecollection");
 
         string[] rows = text.SkipWhile(l => !l.StartsWith("Settlement")).ToArray();

@@ -54,6 +54,19 @@ public class PrintingTests
     }
 
     [Fact]
+    public void GuestReceiptForAVenueNotInTheListIsSavedWithoutOne()
+    {
+        Seed();
+        frmGuestReceipt frm = Fill("9000000901", "GRT Guest", "300");
+        Ui.Get<ComboBox>(frm, "cboReceiptType").Text = "Advance";
+        Ui.Get<ComboBox>(frm, "cboVenue").Text = "GRT Garden";
+        Assert.Empty(Ui.Messages(() => Ui.Call(frm, "btnOK_Click", frm, EventArgs.Empty)));
+        var saved = TestDb.Query("select Flag,VenueID from POS_Buyer_Vendor_Trn where Ref_No='GRT001'");
+        Assert.Equal("A|0", saved.Rows[0]["Flag"] + "|" + saved.Rows[0]["VenueID"]);
+        frm.Close();
+    }
+
+    [Fact]
     public void GuestReceiptNeedsNameAndAmount()
     {
         Seed();

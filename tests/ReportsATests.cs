@@ -119,6 +119,8 @@ public class ReportsATests
         TestDb.Exec("delete from POS_TAXCODE where ID in (9101,9102); delete from POS_TAXSTRUTRN where TaxStruID=9101");
         TestDb.Exec("insert into POS_TAXCODE(ID,TaxName,TaxType,Status) values (9101,'RA CGST',0,'A'),(9102,'RA SGST',1,'A')");
         TestDb.Exec("insert into POS_TAXSTRUTRN(TaxStruID,TaxSrNo,TaxCodeID,Factor,TaxOn) values (9101,1,9101,2.5,'Val'),(9101,2,9102,2.5,'Val')");
+        // An untaxed line (structure 9102 has no taxes), read after a taxed one of the same bill.
+        TestDb.Exec("insert into POS_ITEM_TRN(PROPERTY_ID,POSID,DT,ORDER_NO,S_NO,ITEMID,ITEM_QTY,ITEM_RATE,ITEM_AMT,ITEM_DISC,TAXID,GrpID,STS) values (@p0,9101,@p1,'ORA2',2,9101,1,50,50,0,9102,9101,'B')", Pid, Day);
         var form = Open(new frmGSTReport());
         CheckedListBox outlets = Ui.Get<CheckedListBox>(form, "lstpos");
         outlets.SetItemChecked(outlets.Items.IndexOf("RA Outlet"), true);
@@ -128,7 +130,7 @@ public class ReportsATests
         ReportDocument report = Shown(form, "btnok_Click");
 
         Assert.IsType<RERP_GST_Report_Summary>(report);
-        Assert.Equal(new[] { "RA1|RA Tea|180|4.5|4.5|2.5|2.5", "RA2|RA Tea|180|4.5|4.5|2.5|2.5" },
+        Assert.Equal(new[] { "RA1|RA Tea|180|4.5|4.5|2.5|2.5", "RA2|RA Tea|180|4.5|4.5|2.5|2.5", "RA2|RA Tea|50|0|0|0|0" },
             Rows(Data(report), "", "BillNo", "ItemDesc", "Amt", "cgst", "sgst", "CGSTRate", "SGSTRate"));
     }
 
@@ -213,12 +215,17 @@ public class ReportsATests
         var form = Open(new Restaurant.frmDashboard());
         Assert.Empty(Ui.Messages(() => Ui.Get<DateTimePicker>(form, "dateTimePicker1").Value = Day));
 
-        ReportDocument report = Shown(form, "btnPrint_Click");
+        ReportDocument report = Shown(form, "btnPrint_Click", false);
 
         Assert.IsType<POS_Live_Sale>(report);
         Assert.Equal(new[] { "RA Group|360" }, Rows((DataTable)report.Subreports[0].DataSource, "", "category", "amount"));
         Assert.Equal(new[] { "RA Outlet|310|2|4" }, Rows((DataTable)report.Subreports[3].DataSource, "", "Outlet", "Total Sales", "CGST", "SGST"));
         Assert.Equal(new[] { "310", "2", "'Live Sale As On Date 05/02/2013 '" },
             new[] { "totalsale", "totalbills", "hd" }.Select(f => report.DataDefinition.FormulaFields[f].Text));
+
+        // A day without bills shows zeros, not the figures of the day seen before it.
+        Assert.Empty(Ui.Messages(() => Ui.Get<DateTimePicker>(form, "dateTimePicker1").Value = Day.AddDays(-1)));
+        Assert.Equal(new[] { "0.00", "0" }, new[] { "lbltotalsale", "lbltotalbills" }.Select(l => Ui.Get<Label>(form, l).Text));
+        form.Close();
     }
 }

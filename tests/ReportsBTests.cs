@@ -243,6 +243,28 @@ public class ReportsBTests
         Assert.Equal(new[] { "9201|RB Tea|2|180|24", "9202|RB Coffee|1|50|15" }, Rows(Data(report), "", "ItemCode", "ItemName", "qty", "SalVal", "CostVal"));
     }
 
+    [Fact]
+    public void MiscellaneousReport_starts_on_the_months_first_day_in_a_month_first_culture()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("en-US");
+        // The report right that leaves the From date free.
+        TestDb.Exec("delete from POS_USER_RIGHT where USERID='ADMIN'; insert into POS_USER_RIGHT(USERID,OP,MODULE,AD,MODI) values ('ADMIN','RD','S',1,0)");
+        try
+        {
+            DateTime today = Convert.ToDateTime(TestDb.Main.Get_SYSDATE());
+            TestDb.Main.Set_reportflag("BILLMOD");
+            frmmiscellaneousreport form = Open(new frmmiscellaneousreport());
+            Assert.Equal(new DateTime(today.Year, today.Month, 1), Ui.Get<DateTimePicker>(form, "dateTimePicker1").Value.Date);
+            form.Close();
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+            TestDb.Exec("delete from POS_USER_RIGHT where USERID='ADMIN'");
+        }
+    }
+
     [Theory]
     [InlineData("BILLMOD", "RERP_BILL_MODIFY", "BillNo,orderno,itemname,itemqty,BillAmount,uid,time", "RB1|ORB1|RB Tea|2|200|RBU|12:45")]
     [InlineData("ORDMOD", "RERP_ORDER_MODIFY", "orderno,itemname,itemqty,uid,Cantime,sts", "ORB5|RB Tea|4|RB Cashier|12:30|O")]
