@@ -293,7 +293,7 @@ namespace Restaurant
                     // printStr is captured here, before the QR codes and trailing feeds are
                     // written. So the preview text holds only the receipt text.
                     printStr = StrToPrint;
-                    bWriter.Write(StrToPrint);
+                    bWriter.Write(StrToPrint.ToCharArray());
 
 
                     //UPI code
@@ -351,7 +351,7 @@ namespace Restaurant
 
                     if (ShowFlag == false)
                         StrToPrint = StrToPrint + Convert.ToChar(27) + "i"; //cutter
-                    bWriter.Write(StrToPrint);
+                    bWriter.Write(StrToPrint.ToCharArray());
                     bWriter.Flush(); //This Flushes the writer to memory
                 }
                 if (ShowFlag == false)
@@ -364,17 +364,23 @@ namespace Restaurant
                     // MemoryStream.ToArray still returns the bytes of a closed stream, so the same
                     // buffer can be read once per printer row.
                     SqlDataReader rdr = cmd.ExecuteReader();
-                    // Every printer with Flag 'B' for this machine gets an identical copy of the
-                    // receipt. If no row matches, nothing is printed and the method still returns
-                    // true.
-                    while (rdr.Read())
+                    try
                     {
-                        // An exception from one printer ends the loop, so printers in later rows
-                        // get nothing. The catch below then reports the error and returns false.
-                        Print(rdr["Printer"].ToString(), ms.ToArray());
+                        // Every printer with Flag 'B' for this machine gets an identical copy of the
+                        // receipt. If no row matches, nothing is printed and the method still returns
+                        // true.
+                        while (rdr.Read())
+                        {
+                            // An exception from one printer ends the loop, so printers in later rows
+                            // get nothing. The catch below then reports the error and returns false.
+                            Print(rdr["Printer"].ToString(), ms.ToArray());
+                        }
                     }
-                    rdr.Dispose();
-                    cmd.Dispose();
+                    finally
+                    {
+                        rdr.Dispose();
+                        cmd.Dispose();
+                    }
                 }
                 else
                 {
@@ -675,7 +681,7 @@ namespace Restaurant
                         StrToPrint = StrToPrint + Convert.ToString(Convert.ToChar(27)) + "!" + Convert.ToChar(8) + Footer + "\n";
 
                     printStr = StrToPrint;
-                    bWriter.Write(StrToPrint);
+                    bWriter.Write(StrToPrint.ToCharArray());
 
                     //UPI code
                     string merchantname = "";
@@ -721,7 +727,7 @@ namespace Restaurant
 
                     if (ShowFlag == false)
                         StrToPrint = StrToPrint + Convert.ToChar(27) + "i"; //cutter
-                    bWriter.Write(StrToPrint);
+                    bWriter.Write(StrToPrint.ToCharArray());
                     bWriter.Flush(); //This Flushes the writer to memory
                 }
                 if (ShowFlag == false)
@@ -731,12 +737,18 @@ namespace Restaurant
                     cmd.Parameters.AddWithValue("@MachineName", global.objmain.Get_MachineName() ?? "");
                     cmd.Connection = global.conn;
                     SqlDataReader rdr = cmd.ExecuteReader();
-                    while (rdr.Read())
+                    try
                     {
-                        Print(rdr["Printer"].ToString(), ms.ToArray());
+                        while (rdr.Read())
+                        {
+                            Print(rdr["Printer"].ToString(), ms.ToArray());
+                        }
                     }
-                    rdr.Dispose();
-                    cmd.Dispose();
+                    finally
+                    {
+                        rdr.Dispose();
+                        cmd.Dispose();
+                    }
                 }
                 else
                 {

@@ -234,6 +234,8 @@ namespace Restaurant
 					else
 						printStr += Convert.ToChar(27).ToString() + "!" + Convert.ToChar(8).ToString() + Footer + "\n";
 
+					binaryWriter.Write(printStr.ToCharArray());
+					int writtenLen=printStr.Length;
 					RenderLogoFooter(binaryWriter);
 
 					for(int i=0; i<= billAfter; i++)
@@ -246,7 +248,7 @@ namespace Restaurant
 					if(ShowFlag==false)
 						printStr+=Convert.ToChar(27).ToString()+"i";
 
-					binaryWriter.Write(printStr);
+					binaryWriter.Write(printStr.Substring(writtenLen).ToCharArray());
 					binaryWriter.Write((byte)66);
 					binaryWriter.Write((byte)3);
 					binaryWriter.Flush();
@@ -260,16 +262,22 @@ namespace Restaurant
 					cmd.Parameters.AddWithValue("@MachineName", global.objmain.Get_MachineName());
 					cmd.Connection = global.conn ;
 					SqlDataReader dr = cmd.ExecuteReader();
-					while (dr.Read())
+					try
 					{
-						// output was closed when the using block ended, but MemoryStream.ToArray
-						// still returns the bytes after disposal. Every printer row flagged 'B'
-						// for this machine gets the same bytes. If no row matches, nothing is
-						// printed, yet the method still returns true.
-						Print(dr["Printer"].ToString(), output.ToArray());
+						while (dr.Read())
+						{
+							// output was closed when the using block ended, but MemoryStream.ToArray
+							// still returns the bytes after disposal. Every printer row flagged 'B'
+							// for this machine gets the same bytes. If no row matches, nothing is
+							// printed, yet the method still returns true.
+							Print(dr["Printer"].ToString(), output.ToArray());
+						}
 					}
-					dr.Dispose();
-					cmd.Dispose();
+					finally
+					{
+						dr.Dispose();
+						cmd.Dispose();
+					}
 				}
 				else
 				{
@@ -519,7 +527,7 @@ namespace Restaurant
 					// The preview is captured before the QR codes and trailing feeds are added.
 					// Preview text therefore ends at the footer.
 					previewStr=printStr;
-					binaryWriter.Write(printStr);
+					binaryWriter.Write(printStr.ToCharArray());
 					string gstin_no="";
 					string upi="";
 					if(ShowFlag==false)
@@ -571,7 +579,7 @@ namespace Restaurant
 					if(ShowFlag==false)
 						printStr+=Convert.ToChar(27).ToString()+"i";
 
-					binaryWriter.Write(printStr);
+					binaryWriter.Write(printStr.ToCharArray());
 					binaryWriter.Flush();
 
 				}
@@ -583,12 +591,18 @@ namespace Restaurant
 					cmd.Parameters.AddWithValue("@MachineName", global.objmain.Get_MachineName());
 					cmd.Connection = global.conn ;
 					SqlDataReader dr = cmd.ExecuteReader();
-					while (dr.Read())
+					try
 					{
-						Print(dr["Printer"].ToString(), output.ToArray());
+						while (dr.Read())
+						{
+							Print(dr["Printer"].ToString(), output.ToArray());
+						}
 					}
-					dr.Dispose();
-					cmd.Dispose();
+					finally
+					{
+						dr.Dispose();
+						cmd.Dispose();
+					}
 				}
 				else
 				{

@@ -225,7 +225,7 @@ namespace Restaurant
                     // The preview text is captured here, so it never includes the QR codes, the
                     // trailing feed or the cut.
                     returnvalue = PrintString;
-                    sm.Write(PrintString);
+                    sm.Write(PrintString.ToCharArray());
 
 
                     string bname="";
@@ -277,7 +277,7 @@ namespace Restaurant
                     }
                     if (!ShowFlag)
                         PrintString += (char)27 + "i";
-                    sm.Write(PrintString);
+                    sm.Write(PrintString.ToCharArray());
                     sm.Flush();
                 }
 
@@ -293,12 +293,18 @@ namespace Restaurant
                     SqlDataReader dr = cmd.ExecuteReader();
                     // Each matching printer row gets the same full byte array, so one machine can
                     // print the bill on several printers.
-                    while (dr.Read())
+                    try
                     {
-                        Print(dr["Printer"].ToString(), mstrm.ToArray());
+                        while (dr.Read())
+                        {
+                            Print(dr["Printer"].ToString(), mstrm.ToArray());
+                        }
                     }
-                    dr.Dispose();
-                    cmd.Dispose();
+                    finally
+                    {
+                        dr.Dispose();
+                        cmd.Dispose();
+                    }
                 }
                 else
                 {
@@ -525,7 +531,7 @@ namespace Restaurant
                         PrintString += (char)27 + "!" + (char)8 + Footer + "\n";
 
                     returnvalue = PrintString;
-                    sm.Write(PrintString);
+                    sm.Write(PrintString.ToCharArray());
 
 
                     string bname = "";
@@ -570,7 +576,7 @@ namespace Restaurant
                     }
                     if (!ShowFlag)
                         PrintString += (char)27 + "i";
-                    sm.Write(PrintString);
+                    sm.Write(PrintString.ToCharArray());
                     sm.Flush();
                 }
 
@@ -618,12 +624,18 @@ namespace Restaurant
                     cmd.Parameters.AddWithValue("@MachineName", global.objmain.Get_MachineName());
                     cmd.Connection = global.conn;
                     SqlDataReader dr = cmd.ExecuteReader();
-                    while (dr.Read())
+                    try
                     {
-                        Print(dr["Printer"].ToString(), mstrm.ToArray());
+                        while (dr.Read())
+                        {
+                            Print(dr["Printer"].ToString(), mstrm.ToArray());
+                        }
                     }
-                    dr.Dispose();
-                    cmd.Dispose();
+                    finally
+                    {
+                        dr.Dispose();
+                        cmd.Dispose();
+                    }
                     
 
                     

@@ -211,7 +211,7 @@ namespace Restaurant
                     // The preview text is taken here, before the QR codes and the trailing feed
                     // and cut are added.
                     upilink = sqr;
-                    writer.Write(sqr);
+                    writer.Write(sqr.ToCharArray());
                     string strMerchant = "";
                     string sUPI = "";
                     if (!ShowFlag)
@@ -258,7 +258,7 @@ namespace Restaurant
                     // cutter before ESC i cuts the paper.
                     for (int i = 0; i <= billAfter; i++) sqr = sqr + "\n";
                     if (!ShowFlag) sqr = sqr + Convert.ToChar(27).ToString() + "i";
-                    writer.Write(sqr);
+                    writer.Write(sqr.ToCharArray());
                     writer.Flush();
                 }
                 if (!ShowFlag)
@@ -271,12 +271,18 @@ namespace Restaurant
                     cmdcashdrw.Parameters.AddWithValue("@MachineName", @global.objmain.Get_MachineName() ?? "");
                     cmdcashdrw.Connection = @global.conn;
                     SqlDataReader drdrw = cmdcashdrw.ExecuteReader();
-                    while (drdrw.Read())
+                    try
                     {
-                        Print(drdrw["Printer"].ToString(), mStream.ToArray());
+                        while (drdrw.Read())
+                        {
+                            Print(drdrw["Printer"].ToString(), mStream.ToArray());
+                        }
                     }
-                    drdrw.Dispose();
-                    cmdcashdrw.Dispose();
+                    finally
+                    {
+                        drdrw.Dispose();
+                        cmdcashdrw.Dispose();
+                    }
                 }
                 else
                 {
@@ -435,7 +441,7 @@ namespace Restaurant
                     if (ShowFlag) sqr = sqr + Footer + "\n";
                     else sqr = sqr + Convert.ToChar(27).ToString() + "!" + (Convert.ToChar(8)).ToString() + Footer + "\n";
                     upilink = sqr;
-                    writer.Write(sqr);
+                    writer.Write(sqr.ToCharArray());
                     string strMerchant = "";
                     string sUPI = "";
                     if (!ShowFlag)
@@ -470,7 +476,7 @@ namespace Restaurant
                     sqr = "";
                     for (int i = 0; i <= billAfter; i++) sqr = sqr + "\n";
                     if (!ShowFlag) sqr = sqr + Convert.ToChar(27).ToString() + "i";
-                    writer.Write(sqr);
+                    writer.Write(sqr.ToCharArray());
                     writer.Flush();
                 }
                 if (!ShowFlag)
@@ -480,12 +486,18 @@ namespace Restaurant
                     cmdcashdrw.Parameters.AddWithValue("@MachineName", @global.objmain.Get_MachineName() ?? "");
                     cmdcashdrw.Connection = @global.conn;
                     SqlDataReader drdrw = cmdcashdrw.ExecuteReader();
-                    while (drdrw.Read())
+                    try
                     {
-                        Print(drdrw["Printer"].ToString(), mStream.ToArray());
+                        while (drdrw.Read())
+                        {
+                            Print(drdrw["Printer"].ToString(), mStream.ToArray());
+                        }
                     }
-                    drdrw.Dispose();
-                    cmdcashdrw.Dispose();
+                    finally
+                    {
+                        drdrw.Dispose();
+                        cmdcashdrw.Dispose();
+                    }
                 }
                 else
                 {

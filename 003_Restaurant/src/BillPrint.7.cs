@@ -211,7 +211,7 @@ namespace Restaurant
                         strPrintStr1 = strPrintStr1 + Convert.ToChar(27) + "!" + Convert.ToChar(8) + Footer + "\n";
 
                     //Write the data into the I/O Stream
-                    mm.Write(strPrintStr1);
+                    mm.Write(strPrintStr1.ToCharArray());
 
                     string mName = "", upiid = "";
                     // The QR codes are printer-only and are never part of the preview text.
@@ -264,7 +264,7 @@ namespace Restaurant
                     }
                     // ESC i asks the printer to cut the paper. The preview gets only the newlines.
                     if ((ShowFlag == false)) tempRecData = tempRecData + Convert.ToChar(27) + "i";
-                    mm.Write(tempRecData);
+                    mm.Write(tempRecData.ToCharArray());
                     //Flush
                     mm.Flush();
                 }
@@ -280,12 +280,18 @@ namespace Restaurant
                     myCommand12.Parameters.AddWithValue("@MachineName", global.objmain.Get_MachineName() ?? "");
                     myCommand12.Connection = global.conn;
                     SqlDataReader dr12 = myCommand12.ExecuteReader();
-                    while (dr12.Read())
+                    try
                     {
-                        Print(dr12["Printer"].ToString(), m.ToArray());
+                        while (dr12.Read())
+                        {
+                            Print(dr12["Printer"].ToString(), m.ToArray());
+                        }
                     }
-                    dr12.Dispose();
-                    myCommand12.Dispose();
+                    finally
+                    {
+                        dr12.Dispose();
+                        myCommand12.Dispose();
+                    }
                 }
                 else
                 {
@@ -451,7 +457,7 @@ namespace Restaurant
                         strPrintStr1 = strPrintStr1 + Convert.ToChar(27) + "!" + Convert.ToChar(8) + Footer + "\n";
 
                     //Write the data into the I/O Stream
-                    mm.Write(strPrintStr1);
+                    mm.Write(strPrintStr1.ToCharArray());
 
                     string mName = "", upiid = "";
                     
@@ -492,7 +498,7 @@ namespace Restaurant
                         tempRecData = tempRecData + "\n";
                     }
                     if ((ShowFlag == false)) tempRecData = tempRecData + Convert.ToChar(27) + "i";
-                    mm.Write(tempRecData);
+                    mm.Write(tempRecData.ToCharArray());
 
                     //Flush
                     mm.Flush();
@@ -505,12 +511,18 @@ namespace Restaurant
                     myCommand12.Parameters.AddWithValue("@MachineName", global.objmain.Get_MachineName() ?? "");
                     myCommand12.Connection = global.conn;
                     SqlDataReader dr12 = myCommand12.ExecuteReader();
-                    while (dr12.Read())
+                    try
                     {
-                        Print(dr12["Printer"].ToString(), m.ToArray());
+                        while (dr12.Read())
+                        {
+                            Print(dr12["Printer"].ToString(), m.ToArray());
+                        }
                     }
-                    dr12.Dispose();
-                    myCommand12.Dispose();
+                    finally
+                    {
+                        dr12.Dispose();
+                        myCommand12.Dispose();
+                    }
                 }
                 else
                 {
@@ -676,7 +688,7 @@ namespace Restaurant
                         strPrintStr1 = strPrintStr1 + Convert.ToChar(27) + "!" + Convert.ToChar(8) + Footer + "\n";
 
                     //Write the data into the I/O Stream
-                    mm.Write(strPrintStr1);
+                    mm.Write(strPrintStr1.ToCharArray());
 
                     string mName = "", upiid = "";
                     if ((ShowFlag == false))
@@ -716,7 +728,7 @@ namespace Restaurant
                         tempRecData = tempRecData + "\n";
                     }
                     if ((ShowFlag == false)) tempRecData = tempRecData + Convert.ToChar(27) + "i";
-                    mm.Write(tempRecData);
+                    mm.Write(tempRecData.ToCharArray());
 
                     //Flush
                     mm.Flush();
@@ -729,12 +741,18 @@ namespace Restaurant
                     myCommand12.Parameters.AddWithValue("@MachineName", global.objmain.Get_MachineName() ?? "");
                     myCommand12.Connection = global.conn;
                     SqlDataReader dr12 = myCommand12.ExecuteReader();
-                    while (dr12.Read())
+                    try
                     {
-                        Print(dr12["Printer"].ToString(), m.ToArray());
+                        while (dr12.Read())
+                        {
+                            Print(dr12["Printer"].ToString(), m.ToArray());
+                        }
                     }
-                    dr12.Dispose();
-                    myCommand12.Dispose();
+                    finally
+                    {
+                        dr12.Dispose();
+                        myCommand12.Dispose();
+                    }
                 }
                 else
                 {

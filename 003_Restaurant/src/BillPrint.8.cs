@@ -209,9 +209,9 @@ namespace Restaurant
                     if (ShowFlag == false)
                         strout = strout + Convert.ToChar(27) + "i";
 
-                    // BinaryWriter.Write(string) puts a length prefix ahead of the text bytes, and
-                    // that prefix goes into the stream sent to the printer.
-                    bw.Write(strout);
+                    // The text is written as characters, so only the text bytes go into the
+                    // stream sent to the printer.
+                    bw.Write(strout.ToCharArray());
                     bw.Flush();
                 }
 
@@ -222,16 +222,22 @@ namespace Restaurant
                     cmd1.Parameters.AddWithValue("@MachineName", @global.objmain.Get_MachineName() ?? "");
                     cmd1.Connection = @global.conn;
                     SqlDataReader dr1 = cmd1.ExecuteReader();
-                    while (dr1.Read())
+                    try
                     {
-                        // Once the using block disposes the writer, the MemoryStream is closed,
-                        // but ToArray still returns its contents. Every matching printer row gets
-                        // its own full copy of the bill. If no row matches, nothing prints and the
-                        // method still returns true.
-                        Print(dr1["Printer"].ToString(), ms.ToArray());
+                        while (dr1.Read())
+                        {
+                            // Once the using block disposes the writer, the MemoryStream is closed,
+                            // but ToArray still returns its contents. Every matching printer row gets
+                            // its own full copy of the bill. If no row matches, nothing prints and the
+                            // method still returns true.
+                            Print(dr1["Printer"].ToString(), ms.ToArray());
+                        }
                     }
-                    dr1.Dispose();
-                    cmd1.Dispose();
+                    finally
+                    {
+                        dr1.Dispose();
+                        cmd1.Dispose();
+                    }
                 }
                 else
                 {
@@ -518,7 +524,7 @@ namespace Restaurant
                     strout = strout1;
                     // The text goes into the stream before the QR images so the codes print under
                     // the footer.
-                    bw.Write(strout1);
+                    bw.Write(strout1.ToCharArray());
                     string merchname = "";
                     string upiid = "";
 
@@ -571,7 +577,7 @@ namespace Restaurant
                     if (ShowFlag == false)
                         strout1 = strout1 + Convert.ToChar(27) + "i";
 
-                    bw.Write(strout1);
+                    bw.Write(strout1.ToCharArray());
                     bw.Flush();
                 }
 
@@ -582,12 +588,18 @@ namespace Restaurant
                     cmd1.Parameters.AddWithValue("@MachineName", @global.objmain.Get_MachineName() ?? "");
                     cmd1.Connection = @global.conn;
                     SqlDataReader dr1 = cmd1.ExecuteReader();
-                    while (dr1.Read())
+                    try
                     {
-                        Print(dr1["Printer"].ToString(), ms.ToArray());
+                        while (dr1.Read())
+                        {
+                            Print(dr1["Printer"].ToString(), ms.ToArray());
+                        }
                     }
-                    dr1.Dispose();
-                    cmd1.Dispose();
+                    finally
+                    {
+                        dr1.Dispose();
+                        cmd1.Dispose();
+                    }
                 }
                 else
                 {

@@ -236,7 +236,7 @@ namespace Restaurant
                     // Keep this snapshot here. Preview text is taken before the QR codes and the
                     // trailing feed are added, so the preview never contains them.
                     tempstr = strLine;
-                    bw.Write(strLine);
+                    bw.Write(strLine.ToCharArray());
                     string str = "";
                     string upi = "";
                     if (!ShowFlag)
@@ -284,7 +284,7 @@ namespace Restaurant
                         // stays free of control characters.
                         if (!ShowFlag)
                             strLine += Convert.ToChar(27).ToString() + "i";
-                    bw.Write(strLine);
+                    bw.Write(strLine.ToCharArray());
                     bw.Flush();
                 }
                 // Printing and preview are exclusive. Printing sends the bytes to the configured
@@ -298,16 +298,22 @@ namespace Restaurant
                     cmd1.Parameters.AddWithValue("@MachineName", global.objmain.Get_MachineName() ?? "");
                     cmd1.Connection = global.conn;
                     SqlDataReader dr1 = cmd1.ExecuteReader();
-                    while (dr1.Read())
+                    try
                     {
-                        // Every Flag 'B' printer row for this machine gets the same bytes. If
-                        // there are no rows, nothing prints and the method still returns true.
-                        // ToArray still returns the buffer after the using block has closed the
-                        // MemoryStream.
-                        Print(dr1["Printer"].ToString(), f.ToArray());
+                        while (dr1.Read())
+                        {
+                            // Every Flag 'B' printer row for this machine gets the same bytes. If
+                            // there are no rows, nothing prints and the method still returns true.
+                            // ToArray still returns the buffer after the using block has closed the
+                            // MemoryStream.
+                            Print(dr1["Printer"].ToString(), f.ToArray());
+                        }
                     }
-                    dr1.Dispose();
-                    cmd1.Dispose();
+                    finally
+                    {
+                        dr1.Dispose();
+                        cmd1.Dispose();
+                    }
                 }
                 else
                 {
@@ -526,7 +532,7 @@ namespace Restaurant
                         strLine += Convert.ToChar(27).ToString() + "!" + Convert.ToChar(8).ToString() + Footer + "\n"; //Bold Print
                     // The preview snapshot excludes the QR codes and the trailing feed.
                     tempstr = strLine;
-                    bw.Write(strLine);
+                    bw.Write(strLine.ToCharArray());
                     string str = "";
                     string upi = "";
                     if (!ShowFlag)
@@ -570,7 +576,7 @@ namespace Restaurant
                     }
                         if (!ShowFlag)
                             strLine += Convert.ToChar(27).ToString() + "i";
-                    bw.Write(strLine);
+                    bw.Write(strLine.ToCharArray());
                     bw.Flush();
                 }
                 if (!ShowFlag)
@@ -580,14 +586,20 @@ namespace Restaurant
                     cmd1.Parameters.AddWithValue("@MachineName", global.objmain.Get_MachineName() ?? "");
                     cmd1.Connection = global.conn;
                     SqlDataReader dr1 = cmd1.ExecuteReader();
-                    while (dr1.Read())
+                    try
                     {
-                        // The same bytes go to every Flag 'B' printer for this machine. ToArray
-                        // works even though the stream is closed.
-                        Print(dr1["Printer"].ToString(), f.ToArray());
+                        while (dr1.Read())
+                        {
+                            // The same bytes go to every Flag 'B' printer for this machine. ToArray
+                            // works even though the stream is closed.
+                            Print(dr1["Printer"].ToString(), f.ToArray());
+                        }
                     }
-                    dr1.Dispose();
-                    cmd1.Dispose();
+                    finally
+                    {
+                        dr1.Dispose();
+                        cmd1.Dispose();
+                    }
                 }
                 else
                 {

@@ -234,7 +234,7 @@ namespace Restaurant
                     if (ShowFlag) strPrint = strPrint + Footer + "\n";
                     else strPrint = strPrint + Convert.ToChar(27).ToString() + "!" + Convert.ToChar(8).ToString() + Footer + "\n";
                     returnString = strPrint;
-                    w.Write(strPrint);
+                    w.Write(strPrint.ToCharArray());
 
                     /// Generate and print QR code
                     string merchantName = "", UPI_ID = "";
@@ -290,7 +290,7 @@ namespace Restaurant
                         strPrint += "\n";
                     }
                     if (!ShowFlag) strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                    w.Write(strPrint);
+                    w.Write(strPrint.ToCharArray());
                     w.Flush();
                 }
                 // MemoryStream.ToArray still works after the writer has closed the stream, so the
@@ -304,14 +304,20 @@ namespace Restaurant
                     cn.Parameters.AddWithValue("@MachineName", (object)global.objmain.Get_MachineName() ?? DBNull.Value);
                     cn.Connection = global.conn;
                     SqlDataReader dr = cn.ExecuteReader();
-                    while (dr.Read())
+                    try
                     {
-                        // The same byte buffer goes to every matching printer, so each prints an
-                        // identical copy.
-                        Print(dr["Printer"].ToString(), m.ToArray());
+                        while (dr.Read())
+                        {
+                            // The same byte buffer goes to every matching printer, so each prints an
+                            // identical copy.
+                            Print(dr["Printer"].ToString(), m.ToArray());
+                        }
                     }
-                    dr.Dispose();
-                    cn.Dispose();
+                    finally
+                    {
+                        dr.Dispose();
+                        cn.Dispose();
+                    }
                 }
                 else
                 {
@@ -512,7 +518,7 @@ namespace Restaurant
                     if (ShowFlag) strPrint = strPrint + Footer + "\n";
                     else strPrint = strPrint + Convert.ToChar(27).ToString() + "!" + Convert.ToChar(8).ToString() + Footer + "\n";
                     returnString = strPrint;
-                    w.Write(strPrint);
+                    w.Write(strPrint.ToCharArray());
                     /// Generate and print QR code
                     string merchantName = "", UPI_ID = "";
                     // QR codes are printed only on paper. The UPI link carries the gross amount
@@ -563,7 +569,7 @@ namespace Restaurant
                         strPrint += "\n";
                     }
                     if (!ShowFlag) strPrint = strPrint + Convert.ToChar(27).ToString() + "i";
-                    w.Write(strPrint);
+                    w.Write(strPrint.ToCharArray());
                     w.Flush();
                 }
                 if (!ShowFlag)
@@ -575,13 +581,19 @@ namespace Restaurant
                     cn.Parameters.AddWithValue("@MachineName", (object)global.objmain.Get_MachineName() ?? DBNull.Value);
                     cn.Connection = global.conn;
                     SqlDataReader dr = cn.ExecuteReader();
-                    while (dr.Read())
+                    try
                     {
-                        // Every printer flagged 'B' for this machine receives the same buffer.
-                        Print(dr["Printer"].ToString(), m.ToArray());
+                        while (dr.Read())
+                        {
+                            // Every printer flagged 'B' for this machine receives the same buffer.
+                            Print(dr["Printer"].ToString(), m.ToArray());
+                        }
                     }
-                    dr.Dispose();
-                    cn.Dispose();
+                    finally
+                    {
+                        dr.Dispose();
+                        cn.Dispose();
+                    }
                 }
                 else
                 {

@@ -359,10 +359,9 @@ namespace Restaurant.Reports
 			try
 			{
 				global.setFormLabel(this);
-				// Sets the From date to the first day of the system date's month. The string
-				// "01/<month>/<year>" is parsed with the current culture, so it only means day 1
-				// where the culture reads dates as day/month/year.
-				dateTimePicker1.Value = Convert.ToDateTime("01/" + Convert.ToDateTime(global.objmain.Get_SYSDATE()).Month.ToString() + "/" + Convert.ToDateTime(global.objmain.Get_SYSDATE()).Year.ToString());
+				// Sets the From date to the first day of the system date's month, built from
+				// the year and month numbers whatever the culture's date order.
+				dateTimePicker1.Value = new DateTime(Convert.ToDateTime(global.objmain.Get_SYSDATE()).Year, Convert.ToDateTime(global.objmain.Get_SYSDATE()).Month, 1);
 				// The To date defaults to the system date, so the default range runs from the
 				// start of the month to today.
 				dateTimePicker2.Value = Convert.ToDateTime(global.objmain.Get_SYSDATE());
@@ -726,12 +725,15 @@ namespace Restaurant.Reports
 						progressBar1.Maximum = ds.Tables[0].Rows.Count;
 					foreach (DataRow dr2 in ds.Tables[0].Rows)
 					{
-						// Tax amounts are reset for each row. The rate variables are not, so a row
-						// whose taxes do not include a type keeps the rate from an earlier row.
+						// Tax amounts are reset for each row. The rate variables are too, so a row
+						// whose taxes do not include a type reports a zero rate for it.
 						ro_cgst = 0;
 						ro_sgst = 0;
 						ro_igst = 0;
 						ro_oth = 0;
+						cgstrate = 0;
+						sgstrate = 0;
+						igstrate = 0;
 						progressBar1.Value = progressBar1.Value + 1;
 						//Calculate Taxes
 						string taxitem = global.objmain.CalculateTax(dr2["TAXID"].ToString(), dr2["amt"].ToString(), "0", null);

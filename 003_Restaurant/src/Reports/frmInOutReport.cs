@@ -65,19 +65,25 @@ namespace Restaurant.Reports
             cmd.Connection = global.conn;
             
             SqlDataReader dr = cmd.ExecuteReader();
-            if (dr.Read())
+            try
             {
-                // SUM over no rows returns NULL, which gives an empty string here, so an item with
-                // no movements keeps its zero totals.
-                if (dr[0].ToString() != "")
+                if (dr.Read())
                 {
-                    opnqty = Convert.ToDouble(dr[0]);
-                    dblval = Convert.ToDouble(dr[1]);
+                    // SUM over no rows returns NULL, which gives an empty string here, so an item with
+                    // no movements keeps its zero totals.
+                    if (dr[0].ToString() != "")
+                    {
+                        opnqty = Convert.ToDouble(dr[0]);
+                        dblval = Convert.ToDouble(dr[1]);
+                    }
                 }
             }
-            // The reader is disposed before the next ExecuteReader because the shared connection
-            // can hold only one open reader at a time.
-            dr.Dispose();
+            finally
+            {
+                // The reader is disposed before the next ExecuteReader because the shared connection
+                // can hold only one open reader at a time.
+                dr.Dispose();
+            }
             cmd.Dispose();
             // Outward codes, the same list findIssue uses. They are subtracted from the inward
             // totals.
@@ -85,15 +91,21 @@ namespace Restaurant.Reports
                               "S_CODE=@S_CODE and DT<'" + Convert.ToDateTime(dateTimePicker1.Value).ToString("yyyy/MM/dd") + "' and Property_ID=" + global.objmain.Get_PropertyId().ToString() + " and trn_type in('IE','MD','CO','SW','ST','SA','SR','HI','HT')";
             cmd.Connection = global.conn;
             dr = cmd.ExecuteReader();
-            if (dr.Read())
+            try
             {
-                if (dr[0].ToString() != "")
+                if (dr.Read())
                 {
-                    opnqty = opnqty - Convert.ToDouble(dr[0].ToString());
-                    dblval = dblval - Convert.ToDouble(dr[1]);
+                    if (dr[0].ToString() != "")
+                    {
+                        opnqty = opnqty - Convert.ToDouble(dr[0].ToString());
+                        dblval = dblval - Convert.ToDouble(dr[1]);
+                    }
                 }
             }
-            dr.Dispose();
+            finally
+            {
+                dr.Dispose();
+            }
             cmd.Dispose();
             // The opening-balance value is added only after the transaction totals are netted.
             dblval = dblval + opnval;
@@ -115,15 +127,21 @@ namespace Restaurant.Reports
                   "S_CODE=@S_CODE and DT>='" + Convert.ToDateTime(dateTimePicker1.Value).ToString("yyyy/MM/dd") + "'  and DT <='" + Convert.ToDateTime(dateTimePicker2.Value).ToString("yyyy/MM/dd") + "' and Property_ID=" + global.objmain.Get_PropertyId().ToString() + " and trn_type in('RE','GR','MI','TR','HR','SP')";
             cmd.Connection = global.conn;
             SqlDataReader dr = cmd.ExecuteReader();
-            if (dr.Read())
+            try
             {
-                if (dr[0].ToString() != "")
+                if (dr.Read())
                 {
-                    inwdqty = Convert.ToDouble(dr[0]);
-                    dblval = Convert.ToDouble(dr[1]);
+                    if (dr[0].ToString() != "")
+                    {
+                        inwdqty = Convert.ToDouble(dr[0]);
+                        dblval = Convert.ToDouble(dr[1]);
+                    }
                 }
             }
-            dr.Dispose();
+            finally
+            {
+                dr.Dispose();
+            }
             cmd.Dispose();
             return  inwdqty ;
         }
@@ -144,15 +162,21 @@ namespace Restaurant.Reports
                    "S_CODE=@S_CODE and DT>='" + Convert.ToDateTime(dateTimePicker1.Value).ToString("yyyy/MM/dd") + "'  and DT <='" + Convert.ToDateTime(dateTimePicker2.Value).ToString("yyyy/MM/dd") + "' and Property_ID=" + global.objmain.Get_PropertyId().ToString() + " and trn_type in('IE','MD','CO','SW','ST','SA','SR','HI','HT')";
             cmd.Connection = global.conn;
             SqlDataReader dr = cmd.ExecuteReader();
-            if (dr.Read())
+            try
             {
-                if (dr[0].ToString() != "")
+                if (dr.Read())
                 {
-                    issqty = Convert.ToDouble(dr[0]);
-                    dblval = Convert.ToDouble(dr[1]);
+                    if (dr[0].ToString() != "")
+                    {
+                        issqty = Convert.ToDouble(dr[0]);
+                        dblval = Convert.ToDouble(dr[1]);
+                    }
                 }
             }
-            dr.Dispose();
+            finally
+            {
+                dr.Dispose();
+            }
             cmd.Dispose();
             
             return issqty;

@@ -96,10 +96,9 @@ namespace Restaurant.Reports
                     // ESC ! sets the print mode. The value 8 selects emphasized (bold) text.
                     str = str + Convert.ToChar(0x1b) + "!" + Convert.ToChar(8);
                     str = str + @strstring;
-                    // BinaryWriter.Write(string) writes a length prefix before the encoded text,
-                    // so that prefix byte(s) also reach the printer. For example, a 10-character
-                    // ASCII string is preceded by the byte 10.
-                    writer.Write(str);
+                    // The text is written as its characters alone, with no length prefix ahead
+                    // of them.
+                    writer.Write(str.ToCharArray());
                     // The two raw bytes after the text are written as bytes, not chars, so no
                     // encoding or length prefix is added to them.
                     writer.Write((byte)0x42);
@@ -114,13 +113,19 @@ namespace Restaurant.Reports
                 // be disposed before any other command runs on that connection, because SqlClient
                 // allows only one open reader per connection by default.
                 SqlDataReader reader = command.ExecuteReader();
-                while (reader.Read())
+                try
                 {
-                    // output.ToArray still works after the using block disposed the writer, which
-                    // also closed the stream. The same byte array goes to every matching printer.
-                    Print(reader["Printer"].ToString(), output.ToArray());
+                    while (reader.Read())
+                    {
+                        // output.ToArray still works after the using block disposed the writer, which
+                        // also closed the stream. The same byte array goes to every matching printer.
+                        Print(reader["Printer"].ToString(), output.ToArray());
+                    }
                 }
-                reader.Dispose();
+                finally
+                {
+                    reader.Dispose();
+                }
                 command.Dispose();
             }
             catch
@@ -506,17 +511,17 @@ namespace Restaurant.Reports
 
         /// <summary>
         /// Acts as a toggle. If anything is checked, everything is unchecked; otherwise everything
-        /// is checked. The loop reads an "ID" column from a DataRowView, so it throws when the list
-        /// holds plain strings (terminal or shift items) or is bound to a table without ID, such as
-        /// the user list.
+        /// is checked. The loop reads an "ID" column from a DataRowView when one is present, and
+        /// otherwise uses the item text, so plain strings and tables without ID are handled.
         /// </summary>
         private void chkselect_CheckedChanged(object sender, EventArgs e)
         {
             string str = "";
             foreach (object obj2 in this.checkedListBox1.CheckedItems)
             {
-                DataRow row = (obj2 as DataRowView).Row;
-                str = row["ID"].ToString();
+                DataRowView view = obj2 as DataRowView;
+                DataRow row = (view != null) ? view.Row : null;
+                str = (row != null && row.Table.Columns.Contains("ID")) ? row["ID"].ToString() : obj2.ToString();
             }
             if (str == "")
             {
