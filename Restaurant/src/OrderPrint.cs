@@ -971,14 +971,14 @@ namespace Restaurant
         /// </summary>
         internal static void Print(string printerName, byte[] document)
         {
-            NativeMethodss.DOC_INFO_1 DI = new NativeMethodss.DOC_INFO_1();
+            NativeMethods.DOC_INFO_1 DI = new NativeMethods.DOC_INFO_1();
             DI.pDataType = "RAW";
             DI.pDocName = "POS PRINT";
             IntPtr hPrinter = new IntPtr(0);
             // Normalize gives the printer name Unicode form C before it is looked up.
-            if (NativeMethodss.OpenPrinter(printerName.Normalize(), out hPrinter, IntPtr.Zero))
+            if (NativeMethods.OpenPrinter(printerName.Normalize(), out hPrinter, IntPtr.Zero))
             {
-                if (NativeMethodss.StartDocPrinter(hPrinter, 1, DI))
+                if (NativeMethods.StartDocPrinter(hPrinter, 1, DI))
                 {
                     Int32 dwWritten;
                     Byte[] bytes = document;
@@ -986,12 +986,12 @@ namespace Restaurant
                     // page has been written.
                     IntPtr pUnmanagedBytes = Marshal.AllocCoTaskMem(bytes.Length);
                     Marshal.Copy(bytes, 0, pUnmanagedBytes, bytes.Length);
-                    if (NativeMethodss.StartPagePrinter(hPrinter))
+                    if (NativeMethods.StartPagePrinter(hPrinter))
                     {
                         // The return value and dwWritten are not checked, so a short or failed
                         // write still counts as printed.
-                        NativeMethodss.WritePrinter(hPrinter, pUnmanagedBytes, bytes.Length, out dwWritten);
-                        NativeMethodss.EndPagePrinter(hPrinter);
+                        NativeMethods.WritePrinter(hPrinter, pUnmanagedBytes, bytes.Length, out dwWritten);
+                        NativeMethods.EndPagePrinter(hPrinter);
                     }
                     else
                     {
@@ -999,14 +999,14 @@ namespace Restaurant
                         throw new Win32Exception();
                     }
                     Marshal.FreeCoTaskMem(pUnmanagedBytes);
-                    NativeMethodss.EndDocPrinter(hPrinter);
+                    NativeMethods.EndDocPrinter(hPrinter);
                 }
                 else
                 {
                     throw new Win32Exception();
                 }
 
-                NativeMethodss.ClosePrinter(hPrinter);
+                NativeMethods.ClosePrinter(hPrinter);
             }
             else
             {

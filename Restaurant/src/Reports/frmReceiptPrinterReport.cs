@@ -25,13 +25,13 @@ namespace Restaurant.Reports
         /// </summary>
         private static void Print(string printerName, byte[] document)
         {
-            NativeMethodss.DOC_INFO_1 structure = new NativeMethodss.DOC_INFO_1();
+            NativeMethods.DOC_INFO_1 structure = new NativeMethods.DOC_INFO_1();
             structure.pDataType = "RAW";
             structure.pDocName = "POS PRINT";
             IntPtr zero = new IntPtr(0);
-            if (NativeMethodss.OpenPrinter(printerName.Normalize(), out zero, IntPtr.Zero))
+            if (NativeMethods.OpenPrinter(printerName.Normalize(), out zero, IntPtr.Zero))
             {
-                if (NativeMethodss.StartDocPrinter(zero, 1, structure))
+                if (NativeMethods.StartDocPrinter(zero, 1, structure))
                 {
                     int written;
                     byte[] buffer = document;
@@ -39,12 +39,12 @@ namespace Restaurant.Reports
                     // until WritePrinter returns and is released below.
                     IntPtr ptr = Marshal.AllocCoTaskMem(buffer.Length);
                     Marshal.Copy(buffer, 0, ptr, buffer.Length);
-                    if (NativeMethodss.StartPagePrinter(zero))
+                    if (NativeMethods.StartPagePrinter(zero))
                     {
                         // The byte count actually written is not checked. A short write passes
                         // without any error.
-                        NativeMethodss.WritePrinter(zero, ptr, buffer.Length, out written);
-                        NativeMethodss.EndPagePrinter(zero);
+                        NativeMethods.WritePrinter(zero, ptr, buffer.Length, out written);
+                        NativeMethods.EndPagePrinter(zero);
                     }
                     else
                     {
@@ -53,7 +53,7 @@ namespace Restaurant.Reports
                         throw new Win32Exception();
                     }
                     Marshal.FreeCoTaskMem(ptr);
-                    NativeMethodss.EndDocPrinter(zero);
+                    NativeMethods.EndDocPrinter(zero);
                 }
                 else
                 {
@@ -62,7 +62,7 @@ namespace Restaurant.Reports
                     // after that. The printer handle from OpenPrinter stays open on this path.
                     throw new Win32Exception();
                 }
-                NativeMethodss.ClosePrinter(zero);
+                NativeMethods.ClosePrinter(zero);
             }
             else
             {

@@ -6,7 +6,7 @@ namespace Restaurant
     /// <summary>
     /// winspool.drv calls that send a RAW document to a printer.
     /// </summary>
-    internal static class NativeMethodss
+    internal static class NativeMethods
     {
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
         public class DOC_INFO_1
