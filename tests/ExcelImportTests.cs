@@ -87,6 +87,23 @@ public class ExcelImportTests
     }
 
     [Fact]
+    public void VariantWorkbookSkipsUnknownItemsAndTakesAnEmptyPriceAsZero()
+    {
+        TestDb.Exec("insert into POS_ITEM_MST (ID,ITEM_DESC) values (@p0,'XL Pulao')", Item);
+        TestDb.Exec("delete from POS_VARIANT_GROUP where GRP_NAME='XL Ghost'");
+        string path = Book(new object[] { "Item", "Group", "Variant", "Max", "Min", "Default" },
+            Row(new object[] { "XL Nowhere", "XL Ghost", "Half", 1, 1, 1 }, Rates(1, id => new object[] { 150 })),
+            Row(new object[] { "XL Pulao", "Size", "Half", 1, 1, 1 }, Rates(1, id => new object[] { id == Pos1 ? (object)150 : null })));
+
+        Assert.Empty(Ui.Messages(() => Ui.Call(new frmExcelItemImport(), "ReadExcelVariant", path)));
+
+        Assert.Empty(TestDb.Query("select * from POS_VARIANT_GROUP where GRP_NAME='XL Ghost'").Rows);
+        DataTable rows = TestDb.Query("select v.VARIANT_NAME, r.POSID, r.VARIANT_RATE from POS_VARIANT_GROUP g join POS_VARIANT v on v.GRP_CODE=g.GRP_CODE " +
+            "join POS_VARIANT_RATE r on r.VARIANT_CODE=v.VARIANT_CODE where g.ITEM_CODE=@p0 and r.POSID in (@p1,@p2) order by r.POSID", Item, Pos1, Pos2);
+        Assert.Equal(new[] { $"Half {Pos1} 150", $"Half {Pos2} 0" }, rows.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
+    }
+
+    [Fact]
     public void RecipeWorkbookReplacesTheMenuItemsIngredients()
     {
         TestDb.Exec("delete from POS_INGREDIENT where ITEM_CODE='XL9401'");
@@ -108,6 +125,20 @@ public class ExcelImportTests
         DataTable rows = TestDb.Query("select INV_CODE, INV_UOM, INV_QTY, INV_LOC, RATE from POS_INGREDIENT_MASTER where SAL_CODE='XL9401' order by INV_CODE");
         Assert.Equal(new[] { $"{Inv} {Inv} 0.25 {Inv} 80", $"{Inv + 1} {Inv} 0.1 {Inv} 30" },
             rows.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
+
+        // A later row with an empty cell stops the import before the recipe is cleared.
+        path = Book(new object[] { "Menu Item", "Inv. Item", "Unit", "Qty", "Con. Store" },
+            new object[] { "XL Pulao", "XL Rice", "XL Kg", 0.5, "XL Store" },
+            new object[] { "XL Pulao", "XL Onion", "XL Kg", null, "XL Store" });
+        Assert.Single(Ui.Messages(() => Ui.Call(new frmExcelItemImportRecipe(), "ReadExcel", path)));
+        Assert.Equal(2, TestDb.Query("select * from POS_INGREDIENT_MASTER where SAL_CODE='XL9401'").Rows.Count);
+
+        // A row whose inventory item is unknown is left out.
+        path = Book(new object[] { "Menu Item", "Inv. Item", "Unit", "Qty", "Con. Store" },
+            new object[] { "XL Pulao", "XL Rice", "XL Kg", 0.5, "XL Store" },
+            new object[] { "XL Pulao", "XL Nothing", "XL Kg", 1, "XL Store" });
+        Assert.Empty(Ui.Messages(() => Ui.Call(new frmExcelItemImportRecipe(), "ReadExcel", path)));
+        Assert.Equal(new[] { $"{Inv} 0.5" }, TestDb.Query("select INV_CODE, INV_QTY from POS_INGREDIENT_MASTER where SAL_CODE='XL9401'").Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
     }
 
     [Fact]

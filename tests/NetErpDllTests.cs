@@ -82,6 +82,12 @@ namespace Tests
         }
 
         [Fact]
+        public void ItemTrnBookIsCreatedWithEachTaxColumnOnce()
+        {
+            Assert.Equal(3L, ErpDatabase.Scalar("select count(*) from information_schema.COLUMNS where TABLE_SCHEMA=database() and TABLE_NAME='POS_ITEM_TRN_BOOK' and COLUMN_NAME like 'ITEM_TAX_'"));
+        }
+
+        [Fact]
         public void RetFieldTypeStringNamesEachBackendsTypes()
         {
             var names = new[] { "MemoData", "CurrencyData", "LongDataBinary", "DoubleData", "TextData" };

@@ -75,6 +75,33 @@ public class ReportsATests
     }
 
     [Fact]
+    public void ItemList_RateList_ByOperationTypeO_ListsEachRateUnderItsOutlet()
+    {
+        SeedMasters();
+        TestDb.Exec("delete from POS_POS_MST where ID=9102; delete from POS_Item_Rate where ID=9101; delete from POS_TAXSTRU where ID=9101");
+        TestDb.Exec("insert into POS_POS_MST(Property_ID,ID,POS_DESC,Status) values (@p0,9102,'RA Outlet 2','A')", Pid);
+        TestDb.Exec("insert into POS_TAXSTRU(ID,TaxStruName,Status) values (9101,'RA GST','A')");
+        TestDb.Exec("insert into POS_Item_Rate(Property_ID,POSID,ID,Item_Rate,TAXID) values (@p0,9101,9101,20,9101),(@p0,9102,9101,25,9101)", Pid);
+        System.Reflection.FieldInfo operation = typeof(Restaurant.MainClass).GetField("operationType", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        object type = operation.GetValue(TestDb.Main);
+        operation.SetValue(TestDb.Main, "O");
+        try
+        {
+            var form = Open(new frmItemList());
+            Ui.Get<RadioButton>(form, "optratelist").Checked = true;
+            Assert.Equal(new[] { "RA Outlet 2|25", "RA Outlet|20" }, Rows(Data(Shown(form, "btnok_Click", false)), "Code=9101", "str1", "cost"));
+
+            ComboBox outlet = Ui.Get<ComboBox>(form, "cbopos");
+            outlet.SelectedIndex = Find(outlet.Items, "9101");
+            Assert.Equal(new[] { "RA Outlet|20" }, Rows(Data(Shown(form, "btnok_Click")), "", "str1", "cost"));
+        }
+        finally
+        {
+            operation.SetValue(TestDb.Main, type);
+        }
+    }
+
+    [Fact]
     public void CustomerReport_Detail_ListsTheGuestsItems()
     {
         SeedMasters();
@@ -166,6 +193,23 @@ public class ReportsATests
 
         Assert.EndsWith("/RPT/month_wise_Sale_Chart.rpt", report.FileName);
         Assert.Equal(new[] { "February|310" }, Rows(Data(report), "", "Month", "amount"));
+
+        // A culture of another calendar (the Thai year 2556 is 2013) bounds the same month.
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("th-TH");
+        try
+        {
+            form = Open(new frmmisreport());
+            outlet = Ui.Get<ComboBox>(form, "cbopos");
+            outlet.SelectedIndex = Find(outlet.Items, "9101");
+            Ui.Get<DateTimePicker>(form, "dateTimePicker1").Value = Day;
+            Ui.Get<DateTimePicker>(form, "dateTimePicker2").Value = Day;
+            Assert.Equal(new[] { "February|310" }, Rows(Data(Shown(form, "btnok_Click")), "", "Month", "amount"));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]

@@ -162,6 +162,16 @@ public class ReportsBTests
         ReportDocument report = Shown(form, "btnOK_Click");
         Assert.EndsWith("/RPT/RERP_Variance_Report.rpt", report.FileName);
         Assert.Equal(new[] { "9201|RB Onion|RB Store|2||10|", "9201|RB Onion|RB Store||1||5" }, Rows(Data(report), "code=9201", "code", "Name", "S_Name", "PIQTY", "PDQTY", "PIAMT", "PDAMT"));
+
+        // Every store, items 9201 to 9201: another item's increase of the day is left out.
+        TestDb.Exec("delete from POS_INV_ITEM_MST where ID=9202; delete from POS_INV_ITEM_TRN where CODE=9202");
+        TestDb.Exec("insert into POS_INV_ITEM_MST(ID,NAME,CAT_CODE,Main_Unit,Status) values (9202,'RB Garlic','9201',9201,1)");
+        TestDb.Exec("insert into POS_INV_ITEM_TRN(AUTO_ID,DT,REF_NO,S_CODE,SNO,CODE,QTY,Rate,Amount,UOM,TRN_TYPE,Property_ID) values (29210,@p0,'RBM3',9201,1,9202,1,5,5,9201,'MI',@p1)", Day, Pid);
+        form = Open(new frmVarianceReport());
+        Ui.Get<ComboBox>(form, "cbostore").Text = "";
+        Ui.Get<TextBox>(form, "txtFrom").Text = Ui.Get<TextBox>(form, "TxtTo").Text = "9201";
+        Dates(form, Day, Day, "dtpfrom", "dtpto");
+        Assert.Equal(new[] { "9201", "9201" }, Rows(Data(Shown(form, "btnOK_Click")), "", "code"));
     }
 
     [Fact]
@@ -262,6 +272,39 @@ public class ReportsBTests
         {
             CultureInfo.CurrentCulture = culture;
             TestDb.Exec("delete from POS_USER_RIGHT where USERID='ADMIN'");
+        }
+    }
+
+    [Fact]
+    public void BillModificationLog_item_wise_selects_the_ticked_outlets_by_their_ID()
+    {
+        SeedSales();
+        TestDb.Main.Set_reportflag("BILLMOD");
+        frmmiscellaneousreport form = Open(new frmmiscellaneousreport());
+        Ui.Get<RadioButton>(form, "optitem").Checked = true;
+        CheckedListBox outlets = Ui.Get<CheckedListBox>(form, "lstpos");
+        outlets.SetItemChecked(outlets.Items.IndexOf("RB Outlet"), true);
+        Dates(form, Day, Day);
+        ReportDocument report = Shown(form, "btnok_Click");
+        Assert.IsType<POS_BILL_MOD_LOG>(report);
+        Assert.StartsWith("{pos_bill_Trn_Mod.POSID} in[9201] and ", report.RecordSelectionFormula);
+    }
+
+    [Fact]
+    public void NcSummary_of_a_group_totals_the_groups_items_of_each_order()
+    {
+        SeedBills();
+        TestDb.Exec("delete from POS_GROUP_MST where ID=9202; insert into POS_GROUP_MST(ID,Grp_Desc) values (9202,'RB Other')");
+        TestDb.Exec("insert into POS_ITEM_TRN(PROPERTY_ID,POSID,DT,ORDER_NO,S_NO,ITEMID,ITEM_QTY,ITEM_RATE,STS) values (@p0,9201,@p1,'ORB6',2,9203,1,30,'Q')", Pid, Day);
+        TestDb.Main.Set_reportflag("COMP");
+        foreach (string[] group in new[] { new[] { "RB Group", "ORB6|100" }, new[] { "RB Other", "" } })
+        {
+            frmmiscellaneousreport form = Open(new frmmiscellaneousreport());
+            Ui.Get<RadioButton>(form, "optSummary").Checked = true;
+            Pick(Ui.Get<ComboBox>(form, "cbogroup"), group[0]);
+            Dates(form, Day, Day);
+            ReportDocument report = Shown(form, "btnok_Click");
+            Assert.Equal(group[1], string.Join(";", Rows(Data(report), "POS_Desc='RB Outlet'", "Order_No", "Total")));
         }
     }
 

@@ -261,6 +261,58 @@ public class SettlementTests
         Assert.Equal("P", Status("S7109"));
     }
 
+    // Bill billNo settled in full by card card at outlet pos: its receipt and card payment.
+    void PaidByCard(int pos, string billNo, string card)
+    {
+        TestDb.Exec("insert into POS_REC_TRN (PROPERTY_ID,POSID,DT,BILL_NO,SETTID,Amount,SETT_TYP,SETT_DATE,UID,REF_NO) values (@p0,@p1,@p2,@p3,73,300,'B',@p2,'ADMIN',@p4)", TestDb.Main.Get_PropertyId(), pos, dt, billNo, "R" + card);
+        TestDb.Exec("delete from POS_CARD_MASTER where Card_No=@p0; delete from POS_CARD_TRN where C_NO=@p0", card);
+        TestDb.Exec("insert into POS_CARD_MASTER (PropertyID,Card_No,DT,Session,Balance,Guest) values (@p0,@p1,@p2,1,0,'71')", TestDb.Main.Get_PropertyId(), card, dt);
+        TestDb.Exec("insert into POS_CARD_TRN (PropertyID,Ref_No,DT,Head,Rec,Pay,C_NO,Session,SETTID,TRN_REFNO) values (@p0,@p1,@p2,'Bill',0,300,@p3,1,73,@p4)", TestDb.Main.Get_PropertyId(), "R" + card, dt, card, billNo);
+    }
+
+    static double Balance(string card) => Convert.ToDouble(TestDb.Query("select Balance from POS_CARD_MASTER where Card_No=@p0", card).Rows[0][0]);
+
+    List<string> UndoSettlement(string billNo)
+    {
+        using (frmBillSettlement form = Open())
+        {
+            Pick(form, "cboundosettlementpos", "Settle Outlet");
+            Choose(form, "cboundosettleBill", billNo);
+            return Click(form, "btnokundosettlement_Click");
+        }
+    }
+
+    [Fact]
+    public void Undoing_a_card_settlement_refunds_only_this_outlets_card_and_only_with_the_undo()
+    {
+        TestDb.Exec("delete from POS_BILL_TRN where POSID=72; delete from POS_REC_TRN where POSID=72; delete from POS_POS_MST where ID=72");
+        TestDb.Exec("insert into POS_POS_MST (Property_ID,ID,POS_DESC,Status) values (@p0,72,'Settle Outlet 2','A')", TestDb.Main.Get_PropertyId());
+        Bill("S7110", "P");
+        PaidByCard(Pos, "S7110", "C7110");
+        PaidByCard(72, "S7110", "C7210");
+
+        // The undo itself fails: the card keeps its payment.
+        string create = TestDb.Query("show create procedure UNDOSETT").Rows[0]["Create Procedure"].ToString();
+        TestDb.Exec("drop procedure UNDOSETT");
+        try
+        {
+            Assert.Single(UndoSettlement("S7110"));
+        }
+        finally
+        {
+            TestDb.Exec(create);
+        }
+        Assert.Equal(0, Balance("C7110"));
+        Assert.Equal("P", Status("S7110"));
+
+        Assert.Empty(UndoSettlement("S7110"));
+        Assert.Equal("B", Status("S7110"));
+        Assert.Equal(300, Balance("C7110"));
+        // The other outlet's bill of the same number keeps its card payment.
+        Assert.Equal(0, Balance("C7210"));
+        Assert.Single(TestDb.Query("select * from POS_CARD_TRN where C_NO='C7210'").Rows);
+    }
+
     [Fact]
     public void Undoes_a_settlement()
     {

@@ -18,12 +18,17 @@ namespace Main
     private void ReadExcel(string fileName)
     {
       string str1 = "";
+      // Declared outside the try so that finally can release them after an error too.
+      Excel.Application excelApp = null;
+      Excel.Workbook excelBook = null;
+      Excel._Worksheet excelSheet = null;
+      Excel.Range range = null;
       try
       {
-        Excel.Application excelApp = new Excel.Application();
-        Excel.Workbook excelBook = excelApp.Workbooks.Open(fileName);
-        Excel._Worksheet excelSheet = excelBook.Sheets[1];
-        Excel.Range range = excelSheet.UsedRange;
+        excelApp = new Excel.Application();
+        excelBook = excelApp.Workbooks.Open(fileName);
+        excelSheet = excelBook.Sheets[1];
+        range = excelSheet.UsedRange;
         int count = range.Rows.Count;
         // Row 1 is a header, so data starts at row 2.
         for (int index = 2; index <= count; ++index)
@@ -209,21 +214,24 @@ namespace Main
             }
           }
         }
-        // Collecting first lets the runtime release the COM wrappers left behind by the many Cells
-        // and Value2 calls, so that Quit can end the Excel process.
-        GC.Collect();
-        GC.WaitForPendingFinalizers();
-        if (Marshal.IsComObject(range)) Marshal.ReleaseComObject(range);
-        if (Marshal.IsComObject(excelSheet)) Marshal.ReleaseComObject(excelSheet);
-        excelBook.Close(Type.Missing, Type.Missing, Type.Missing);
-        if (Marshal.IsComObject(excelBook)) Marshal.ReleaseComObject(excelBook);
-        excelApp.Quit();
-        if (Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
       }
       catch (Exception ex)
       {
         // str1 holds the last description read, which identifies the row that failed.
         MessageBox.Show(ex.Message.ToString() + " " + str1, "Error");
+      }
+      finally
+      {
+        // Collecting first lets the runtime release the COM wrappers left behind by the many Cells
+        // and Value2 calls, so that Quit can end the Excel process, after an error as well.
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+        if (range != null && Marshal.IsComObject(range)) Marshal.ReleaseComObject(range);
+        if (excelSheet != null && Marshal.IsComObject(excelSheet)) Marshal.ReleaseComObject(excelSheet);
+        if (excelBook != null) excelBook.Close(Type.Missing, Type.Missing, Type.Missing);
+        if (excelBook != null && Marshal.IsComObject(excelBook)) Marshal.ReleaseComObject(excelBook);
+        if (excelApp != null) excelApp.Quit();
+        if (excelApp != null && Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
       }
     }
   }

@@ -21,13 +21,18 @@ namespace Main
             // Declared outside the loop and the try so the error message can name the item being
             // processed. An empty item cell keeps the previous row's name.
             string Item_Name="";
+            // Declared outside the try so that finally can release them after an error too.
+            Excel.Application excelApplication = null;
+            Excel.Workbook workBook = null;
+            Excel._Worksheet workSheet = null;
+            Excel.Range range = null;
             try
             {
-                Excel.Application excelApplication = new Excel.Application();
+                excelApplication = new Excel.Application();
                 //Open a workbook
-                Excel.Workbook workBook = excelApplication.Workbooks.Open(fileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-                Excel._Worksheet workSheet = workBook.Sheets[1];
-                Excel.Range range = workSheet.UsedRange;
+                workBook = excelApplication.Workbooks.Open(fileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                workSheet = workBook.Sheets[1];
+                range = workSheet.UsedRange;
                 int rows = range.Rows.Count;
                 int cols = range.Columns.Count;
 
@@ -59,11 +64,12 @@ namespace Main
 
                     string pro_ID = "";
                     // If several items share this description, the last row returned wins. If none
-                    // match, pro_ID stays empty.
+                    // match, pro_ID stays empty and the row is skipped, as a group needs its item.
                     foreach (DataRow dw in ds.Tables[0].Rows)
                     {
                         pro_ID = dw["ID"].ToString();
                     }
+                    if (pro_ID == "") continue;
 
                     string vrt_group = findVARIANTGroupcode(gName, pro_ID,Qty,isdefa);
                     SqlCommand cmdd = new SqlCommand();
@@ -100,9 +106,8 @@ namespace Main
                         int clcount = 7;
                         foreach (DataRow dr in ds1.Tables[0].Rows)
                         {
-                            // An empty price cell has a null Value2, so this throws. That ends the
-                            // whole import at this row, and earlier rows are already committed.
-                            string varient_Rate1 = range.Cells[row, clcount].Value2.ToString();
+                            // An empty price cell has a null Value2 and gives the default rate.
+                            string varient_Rate1 = (range.Cells[row, clcount].Value2 ?? Var_Rate).ToString();
                             clcount = clcount + 1;
 
 
@@ -156,7 +161,7 @@ namespace Main
                         int clcnt = 7;
                         foreach (DataRow dr in ds1.Tables[0].Rows)
                         {
-                            string varient_Rate1 = range.Cells[row, clcnt].Value2.ToString();
+                            string varient_Rate1 = (range.Cells[row, clcnt].Value2 ?? Var_Rate).ToString();
                             clcnt = clcnt + 1;
 
                             cmdd.Parameters.Clear();
@@ -170,23 +175,25 @@ namespace Main
                         }
                     }
                 }
-
-                // Collecting and finalizing first releases any Excel COM proxies still referenced.
-                // Otherwise the Excel process can stay running after Quit.
-                System.GC.Collect();
-                System.GC.WaitForPendingFinalizers();
-                if (Marshal.IsComObject(range)) Marshal.ReleaseComObject(range);
-                if (Marshal.IsComObject(workSheet)) Marshal.ReleaseComObject(workSheet);
-                // The workbook is closed before Quit, and each object is released child first. If
-                // an exception occurs earlier, this cleanup is skipped and Excel is left open.
-                workBook.Close(Type.Missing, Type.Missing, Type.Missing);
-                if (Marshal.IsComObject(workBook)) Marshal.ReleaseComObject(workBook);
-                excelApplication.Quit();
-                if (Marshal.IsComObject(excelApplication)) Marshal.ReleaseComObject(excelApplication);
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message.ToString()+" "+Item_Name,"Error");
+            }
+            finally
+            {
+                // Collecting and finalizing first releases any Excel COM proxies still referenced.
+                // Otherwise the Excel process can stay running after Quit.
+                System.GC.Collect();
+                System.GC.WaitForPendingFinalizers();
+                if (range != null && Marshal.IsComObject(range)) Marshal.ReleaseComObject(range);
+                if (workSheet != null && Marshal.IsComObject(workSheet)) Marshal.ReleaseComObject(workSheet);
+                // The workbook is closed before Quit, and each object is released child first,
+                // after an error as well.
+                if (workBook != null) workBook.Close(Type.Missing, Type.Missing, Type.Missing);
+                if (workBook != null && Marshal.IsComObject(workBook)) Marshal.ReleaseComObject(workBook);
+                if (excelApplication != null) excelApplication.Quit();
+                if (excelApplication != null && Marshal.IsComObject(excelApplication)) Marshal.ReleaseComObject(excelApplication);
             }
         }
 

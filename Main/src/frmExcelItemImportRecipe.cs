@@ -847,21 +847,27 @@ namespace Main
         private void ReadExcel(string fileName)
         {
             string cname="";
+            // Declared outside the try so that finally can release them after an error too.
+            Excel.Application excelApp = null;
+            Excel.Workbook excelWorkbook = null;
+            Excel._Worksheet excelWorksheet = null;
+            Excel.Range excelRange = null;
             try{
-             var excelApp = new Excel.Application();
-                var excelWorkbook = excelApp.Workbooks.Open(fileName);
-                var excelWorksheet = (Excel._Worksheet)excelWorkbook.Sheets[1];
-                Excel.Range excelRange = excelWorksheet.UsedRange;
+             excelApp = new Excel.Application();
+                excelWorkbook = excelApp.Workbooks.Open(fileName);
+                excelWorksheet = (Excel._Worksheet)excelWorkbook.Sheets[1];
+                excelRange = excelWorksheet.UsedRange;
 
                 int rows = excelRange.Rows.Count;
                 int cols = excelRange.Columns.Count;
+                // The menu items to clear, deleted only once every row has been read.
+                System.Collections.Generic.List<string> menus = new System.Collections.Generic.List<string>();
                 // Starts at 2 to skip the header row. Cells is 1-based and relative to UsedRange.
                 for (int i = 2; i <= rows; i++)
                 {
                     // A blank cell has a null Value2, so ToString throws and the catch below ends
-                    // the whole run. Reading all five cells in this delete pass means a blank in
-                    // any column stops the import before any row is inserted, although earlier
-                    // deletes have already run.
+                    // the whole run. Reading all five cells in this pass means a blank in any
+                    // column stops the import before anything is deleted or inserted.
                     cname = excelRange.Cells[i, 1].Value2.ToString();
                     string invitem = excelRange.Cells[i, 2].Value2.ToString();
                     string uom = excelRange.Cells[i, 3].Value2.ToString();
@@ -869,7 +875,10 @@ namespace Main
                     string store = excelRange.Cells[i, 5].Value2.ToString();
                     // If no menu name matches, the code is empty, and the delete then targets rows
                     // whose SAL_CODE is empty.
-                    string itemmenu = findmenuname(cname);
+                    menus.Add(findmenuname(cname));
+                }
+                foreach (string itemmenu in menus)
+                {
                     //delete existing
                     SqlCommand cmd1 = new SqlCommand();
                     cmd1.CommandText = "Delete from POS_INGREDIENT_MASTER where SAL_CODE=@salcode";
@@ -893,6 +902,9 @@ namespace Main
                         string itemcode = findmenuname(cname);
                         string batchno = "";
                         string itemid = InventoryCode(invitem);
+                        // A row whose menu or inventory name matches no record is left out, so
+                        // no recipe row is stored without its code.
+                        if (itemcode == "" || itemid == "") continue;
                         // uom changes here from the unit name to its ID. finduom adds the unit to
                         // POS_UOM_MST when the name is new, so a misspelt unit creates a new unit
                         // record.
@@ -918,23 +930,27 @@ namespace Main
 
            
                 }
-                // Collecting first lets the runtime finalize the wrappers for intermediate COM
-                // objects such as Cells and Rows. The explicit releases then go from range to
-                // sheet to workbook to application, so the Excel process can exit after Quit.
-                GC.Collect();
-                GC.WaitForPendingFinalizers();
-                if (Marshal.IsComObject(excelRange)) Marshal.ReleaseComObject(excelRange);
-                if (Marshal.IsComObject(excelWorksheet)) Marshal.ReleaseComObject(excelWorksheet);
-                excelWorkbook.Close();
-                if (Marshal.IsComObject(excelWorkbook)) Marshal.ReleaseComObject(excelWorkbook);
-                excelApp.Quit();
-                if (Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
             }
             catch (Exception ex)
             {
                 // cname holds the menu name of the last row read, which points the user to the row
                 // that stopped the run.
                 MessageBox.Show(ex.Message.ToString()+" "+cname, "Error");
+            }
+            finally
+            {
+                // Collecting first lets the runtime finalize the wrappers for intermediate COM
+                // objects such as Cells and Rows. The explicit releases then go from range to
+                // sheet to workbook to application, so the Excel process can exit after Quit,
+                // after an error as well.
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                if (excelRange != null && Marshal.IsComObject(excelRange)) Marshal.ReleaseComObject(excelRange);
+                if (excelWorksheet != null && Marshal.IsComObject(excelWorksheet)) Marshal.ReleaseComObject(excelWorksheet);
+                if (excelWorkbook != null) excelWorkbook.Close();
+                if (excelWorkbook != null && Marshal.IsComObject(excelWorkbook)) Marshal.ReleaseComObject(excelWorkbook);
+                if (excelApp != null) excelApp.Quit();
+                if (excelApp != null && Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
             }
 
         }

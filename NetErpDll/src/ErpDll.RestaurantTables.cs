@@ -13,8 +13,8 @@ namespace NetErpDll
         /// </summary>
         private void RUpdateTable()
         {
-            // Any exception lands in the empty catch. Tables declared after the failing block are
-            // not touched, the closing steps do not run, and the caller gets no signal.
+            // Any exception is written to the update log. Tables declared after the failing block
+            // are not touched, and the closing steps do not run.
             try
             {
                 //================ POS_ITEM_DEL ===============
@@ -1879,8 +1879,8 @@ namespace NetErpDll
                     sFieldName[13] = "ITEM_DISCTYP"; sFieldType[13] = "TextData"; lFieldlen[13] = 10;
                     sFieldName[14] = "TAXID"; sFieldType[14] = "IntegerData"; lFieldlen[14] = 8;
                     sFieldName[15] = "ITEM_REMARK"; sFieldType[15] = "TextData"; lFieldlen[15] = 50;
-                    sFieldName[16] = "ITEM_TAX1"; sFieldType[16] = "CurrencyData"; lFieldlen[16] = 8;
-                    sFieldName[17] = "ITEM_TAX2"; sFieldType[17] = "CurrencyData"; lFieldlen[17] = 8;
+                    sFieldName[16] = "ITEM_TAX2"; sFieldType[16] = "CurrencyData"; lFieldlen[16] = 8;
+                    sFieldName[17] = "ITEM_TAX3"; sFieldType[17] = "CurrencyData"; lFieldlen[17] = 8;
                     sFieldName[18] = "TAX_TYPE"; sFieldType[18] = "TextData"; lFieldlen[18] = 1;
 
                     Fields = 18;
@@ -2774,8 +2774,9 @@ namespace NetErpDll
                 updateInventoryQty();
                 CreateView();
             }
-            catch (System.Exception)
+            catch (System.Exception x)
             {
+                writelog(System.DateTime.Now.ToString() + x.Message.ToString());
             }
 
         }

@@ -158,6 +158,7 @@ namespace Restaurant
 
         private void btnokundosettlement_Click(object sender, EventArgs e)
         {
+            SqlTransaction tran = null;
             try
             {
                 if (cboundosettlementpos.Text == "")
@@ -206,31 +207,40 @@ namespace Restaurant
 
                 string R = "";
                 SqlCommand cmd2;
+                // The card refund and UNDOSETT commit or roll back together.
+                tran = global.conn.BeginTransaction();
                 if (cccheck == "Y")
                 {
-                    SqlDataAdapter cardDa = new SqlDataAdapter("Select * from POS_CARD_TRN where TRN_REFNO=@BillNo and DT='" + dtpundosettlement.Value.ToString("yyyy/MM/dd") + "'", global.conn);
+                    // A card row names the settlement's receipt (Ref_No), and the receipt its
+                    // outlet, so only the card payments of this outlet's bill are refunded.
+                    SqlDataAdapter cardDa = new SqlDataAdapter("Select * from POS_CARD_TRN where TRN_REFNO=@BillNo and DT='" + dtpundosettlement.Value.ToString("yyyy/MM/dd") + "' and Ref_No in(select REF_NO from POS_REC_TRN where POSID=@POSID and BILL_NO=@BillNo and DT=@dt)", global.conn);
                     cardDa.SelectCommand.Parameters.AddWithValue("@BillNo", cboundosettleBill.Text);
+                    cardDa.SelectCommand.Parameters.AddWithValue("@POSID", cboundosettlementpos.SelectedValue?.ToString() ?? "");
+                    cardDa.SelectCommand.Parameters.AddWithValue("@dt", dtpundosettlement.Value.Date);
+                    cardDa.SelectCommand.Transaction = tran;
                     DataSet rs = new DataSet();
                     cardDa.Fill(rs, "tbl");
                     foreach (DataRow Srow in rs.Tables[0].Rows)
                     {
-                        DataSet ds2 = global.GetDataset("Select * from POS_CARD_Master where Card_No='" + Srow["C_No"].ToString() + "' and Session='" + Srow["Session"].ToString() + "'", "tbl");
+                        DataSet ds2 = new DataSet();
+                        new SqlDataAdapter(new SqlCommand("Select * from POS_CARD_Master where Card_No='" + Srow["C_No"].ToString() + "' and Session='" + Srow["Session"].ToString() + "'", global.conn, tran)).Fill(ds2, "tbl");
                         foreach (DataRow SRow2 in ds2.Tables[0].Rows)
                         {
                             R = "Y";
-                            global.ExecuteNonQuery("update POS_Card_Master Set Balance=Balance +" + Convert.ToDouble(Srow["Pay"]).ToString() + " where Card_No='" + Srow["C_No"].ToString() + "' and Session='" + Srow["Session"].ToString() + "'");
-                            global.ExecuteNonQuery("Delete From  POS_CARD_TRN  where C_No='" + Srow["C_No"].ToString() + "' and Session='" + Srow["Session"].ToString() + "' and Ref_No='" + Srow["Ref_No"].ToString() + "' and DT='" + Convert.ToDateTime(Srow["DT"]).ToString("yyyy/MM/dd") + "'");
+                            new SqlCommand("update POS_Card_Master Set Balance=Balance +" + Convert.ToDouble(Srow["Pay"]).ToString() + " where Card_No='" + Srow["C_No"].ToString() + "' and Session='" + Srow["Session"].ToString() + "'", global.conn, tran).ExecuteNonQuery();
+                            new SqlCommand("Delete From  POS_CARD_TRN  where C_No='" + Srow["C_No"].ToString() + "' and Session='" + Srow["Session"].ToString() + "' and Ref_No='" + Srow["Ref_No"].ToString() + "' and DT='" + Convert.ToDateTime(Srow["DT"]).ToString("yyyy/MM/dd") + "'", global.conn, tran).ExecuteNonQuery();
                         }
                     }
 
                     if (R == "")
                     {
+                        tran.Rollback();
                         MessageBox.Show("Card is Not Active", "Card");
                         return;
                     }
                 }
 
-                cmd2 = new SqlCommand("UNDOSETT", global.conn);
+                cmd2 = new SqlCommand("UNDOSETT", global.conn, tran);
                 cmd2.CommandType = CommandType.StoredProcedure;
                 cmd2.Parameters.Add("@uid", SqlDbType.NVarChar).Value = global.objmain.GetUID();
                 cmd2.Parameters.Add("@BillNo", SqlDbType.NVarChar).Value = cboundosettleBill.Text;
@@ -238,12 +248,14 @@ namespace Restaurant
                 cmd2.Parameters.Add("@POS", SqlDbType.NVarChar).Value = cboundosettlementpos.SelectedValue;
                 cmd2.Parameters.Add("@dt", SqlDbType.DateTime).Value = dtpundosettlement.Value;
                 cmd2.ExecuteNonQuery();
+                tran.Commit();
 
                 btnclearundosettlement_Click(this, new System.EventArgs());
 
             }
             catch (Exception ex)
             {
+                if (tran != null && tran.Connection != null) tran.Rollback();
                 MessageBox.Show(ex.Message.ToString(), "Error");
             }
         }

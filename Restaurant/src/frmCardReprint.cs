@@ -126,15 +126,19 @@ namespace Restaurant
                     // global.conn, and a connection takes only one open reader unless multiple
                     // active result sets are enabled.
                     System.Data.SqlClient.SqlDataReader rd = cmd.ExecuteReader();
-                    // Only the first matching row is used. If nothing matches, every field stays
-                    // empty, dt keeps DateTime.Now and times stays "", and the receipt is still
-                    // produced with those blanks.
-                    if (rd.Read())
+                    try
                     {
-                        refno = rd["Ref_No"].ToString(); cardno = rd["C_No"].ToString(); cardsession = rd["Session"].ToString(); guest = rd["Guest"].ToString(); rec = Convert.ToDouble(rd["rec"]).ToString("0.00");
-                        sett = rd["SETTID"].ToString(); remark = rd["Remark"].ToString(); dt = Convert.ToDateTime(rd["DT"]); times = Convert.ToDateTime(rd["Time"]).ToString("HH:mm");
+                        // Only the first matching row is used. If nothing matches, every field stays
+                        // empty, dt keeps DateTime.Now and times stays "", and the receipt is still
+                        // produced with those blanks.
+                        if (rd.Read())
+                        {
+                            refno = rd["Ref_No"].ToString(); cardno = rd["C_No"].ToString(); cardsession = rd["Session"].ToString(); guest = rd["Guest"].ToString(); rec = Convert.ToDouble(rd["rec"]).ToString("0.00");
+                            sett = rd["SETTID"].ToString(); remark = rd["Remark"].ToString(); dt = Convert.ToDateTime(rd["DT"]); times = Convert.ToDateTime(rd["Time"]).ToString("HH:mm");
+                        }
                     }
-                    rd.Dispose(); cmd.Dispose();
+                    finally { rd.Dispose(); }
+                    cmd.Dispose();
                     // The guest lookup is skipped when the transaction has no guest, and gname
                     // then stays "".
                     if (guest != "")
@@ -193,14 +197,18 @@ namespace Restaurant
                     cmd.Parameters.AddWithValue("@dt", dateTimePicker1.Value.ToString("yyyy/MM/dd"));
                     cmd.Connection = global.conn;
                     System.Data.SqlClient.SqlDataReader rd = cmd.ExecuteReader();
-                    if (rd.Read())
+                    try
                     {
-                        // Refund receipts take their amount from the Pay column, where New and
-                        // Receipt use rec.
-                        refno = rd["Ref_No"].ToString(); cardno = rd["C_No"].ToString(); cardsession = rd["Session"].ToString(); guest = rd["Guest"].ToString(); rec = Convert.ToDouble(rd["Pay"]).ToString("0.00");
-                        sett = rd["SETTID"].ToString(); remark = rd["Remark"].ToString(); dt = Convert.ToDateTime(rd["DT"]); times = Convert.ToDateTime(rd["Time"]).ToString("HH:mm");
+                        if (rd.Read())
+                        {
+                            // Refund receipts take their amount from the Pay column, where New and
+                            // Receipt use rec.
+                            refno = rd["Ref_No"].ToString(); cardno = rd["C_No"].ToString(); cardsession = rd["Session"].ToString(); guest = rd["Guest"].ToString(); rec = Convert.ToDouble(rd["Pay"]).ToString("0.00");
+                            sett = rd["SETTID"].ToString(); remark = rd["Remark"].ToString(); dt = Convert.ToDateTime(rd["DT"]); times = Convert.ToDateTime(rd["Time"]).ToString("HH:mm");
+                        }
                     }
-                    rd.Dispose(); cmd.Dispose();
+                    finally { rd.Dispose(); }
+                    cmd.Dispose();
                     if (guest != "")
                     {
                         cmd.CommandText = "select * from POS_guest where ID=@guest";
@@ -247,12 +255,16 @@ namespace Restaurant
                     cmd.Parameters.AddWithValue("@dt", dateTimePicker1.Value.ToString("yyyy/MM/dd"));
                     cmd.Connection = global.conn;
                     System.Data.SqlClient.SqlDataReader rd = cmd.ExecuteReader();
-                    if (rd.Read())
+                    try
                     {
-                        refno = rd["Ref_No"].ToString(); cardno = rd["C_No"].ToString(); cardsession = rd["Session"].ToString(); guest = rd["Guest"].ToString(); rec = Convert.ToDouble(rd["rec"]).ToString("0.00");
-                        sett = rd["SETTID"].ToString(); remark = rd["Remark"].ToString(); dt = Convert.ToDateTime(rd["DT"]); times = Convert.ToDateTime(rd["Time"]).ToString("HH:mm");
+                        if (rd.Read())
+                        {
+                            refno = rd["Ref_No"].ToString(); cardno = rd["C_No"].ToString(); cardsession = rd["Session"].ToString(); guest = rd["Guest"].ToString(); rec = Convert.ToDouble(rd["rec"]).ToString("0.00");
+                            sett = rd["SETTID"].ToString(); remark = rd["Remark"].ToString(); dt = Convert.ToDateTime(rd["DT"]); times = Convert.ToDateTime(rd["Time"]).ToString("HH:mm");
+                        }
                     }
-                    rd.Dispose(); cmd.Dispose();
+                    finally { rd.Dispose(); }
+                    cmd.Dispose();
                     if (guest != "")
                     {
                         cmd.CommandText = "select * from POS_guest where ID=@guest";
@@ -335,12 +347,16 @@ namespace Restaurant
                     cmd.Parameters.AddWithValue("@dt", dateTimePicker1.Value.ToString("yyyy/MM/dd"));
                     cmd.Connection = global.conn;
                     System.Data.SqlClient.SqlDataReader rd = cmd.ExecuteReader();
-                    if (rd.Read())
+                    try
                     {
-                        refno = rd["Ref_No"].ToString(); cardno = rd["C_No"].ToString(); cardsession = rd["Session"].ToString(); guest = rd["Guest"].ToString(); rec = Convert.ToDouble(rd["rec"]).ToString("0.00");
-                        sett = rd["SETTID"].ToString(); remark = rd["Remark"].ToString(); dt = Convert.ToDateTime(rd["DT"]); times = Convert.ToDateTime(rd["Time"]).ToString("HH:mm");
+                        if (rd.Read())
+                        {
+                            refno = rd["Ref_No"].ToString(); cardno = rd["C_No"].ToString(); cardsession = rd["Session"].ToString(); guest = rd["Guest"].ToString(); rec = Convert.ToDouble(rd["rec"]).ToString("0.00");
+                            sett = rd["SETTID"].ToString(); remark = rd["Remark"].ToString(); dt = Convert.ToDateTime(rd["DT"]); times = Convert.ToDateTime(rd["Time"]).ToString("HH:mm");
+                        }
                     }
-                    rd.Dispose(); cmd.Dispose();
+                    finally { rd.Dispose(); }
+                    cmd.Dispose();
                     if (guest != "")
                     {
                         cmd.CommandText = "select * from POS_guest where ID=@guest";
@@ -387,12 +403,16 @@ namespace Restaurant
                     cmd.Parameters.AddWithValue("@dt", dateTimePicker1.Value.ToString("yyyy/MM/dd"));
                     cmd.Connection = global.conn;
                     System.Data.SqlClient.SqlDataReader rd = cmd.ExecuteReader();
-                    if (rd.Read())
+                    try
                     {
-                        refno = rd["Ref_No"].ToString(); cardno = rd["C_No"].ToString(); cardsession = rd["Session"].ToString(); guest = rd["Guest"].ToString(); rec = Convert.ToDouble(rd["Pay"]).ToString("0.00");
-                        sett = rd["SETTID"].ToString(); remark = rd["Remark"].ToString(); dt = Convert.ToDateTime(rd["DT"]); times = Convert.ToDateTime(rd["Time"]).ToString("HH:mm");
+                        if (rd.Read())
+                        {
+                            refno = rd["Ref_No"].ToString(); cardno = rd["C_No"].ToString(); cardsession = rd["Session"].ToString(); guest = rd["Guest"].ToString(); rec = Convert.ToDouble(rd["Pay"]).ToString("0.00");
+                            sett = rd["SETTID"].ToString(); remark = rd["Remark"].ToString(); dt = Convert.ToDateTime(rd["DT"]); times = Convert.ToDateTime(rd["Time"]).ToString("HH:mm");
+                        }
                     }
-                    rd.Dispose(); cmd.Dispose();
+                    finally { rd.Dispose(); }
+                    cmd.Dispose();
                     if (guest != "")
                     {
                         cmd.CommandText = "select * from POS_guest where ID=@guest";
@@ -438,12 +458,16 @@ namespace Restaurant
                     cmd.Parameters.AddWithValue("@dt", dateTimePicker1.Value.ToString("yyyy/MM/dd"));
                     cmd.Connection = global.conn;
                     System.Data.SqlClient.SqlDataReader rd = cmd.ExecuteReader();
-                    if (rd.Read())
+                    try
                     {
-                        refno = rd["Ref_No"].ToString(); cardno = rd["C_No"].ToString(); cardsession = rd["Session"].ToString(); guest = rd["Guest"].ToString(); rec = Convert.ToDouble(rd["rec"]).ToString("0.00");
-                        sett = rd["SETTID"].ToString(); remark = rd["Remark"].ToString(); dt = Convert.ToDateTime(rd["DT"]); times = Convert.ToDateTime(rd["Time"]).ToString("HH:mm");
+                        if (rd.Read())
+                        {
+                            refno = rd["Ref_No"].ToString(); cardno = rd["C_No"].ToString(); cardsession = rd["Session"].ToString(); guest = rd["Guest"].ToString(); rec = Convert.ToDouble(rd["rec"]).ToString("0.00");
+                            sett = rd["SETTID"].ToString(); remark = rd["Remark"].ToString(); dt = Convert.ToDateTime(rd["DT"]); times = Convert.ToDateTime(rd["Time"]).ToString("HH:mm");
+                        }
                     }
-                    rd.Dispose(); cmd.Dispose();
+                    finally { rd.Dispose(); }
+                    cmd.Dispose();
                     if (guest != "")
                     {
                         cmd.CommandText = "select * from POS_guest where ID=@guest";

@@ -195,9 +195,12 @@ namespace Restaurant.Reports
                         if (global.objmain.Get_OperationType() == "O" || global.objmain.Get_OperationType() == "G")
                         {
                             if(cbopos.Text=="")
-                                da = new SqlDataAdapter("SELECT a.ID as [Code],Item_Desc as [Description],f.pos_desc as [str1],d.grp_Desc as [str2],Item_Rate as [cost],TaxStruName as [Str3],b.CAT_DESC as[Str4],a.ITEM_COST as [Str5] from POS_ITEM_MST a,POS_CAT_MST b,POS_KIT_MST c,POS_GROUP_MST d,POS_Item_Rate e,POS_POS_MST f,POS_TAXSTRU g  where e.taxid=g.id and a.ID=e.ID and a.CATID=b.ID and a.KITID=c.ID and b.grpID =d.ID order by Item_Desc ", global.conn);
+                                da = new SqlDataAdapter("SELECT a.ID as [Code],Item_Desc as [Description],f.pos_desc as [str1],d.grp_Desc as [str2],Item_Rate as [cost],TaxStruName as [Str3],b.CAT_DESC as[Str4],a.ITEM_COST as [Str5] from POS_ITEM_MST a,POS_CAT_MST b,POS_KIT_MST c,POS_GROUP_MST d,POS_Item_Rate e,POS_POS_MST f,POS_TAXSTRU g  where e.taxid=g.id and e.POSID=f.ID and a.ID=e.ID and a.CATID=b.ID and a.KITID=c.ID and b.grpID =d.ID order by Item_Desc ", global.conn);
                             else
-                                da = new SqlDataAdapter("SELECT a.ID as [Code],Item_Desc as [Description],f.pos_desc as [str1],d.grp_Desc as [str2],Item_Rate as [cost],TaxStruName as [Str3],b.CAT_DESC as[Str4],a.ITEM_COST as [Str5]  from POS_ITEM_MST a,POS_CAT_MST b,POS_KIT_MST c,POS_GROUP_MST d,POS_Item_Rate e,POS_POS_MST f,POS_TAXSTRU g   where  e.taxid=g.id and  a.ID=e.ID and a.CATID=b.ID and a.KITID=c.ID and b.grpID =d.ID  order by Item_Desc ", global.conn);    
+                            {
+                                da = new SqlDataAdapter("SELECT a.ID as [Code],Item_Desc as [Description],f.pos_desc as [str1],d.grp_Desc as [str2],Item_Rate as [cost],TaxStruName as [Str3],b.CAT_DESC as[Str4],a.ITEM_COST as [Str5]  from POS_ITEM_MST a,POS_CAT_MST b,POS_KIT_MST c,POS_GROUP_MST d,POS_Item_Rate e,POS_POS_MST f,POS_TAXSTRU g   where  e.taxid=g.id and e.POSID=f.ID and  a.ID=e.ID and a.CATID=b.ID and a.KITID=c.ID and b.grpID =d.ID and f.ID =@pos order by Item_Desc ", global.conn);    
+                                da.SelectCommand.Parameters.AddWithValue("@pos", cbopos.SelectedValue.ToString());
+                            }
                         }
                         else
                         {

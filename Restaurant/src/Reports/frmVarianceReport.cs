@@ -158,7 +158,7 @@ namespace Restaurant.Reports
                         if (txtFrom.Text == "" && TxtTo.Text == "")
                             adp = new SqlDataAdapter("Select case Trn_Type when 'MI' then sum(qty) end as [PIQTY],case Trn_Type when 'MD' then sum(qty) end as [PDQTY],case Trn_Type when 'MI' then sum(qty*rate) end as [PIAMT],case Trn_Type when 'MD' then sum(qty*rate) end as [PDAMT],UOM,b.Name,a.code,c.S_Name from POS_INV_ITEM_TRN a,POS_INV_ITEM_MST b,POS_Store_Mst c where a.S_Code=c.S_Code and a.Code=b.ID and  dt>=@FromDate and dt<=@ToDate and TRN_TYPE in('MI','MD') and a.Property_ID=@PropertyId group by UOM,a.code,c.S_Name,TRN_TYPE,b.name", global.conn);
                         else
-                            adp = new SqlDataAdapter("Select case Trn_Type when 'MI' then sum(qty) end as [PIQTY],case Trn_Type when 'MD' then sum(qty) end as [PDQTY],case Trn_Type when 'MI' then sum(qty*rate) end as [PIAMT],case Trn_Type when 'MD' then sum(qty*rate) end as [PDAMT],UOM,b.Name,a.code,c.S_Name from POS_INV_ITEM_TRN a,POS_INV_ITEM_MST b,POS_Store_Mst c where a.S_Code=c.S_Code and  a.Code=b.ID and a.  dt>=@FromDate and dt<=@ToDate and TRN_TYPE in('MI','MD') and a.Property_ID=@PropertyId group by UOM,a.code,c.S_Name,TRN_TYPE,b.name", global.conn);
+                            adp = new SqlDataAdapter("Select case Trn_Type when 'MI' then sum(qty) end as [PIQTY],case Trn_Type when 'MD' then sum(qty) end as [PDQTY],case Trn_Type when 'MI' then sum(qty*rate) end as [PIAMT],case Trn_Type when 'MD' then sum(qty*rate) end as [PDAMT],UOM,b.Name,a.code,c.S_Name from POS_INV_ITEM_TRN a,POS_INV_ITEM_MST b,POS_Store_Mst c where a.S_Code=c.S_Code and  a.Code=b.ID and a.  dt>=@FromDate and dt<=@ToDate and b.CAT_Code>=@From and b.CAT_Code<=@To and TRN_TYPE in('MI','MD') and a.Property_ID=@PropertyId group by UOM,a.code,c.S_Name,TRN_TYPE,b.name", global.conn);
                     }
                     else
                     {
@@ -166,7 +166,7 @@ namespace Restaurant.Reports
                         if (txtFrom.Text == "" && TxtTo.Text == "")
                             adp = new SqlDataAdapter("Select case Trn_Type when 'MI' then sum(qty) end as [PIQTY],case Trn_Type when 'MD' then sum(qty) end as [PDQTY],case Trn_Type when 'MI' then sum(qty*rate) end as [PIAMT],case Trn_Type when 'MD' then sum(qty*rate) end as [PDAMT],UOM,b.Name,a.code,c.S_Name from POS_INV_ITEM_TRN a,POS_INV_ITEM_MST b,POS_Store_Mst c where a.S_Code=c.S_Code and  a.Code=b.ID and  dt>=@FromDate and dt<=@ToDate and TRN_TYPE in('MI','MD') and a.Property_ID=@PropertyId group by UOM,a.code,c.S_Name,TRN_TYPE,b.name", global.conn);
                         else
-                            adp = new SqlDataAdapter("Select case Trn_Type when 'MI' then sum(qty) end as [PIQTY],case Trn_Type when 'MD' then sum(qty) end as [PDQTY],case Trn_Type when 'MI' then sum(qty*rate) end as [PIAMT],case Trn_Type when 'MD' then sum(qty*rate) end as [PDAMT],UOM,b.Name,a.code,c.S_Name from POS_INV_ITEM_TRN a,POS_INV_ITEM_MST b,POS_Store_Mst c where a.S_Code=c.S_Code and  a.Code=b.ID and  dt>=@FromDate and dt<=@ToDate and TRN_TYPE in('MI','MD') and a.Property_ID=@PropertyId group by UOM,a.code,c.S_Name,TRN_TYPE,b.name", global.conn);
+                            adp = new SqlDataAdapter("Select case Trn_Type when 'MI' then sum(qty) end as [PIQTY],case Trn_Type when 'MD' then sum(qty) end as [PDQTY],case Trn_Type when 'MI' then sum(qty*rate) end as [PIAMT],case Trn_Type when 'MD' then sum(qty*rate) end as [PDAMT],UOM,b.Name,a.code,c.S_Name from POS_INV_ITEM_TRN a,POS_INV_ITEM_MST b,POS_Store_Mst c where a.S_Code=c.S_Code and  a.Code=b.ID and  dt>=@FromDate and dt<=@ToDate and a.code>=@From and a.code<=@To and TRN_TYPE in('MI','MD') and a.Property_ID=@PropertyId group by UOM,a.code,c.S_Name,TRN_TYPE,b.name", global.conn);
                     }
                 }
                 else
@@ -176,14 +176,14 @@ namespace Restaurant.Reports
                         if (txtFrom.Text == "" && TxtTo.Text == "")
                             adp = new SqlDataAdapter("Select case Trn_Type when 'MI' then sum(qty) end as [PIQTY],case Trn_Type when 'MD' then sum(qty) end as [PDQTY],case Trn_Type when 'MI' then sum(qty*rate) end as [PIAMT],case Trn_Type when 'MD' then sum(qty*rate) end as [PDAMT],UOM,b.Name,a.code,c.S_Name from POS_INV_ITEM_TRN a,POS_INV_ITEM_MST b,POS_Store_Mst c where  a.S_Code=c.S_Code and a.S_Code=@Store and a.Code=b.ID and  dt>=@FromDate and dt<=@ToDate and TRN_TYPE in('MI','MD') and a.Property_ID=@PropertyId group by UOM,a.code,c.S_Name,TRN_TYPE,b.name", global.conn);
                         else
-                            adp = new SqlDataAdapter("Select case Trn_Type when 'MI' then sum(qty) end as [PIQTY],case Trn_Type when 'MD' then sum(qty) end as [PDQTY],case Trn_Type when 'MI' then sum(qty*rate) end as [PIAMT],case Trn_Type when 'MD' then sum(qty*rate) end as [PDAMT],UOM,b.Name,a.code,c.S_Name from POS_INV_ITEM_TRN a,POS_INV_ITEM_MST b,POS_Store_Mst c where  a.S_Code=c.S_Code and a.S_Code=@Store and a.Code=b.ID and  dt>=@FromDate and dt<=@ToDate and TRN_TYPE in('MI','MD') and a.Property_ID=@PropertyId group by UOM,a.code,c.S_Name,TRN_TYPE,b.name", global.conn);
+                            adp = new SqlDataAdapter("Select case Trn_Type when 'MI' then sum(qty) end as [PIQTY],case Trn_Type when 'MD' then sum(qty) end as [PDQTY],case Trn_Type when 'MI' then sum(qty*rate) end as [PIAMT],case Trn_Type when 'MD' then sum(qty*rate) end as [PDAMT],UOM,b.Name,a.code,c.S_Name from POS_INV_ITEM_TRN a,POS_INV_ITEM_MST b,POS_Store_Mst c where  a.S_Code=c.S_Code and a.S_Code=@Store and a.Code=b.ID and  dt>=@FromDate and dt<=@ToDate and b.CAT_Code>=@From and b.CAT_Code<=@To and TRN_TYPE in('MI','MD') and a.Property_ID=@PropertyId group by UOM,a.code,c.S_Name,TRN_TYPE,b.name", global.conn);
                     }
                     else
                     {
                         if (txtFrom.Text == "" && TxtTo.Text == "")
                             adp = new SqlDataAdapter("Select case Trn_Type when 'MI' then sum(qty) end as [PIQTY],case Trn_Type when 'MD' then sum(qty) end as [PDQTY],case Trn_Type when 'MI' then sum(qty*rate) end as [PIAMT],case Trn_Type when 'MD' then sum(qty*rate) end as [PDAMT],UOM,b.Name,a.code,c.S_Name from POS_INV_ITEM_TRN a,POS_INV_ITEM_MST b,POS_Store_Mst c where a.S_Code=c.S_Code and a.S_Code=@Store and a.Code=b.ID and  dt>=@FromDate and dt<=@ToDate and TRN_TYPE in('MI','MD') and a.Property_ID=@PropertyId group by UOM,a.code,c.S_Name,TRN_TYPE,b.name", global.conn);
                         else
-                            adp = new SqlDataAdapter("Select case Trn_Type when 'MI' then sum(qty) end as [PIQTY],case Trn_Type when 'MD' then sum(qty) end as [PDQTY],case Trn_Type when 'MI' then sum(qty*rate) end as [PIAMT],case Trn_Type when 'MD' then sum(qty*rate) end as [PDAMT],UOM,b.Name,a.code,c.S_Name from POS_INV_ITEM_TRN a,POS_INV_ITEM_MST b,POS_Store_Mst c where a.S_Code=c.S_Code and a.S_Code=@Store and a.Code=b.ID and  dt>=@FromDate and dt<=@ToDate and TRN_TYPE in('MI','MD') and a.Property_ID=@PropertyId group by UOM,a.code,c.S_Name,TRN_TYPE,b.name", global.conn);
+                            adp = new SqlDataAdapter("Select case Trn_Type when 'MI' then sum(qty) end as [PIQTY],case Trn_Type when 'MD' then sum(qty) end as [PDQTY],case Trn_Type when 'MI' then sum(qty*rate) end as [PIAMT],case Trn_Type when 'MD' then sum(qty*rate) end as [PDAMT],UOM,b.Name,a.code,c.S_Name from POS_INV_ITEM_TRN a,POS_INV_ITEM_MST b,POS_Store_Mst c where a.S_Code=c.S_Code and a.S_Code=@Store and a.Code=b.ID and  dt>=@FromDate and dt<=@ToDate and a.code>=@From and a.code<=@To and TRN_TYPE in('MI','MD') and a.Property_ID=@PropertyId group by UOM,a.code,c.S_Name,TRN_TYPE,b.name", global.conn);
                     }
                 }
                 // The dates go in as yyyy/MM/dd strings, so the time of day is dropped and both
@@ -195,6 +195,12 @@ namespace Restaurant.Reports
                 adp.SelectCommand.Parameters.AddWithValue("@PropertyId", global.objmain.Get_PropertyId().ToString());
                 if (cbostore.Text != "")
                     adp.SelectCommand.Parameters.AddWithValue("@Store", cbostore.SelectedValue.ToString());
+                // @From and @To are added only when a range query was chosen above.
+                if (!(txtFrom.Text == "" && TxtTo.Text == ""))
+                {
+                    adp.SelectCommand.Parameters.AddWithValue("@From", txtFrom.Text);
+                    adp.SelectCommand.Parameters.AddWithValue("@To", TxtTo.Text);
+                }
                 
                 DataSet dt = new DataSet();
                 // The first table from this fill becomes the main report's data. A query that

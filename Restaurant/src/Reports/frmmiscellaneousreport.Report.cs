@@ -265,7 +265,13 @@ namespace Restaurant.Reports
 						}
 						else
 						{
-							rpt.RecordSelectionFormula = "{pos_bill_Trn_Mod.POSID} in(" + postring + ") and {POS_Bill_Trn_Mod.DT}>=cdate('" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "') and {POS_Bill_Trn_Mod.DT}<=cdate('" + dateTimePicker2.Value.ToString("yyyy/MM/dd") + "')";
+							// The log's POSID is the outlet's ID, so the ticked descriptions are
+							// turned into their IDs, written as a Crystal array such as [1,4].
+							string posids = "";
+							foreach (DataRow pos in global.GetDataset("select ID,POS_DESC from POS_POS_MST", "tbl").Tables[0].Rows)
+								if (lstpos.CheckedItems.Contains(pos["POS_DESC"].ToString()))
+									posids = posids + pos["ID"].ToString() + ",";
+							rpt.RecordSelectionFormula = "{pos_bill_Trn_Mod.POSID} in[" + posids.TrimEnd(',') + "] and {POS_Bill_Trn_Mod.DT}>=cdate('" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "') and {POS_Bill_Trn_Mod.DT}<=cdate('" + dateTimePicker2.Value.ToString("yyyy/MM/dd") + "')";
 						}
 						rpt.DataDefinition.FormulaFields["hd"].Text = "'Bill Modification Log From " + dateTimePicker1.Value.ToString("dd/MM/yyyy") + " To " + dateTimePicker2.Value.ToString("dd/MM/yyyy") + "'";
 						//tax forward
@@ -979,7 +985,7 @@ namespace Restaurant.Reports
 									}
 									else
 									{
-										da = new SqlDataAdapter("SELECT a.DT,b.POS_Desc,a.Order_No,a.Tbl,a.Comp_Guest,a.Remark,'','',0,0,(select sum(Item_Rate*Item_Qty) from POS_ITEM_TRN_DATA c where a.ORDER_No=c.ORDER_No and a.POSID=c.POSID and a.DT=c.DT) as Total,1,a.UID,a.Time,a.Bill_No FROM POS_Order_TRN_DATA a,POS_POS_MST b where a.POSID=b.ID and a.sts='Q' and a.dt>='" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "' and a.dt<='" + dateTimePicker2.Value.ToString("yyyy/MM/dd") + "' order by a.dt,a.Order_no", global.conn);
+										da = new SqlDataAdapter("SELECT a.DT,b.POS_Desc,a.Order_No,a.Tbl,a.Comp_Guest,a.Remark,'','',0,0,(select sum(c.Item_Rate*c.Item_Qty) from POS_ITEM_TRN_DATA c,POS_ITEM_MST e,POS_CAT_MST f where a.ORDER_No=c.ORDER_No and a.POSID=c.POSID and a.DT=c.DT and c.ITEMID=e.ID and e.CATID=f.ID and f.GRPID=@grp) as Total,1,a.UID,a.Time,a.Bill_No FROM POS_Order_TRN_DATA a,POS_POS_MST b where a.POSID=b.ID and a.sts='Q' and a.dt>='" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "' and a.dt<='" + dateTimePicker2.Value.ToString("yyyy/MM/dd") + "' and exists(select * from POS_ITEM_TRN_DATA c,POS_ITEM_MST e,POS_CAT_MST f where a.ORDER_No=c.ORDER_No and a.POSID=c.POSID and a.DT=c.DT and c.ITEMID=e.ID and e.CATID=f.ID and f.GRPID=@grp) order by a.dt,a.Order_no", global.conn);
 									}
 								}
 								else
@@ -990,7 +996,7 @@ namespace Restaurant.Reports
 									}
 									else
 									{
-										da = new SqlDataAdapter("SELECT a.DT,b.POS_Desc,a.Order_No,a.Tbl,a.Comp_Guest,a.Remark,'','',0,0,(select sum(Item_Rate*Item_Qty) from POS_ITEM_TRN_DATA c where a.ORDER_No=c.ORDER_No and a.POSID=c.POSID and a.DT=c.DT) as Total,1,a.UID,a.Time,a.Bill_No FROM POS_Order_TRN_DATA a,POS_POS_MST b where a.POSID=b.ID and a.sts='Q' and a.dt>='" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "' and a.dt<='" + dateTimePicker2.Value.ToString("yyyy/MM/dd") + "' and a.Comp_Guest='" + cbocomptype.Text.Replace("'", "''") + "' order by a.dt,a.Order_no", global.conn);
+										da = new SqlDataAdapter("SELECT a.DT,b.POS_Desc,a.Order_No,a.Tbl,a.Comp_Guest,a.Remark,'','',0,0,(select sum(c.Item_Rate*c.Item_Qty) from POS_ITEM_TRN_DATA c,POS_ITEM_MST e,POS_CAT_MST f where a.ORDER_No=c.ORDER_No and a.POSID=c.POSID and a.DT=c.DT and c.ITEMID=e.ID and e.CATID=f.ID and f.GRPID=@grp) as Total,1,a.UID,a.Time,a.Bill_No FROM POS_Order_TRN_DATA a,POS_POS_MST b where a.POSID=b.ID and a.sts='Q' and a.dt>='" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "' and a.dt<='" + dateTimePicker2.Value.ToString("yyyy/MM/dd") + "' and a.Comp_Guest='" + cbocomptype.Text.Replace("'", "''") + "' and exists(select * from POS_ITEM_TRN_DATA c,POS_ITEM_MST e,POS_CAT_MST f where a.ORDER_No=c.ORDER_No and a.POSID=c.POSID and a.DT=c.DT and c.ITEMID=e.ID and e.CATID=f.ID and f.GRPID=@grp) order by a.dt,a.Order_no", global.conn);
 									}
 								}
 							}
@@ -1004,7 +1010,7 @@ namespace Restaurant.Reports
 									}
 									else
 									{
-										da = new SqlDataAdapter("SELECT a.DT,b.POS_Desc,a.Order_No,a.Tbl,a.Comp_Guest,a.Remark,'','',0,0,(select sum(Item_Rate*Item_Qty) from POS_ITEM_TRN_DATA c where a.ORDER_No=c.ORDER_No and a.POSID=c.POSID and a.DT=c.DT) as Total,1,a.UID,a.Time,a.Bill_No FROM POS_Order_TRN_DATA a,POS_POS_MST b where a.POSID=b.ID and a.sts='Q' and a.dt>='" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "' and a.dt<='" + dateTimePicker2.Value.ToString("yyyy/MM/dd") + "' and b.POS_DESC in(" + postring + ")  order by a.dt,a.Order_no", global.conn);
+										da = new SqlDataAdapter("SELECT a.DT,b.POS_Desc,a.Order_No,a.Tbl,a.Comp_Guest,a.Remark,'','',0,0,(select sum(c.Item_Rate*c.Item_Qty) from POS_ITEM_TRN_DATA c,POS_ITEM_MST e,POS_CAT_MST f where a.ORDER_No=c.ORDER_No and a.POSID=c.POSID and a.DT=c.DT and c.ITEMID=e.ID and e.CATID=f.ID and f.GRPID=@grp) as Total,1,a.UID,a.Time,a.Bill_No FROM POS_Order_TRN_DATA a,POS_POS_MST b where a.POSID=b.ID and a.sts='Q' and a.dt>='" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "' and a.dt<='" + dateTimePicker2.Value.ToString("yyyy/MM/dd") + "' and b.POS_DESC in(" + postring + ")  and exists(select * from POS_ITEM_TRN_DATA c,POS_ITEM_MST e,POS_CAT_MST f where a.ORDER_No=c.ORDER_No and a.POSID=c.POSID and a.DT=c.DT and c.ITEMID=e.ID and e.CATID=f.ID and f.GRPID=@grp) order by a.dt,a.Order_no", global.conn);
 									}
 								}
 								else
@@ -1015,12 +1021,15 @@ namespace Restaurant.Reports
 									}
 									else
 									{
-										da = new SqlDataAdapter("SELECT a.DT,b.POS_Desc,a.Order_No,a.Tbl,a.Comp_Guest,a.Remark,'','',0,0,(select sum(Item_Rate*Item_Qty) from POS_ITEM_TRN_DATA c where a.ORDER_No=c.ORDER_No and a.POSID=c.POSID and a.DT=c.DT) as Total,1,a.UID,a.Time,a.Bill_No FROM POS_Order_TRN_DATA a,POS_POS_MST b where a.POSID=b.ID and a.sts='Q' and a.dt>='" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "' and a.dt<='" + dateTimePicker2.Value.ToString("yyyy/MM/dd") + "' and b.POS_DESC in(" + postring + ") and a.Comp_Guest='" + cbocomptype.Text.Replace("'", "''") + "' order by a.dt,a.Order_no", global.conn);
+										da = new SqlDataAdapter("SELECT a.DT,b.POS_Desc,a.Order_No,a.Tbl,a.Comp_Guest,a.Remark,'','',0,0,(select sum(c.Item_Rate*c.Item_Qty) from POS_ITEM_TRN_DATA c,POS_ITEM_MST e,POS_CAT_MST f where a.ORDER_No=c.ORDER_No and a.POSID=c.POSID and a.DT=c.DT and c.ITEMID=e.ID and e.CATID=f.ID and f.GRPID=@grp) as Total,1,a.UID,a.Time,a.Bill_No FROM POS_Order_TRN_DATA a,POS_POS_MST b where a.POSID=b.ID and a.sts='Q' and a.dt>='" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "' and a.dt<='" + dateTimePicker2.Value.ToString("yyyy/MM/dd") + "' and b.POS_DESC in(" + postring + ") and a.Comp_Guest='" + cbocomptype.Text.Replace("'", "''") + "' and exists(select * from POS_ITEM_TRN_DATA c,POS_ITEM_MST e,POS_CAT_MST f where a.ORDER_No=c.ORDER_No and a.POSID=c.POSID and a.DT=c.DT and c.ITEMID=e.ID and e.CATID=f.ID and f.GRPID=@grp) order by a.dt,a.Order_no", global.conn);
 									}
 								}
 							}
 							// No CommandTimeout is set here, so this query uses the default
 							// timeout.
+							// A chosen group keeps the orders with its items, each with those items' total.
+							if (string.Compare(cbogroup.Text, "") != 0)
+								da.SelectCommand.Parameters.AddWithValue("@grp", cbogroup.SelectedValue?.ToString() ?? "");
 							da.Fill(ds, "CompReport");
 							rpt.SetDataSource(ds);
 							ds1 = new DataSet();

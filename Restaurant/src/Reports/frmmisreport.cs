@@ -66,10 +66,10 @@ namespace Restaurant.Reports
                         // report.
                         ad.SelectCommand.Parameters.AddWithValue("@posid", cbopos.SelectedValue.ToString());
                     }
-                    // Both bounds are sent as "yyyy/MM/dd" strings, such as "2024/03/01" and
-                    // "2024/05/31", and the server converts them when comparing with DT.
-                    ad.SelectCommand.Parameters.AddWithValue("@from", dateTimePicker1.Value.ToString("yyyy/MM/dd"));
-                    ad.SelectCommand.Parameters.AddWithValue("@to", dateTimePicker2.Value.ToString("yyyy/MM/dd"));
+                    // Both bounds are sent as dates, such as 1 Mar 2024 and 31 May 2024, so
+                    // neither the client's culture nor the server's date format can change them.
+                    ad.SelectCommand.Parameters.AddWithValue("@from", dateTimePicker1.Value.Date);
+                    ad.SelectCommand.Parameters.AddWithValue("@to", dateTimePicker2.Value.Date);
                     DataSet ds = new DataSet();
                     ad.Fill(ds);
                     // The company name and address lines feed the report header through the
@@ -113,8 +113,8 @@ namespace Restaurant.Reports
                         ad = new SqlDataAdapter("select DATENAME(WEEKDAY, DT) as [WeekDay] ,sum(Total) as Amount from POS_BILL_TRN_DATA where POSID=@posid and DT>=@from  and sts not in('C','Q') and DT<=@to  group by DATENAME(WEEKDAY, DT) ", global.conn);
                         ad.SelectCommand.Parameters.AddWithValue("@posid", cbopos.SelectedValue.ToString());
                     }
-                    ad.SelectCommand.Parameters.AddWithValue("@from", dateTimePicker1.Value.ToString("yyyy/MM/dd"));
-                    ad.SelectCommand.Parameters.AddWithValue("@to", dateTimePicker2.Value.ToString("yyyy/MM/dd"));
+                    ad.SelectCommand.Parameters.AddWithValue("@from", dateTimePicker1.Value.Date);
+                    ad.SelectCommand.Parameters.AddWithValue("@to", dateTimePicker2.Value.Date);
                     DataSet ds = new DataSet();
                     ad.Fill(ds);
                     ad = new SqlDataAdapter("Select comp_Name,Add1,Add2,Add3 from POS_COMP ", global.conn);
@@ -147,8 +147,8 @@ namespace Restaurant.Reports
                         ad = new SqlDataAdapter("select DATENAME(day, DT) as [Day] ,sum(Total) as Amount from POS_BILL_TRN_DATA where POSID=@posid and DT>=@from  and sts not in('C','Q') and DT<=@to  group by DATENAME(day, DT) ", global.conn);
                         ad.SelectCommand.Parameters.AddWithValue("@posid", cbopos.SelectedValue.ToString());
                     }
-                    ad.SelectCommand.Parameters.AddWithValue("@from", dateTimePicker1.Value.ToString("yyyy/MM/dd"));
-                    ad.SelectCommand.Parameters.AddWithValue("@to", dateTimePicker2.Value.ToString("yyyy/MM/dd"));
+                    ad.SelectCommand.Parameters.AddWithValue("@from", dateTimePicker1.Value.Date);
+                    ad.SelectCommand.Parameters.AddWithValue("@to", dateTimePicker2.Value.Date);
                     DataSet ds = new DataSet();
                     ad.Fill(ds);
                     ad = new SqlDataAdapter("Select comp_Name,Add1,Add2,Add3 from POS_COMP ", global.conn);
@@ -182,8 +182,8 @@ namespace Restaurant.Reports
                         ad = new SqlDataAdapter("select SETT_DESC as [Payment Mode] ,sum(Amount) as Amount from POS_REC_TRN_DATA a, POS_SETTLEMENT_MST b where a.SETTID=b.ID and a.SETT_TYP='B'  and POSID=@posid and DT>=@from   and DT<=@to  group by SETT_DESC ", global.conn);
                         ad.SelectCommand.Parameters.AddWithValue("@posid", cbopos.SelectedValue.ToString());
                     }
-                    ad.SelectCommand.Parameters.AddWithValue("@from", dateTimePicker1.Value.ToString("yyyy/MM/dd"));
-                    ad.SelectCommand.Parameters.AddWithValue("@to", dateTimePicker2.Value.ToString("yyyy/MM/dd"));
+                    ad.SelectCommand.Parameters.AddWithValue("@from", dateTimePicker1.Value.Date);
+                    ad.SelectCommand.Parameters.AddWithValue("@to", dateTimePicker2.Value.Date);
                     DataSet ds = new DataSet();
                     ad.Fill(ds);
                     ad = new SqlDataAdapter("Select comp_Name,Add1,Add2,Add3 from POS_COMP ", global.conn);
@@ -217,8 +217,8 @@ namespace Restaurant.Reports
                         ad = new SqlDataAdapter("SELECT sum(ITEM_AMT) as Amount,e.Grp_Desc as [Group] FROM POS_ITEM_TRN_DATA a,POS_ORDER_TRN_DATA b,POS_group_mst e where a.GrpID=e.ID and  b.sts<>'C' and  a.POSID=b.POSID and a.ORDER_NO=b.ORDER_NO and a.Property_ID=b.Property_ID and a.dt=b.dt  and a.POSID=@posid and a.DT>=@from   and a.DT<=@to  group by e.Grp_Desc ", global.conn);
                         ad.SelectCommand.Parameters.AddWithValue("@posid", cbopos.SelectedValue.ToString());
                     }
-                    ad.SelectCommand.Parameters.AddWithValue("@from", dateTimePicker1.Value.ToString("yyyy/MM/dd"));
-                    ad.SelectCommand.Parameters.AddWithValue("@to", dateTimePicker2.Value.ToString("yyyy/MM/dd"));
+                    ad.SelectCommand.Parameters.AddWithValue("@from", dateTimePicker1.Value.Date);
+                    ad.SelectCommand.Parameters.AddWithValue("@to", dateTimePicker2.Value.Date);
                     DataSet ds = new DataSet();
                     ad.Fill(ds);
                     ad = new SqlDataAdapter("Select comp_Name,Add1,Add2,Add3 from POS_COMP ", global.conn);
@@ -251,8 +251,8 @@ namespace Restaurant.Reports
                         ad = new SqlDataAdapter("SELECT sum(ITEM_AMT) as Amount,d.KIT_Desc as [Kitchen] FROM POS_ITEM_TRN_DATA a,POS_ORDER_TRN_DATA b,POS_item_mst c,POS_Kit_mst d where c.ID=a.ITEMID and d.ID=c.KITID and  b.sts<>'C' and  a.POSID=b.POSID and a.ORDER_NO=b.ORDER_NO and a.Property_ID=b.Property_ID and a.dt=b.dt  and a.POSID=@posid and a.DT>=@from   and a.DT<=@to  group by d.KIT_Desc ", global.conn);
                         ad.SelectCommand.Parameters.AddWithValue("@posid", cbopos.SelectedValue.ToString());
                     }
-                    ad.SelectCommand.Parameters.AddWithValue("@from", dateTimePicker1.Value.ToString("yyyy/MM/dd"));
-                    ad.SelectCommand.Parameters.AddWithValue("@to", dateTimePicker2.Value.ToString("yyyy/MM/dd"));
+                    ad.SelectCommand.Parameters.AddWithValue("@from", dateTimePicker1.Value.Date);
+                    ad.SelectCommand.Parameters.AddWithValue("@to", dateTimePicker2.Value.Date);
                     DataSet ds = new DataSet();
                     ad.Fill(ds);
                     ad = new SqlDataAdapter("Select comp_Name,Add1,Add2,Add3 from POS_COMP ", global.conn);
