@@ -1025,11 +1025,11 @@ namespace Restaurant.Reports
 									}
 								}
 							}
-							// No CommandTimeout is set here, so this query uses the default
-							// timeout.
 							// A chosen group keeps the orders with its items, each with those items' total.
 							if (string.Compare(cbogroup.Text, "") != 0)
 								da.SelectCommand.Parameters.AddWithValue("@grp", cbogroup.SelectedValue?.ToString() ?? "");
+							// No CommandTimeout is set here, so this query uses the default
+							// timeout.
 							da.Fill(ds, "CompReport");
 							rpt.SetDataSource(ds);
 							ds1 = new DataSet();
