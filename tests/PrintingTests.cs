@@ -100,6 +100,22 @@ public class PrintingTests
     }
 
     [Fact]
+    public void KitchenTicketThatCannotBePrintedIsReported()
+    {
+        DateTime dt = TestDb.Main.Get_SYSDATE();
+        TestDb.Exec("delete from POS_ORDER_TRN where POSID=9501; delete from POS_ITEM_TRN where POSID=9501; delete from POS_POS_MST where ID=9501; delete from POS_KIT_MST where ID=9501; delete from POS_ITEM_MST where ID=9501; delete from POS_Printer where KIT_CODE='9501'");
+        TestDb.Exec("insert into POS_POS_MST(Property_ID,ID,POS_DESC,POS_TYP,Status,order_Format,Order_After,Order_Before) values (@p0,9501,'KOT Outlet','1','A',1,0,0)", TestDb.Main.Get_PropertyId());
+        TestDb.Exec("insert into POS_KIT_MST(ID,KIT_Desc) values (9501,'KOT Kitchen')");
+        TestDb.Exec("insert into POS_ITEM_MST(ID,ITEM_DESC,KITID,ITEM_OPEN,Status) values (9501,'KOT Soup',9501,0,'A')");
+        TestDb.Exec("insert into POS_ORDER_TRN(PROPERTY_ID,POSID,DT,ORDER_NO,Tbl,Pax,STS,UID,Time) values (@p0,9501,@p1,'K1','7',2,'O','ADMIN',@p1)", TestDb.Main.Get_PropertyId(), dt);
+        TestDb.Exec("insert into POS_ITEM_TRN(POSID,DT,ORDER_NO,S_NO,ITEMID,ITEM_QTY,ITEM_RATE,ITEM_DISC,STS) values (9501,@p0,'K1',1,9501,1,100,0,'O')", dt);
+        // The kitchen's printer can't take the job.
+        TestDb.Exec("insert into POS_Printer(Flag,MachineName,SN,Printer,KIT_CODE) values('K',@p0,1,'no such/printer','9501')", Environment.MachineName);
+        object orderPrint = Activator.CreateInstance(typeof(frmCardReprint).Assembly.GetType("Restaurant.OrderPrint"));
+        Assert.Single(Ui.Messages(() => Ui.Call(orderPrint, "PrintOrder", dt, "9501", "K1", false, "N")));
+    }
+
+    [Fact]
     public void CardReprintShowsAPastDaysOperation()
     {
         DateTime day = new DateTime(2012, 6, 1);
@@ -107,6 +123,8 @@ public class PrintingTests
         TestDb.Exec("insert into POS_CARD_TRN_HIS(PropertyID,Ref_No,DT,Head,Rec,Pay,Guest,C_NO,Session,SETTID,Remark,Time) values(1,'CRP1',@p0,'New',300,0,'','K91',1,0,'',@p0)", day);
         frmCardReprint frm = new frmCardReprint();
         frm.Show();
+        // The reference help asks for the type before it lists anything.
+        Assert.Equal(new[] { "Select Transaction Type" }, Ui.Messages(() => Ui.Call(frm, "btnbillhepsett_Click", frm, EventArgs.Empty)));
         Ui.Get<ComboBox>(frm, "cbotrntype").Text = "New";
         Ui.Get<DateTimePicker>(frm, "dateTimePicker1").Value = day;
         Ui.Get<TextBox>(frm, "txtrefno").Text = "CRP1";

@@ -308,6 +308,19 @@ public class ReportsBTests
         }
     }
 
+    [Fact]
+    public void NcReport_on_cost_price_of_a_group_lists_its_items_at_cost()
+    {
+        SeedBills();
+        TestDb.Main.Set_reportflag("COMP");
+        frmmiscellaneousreport form = Open(new frmmiscellaneousreport());
+        Ui.Get<CheckBox>(form, "chkcostprice").Checked = true;
+        Pick(Ui.Get<ComboBox>(form, "cbogroup"), "RB Group");
+        Dates(form, Day, Day);
+        ReportDocument report = Shown(form, "btnok_Click");
+        Assert.Equal(new[] { "ORB6|RB Coffee|15" }, Rows(Data(report), "POS_Desc='RB Outlet'", "Order_No", "Item_Desc", "Item_Rate"));
+    }
+
     [Theory]
     [InlineData("BILLMOD", "RERP_BILL_MODIFY", "BillNo,orderno,itemname,itemqty,BillAmount,uid,time", "RB1|ORB1|RB Tea|2|200|RBU|12:45")]
     [InlineData("ORDMOD", "RERP_ORDER_MODIFY", "orderno,itemname,itemqty,uid,Cantime,sts", "ORB5|RB Tea|4|RB Cashier|12:30|O")]

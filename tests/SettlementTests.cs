@@ -311,6 +311,13 @@ public class SettlementTests
         // The other outlet's bill of the same number keeps its card payment.
         Assert.Equal(0, Balance("C7210"));
         Assert.Single(TestDb.Query("select * from POS_CARD_TRN where C_NO='C7210'").Rows);
+
+        // Cash first, then the card: the card is refunded all the same.
+        Bill("S7111", "P");
+        TestDb.Exec("insert into POS_REC_TRN (PROPERTY_ID,POSID,DT,BILL_NO,SETTID,Amount,SETT_TYP,SETT_DATE,UID) values (@p0,@p1,@p2,'S7111',71,100,'B',@p2,'ADMIN')", TestDb.Main.Get_PropertyId(), Pos, dt);
+        PaidByCard(Pos, "S7111", "C7111");
+        Assert.Empty(UndoSettlement("S7111"));
+        Assert.Equal(300, Balance("C7111"));
     }
 
     [Fact]

@@ -1203,8 +1203,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch 
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -1331,8 +1332,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -1465,8 +1467,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -1603,8 +1606,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -1767,8 +1771,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -1923,8 +1928,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -2066,8 +2072,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -2136,8 +2143,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -2199,8 +2207,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -2323,8 +2332,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch 
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -2472,8 +2482,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch 
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -2625,8 +2636,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch 
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -2746,8 +2758,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -2865,8 +2878,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -3005,8 +3019,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -3113,8 +3128,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -3195,8 +3211,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -3288,8 +3305,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -3381,8 +3399,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -3474,8 +3493,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -3568,8 +3588,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -3663,8 +3684,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -3755,8 +3777,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -3869,8 +3892,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }
@@ -3943,8 +3967,9 @@ namespace Restaurant
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message.ToString(), "Error");
                 return false;
             }
         }

@@ -183,7 +183,7 @@ namespace Restaurant
                 cmd.Parameters.AddWithValue("@POSID", cboundosettlementpos.SelectedValue?.ToString() ?? "");
                 cmd.Connection = global.conn;
                 SqlDataReader dr = cmd.ExecuteReader();
-                if (dr.Read() == true)
+                while (dr.Read() == true)
                 {
 
                     if (dr["SETT_TYP"].ToString() == "P")
