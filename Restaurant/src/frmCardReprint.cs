@@ -76,14 +76,14 @@ namespace Restaurant
 
         private void btnbillhepsett_Click(object sender, EventArgs e)
         {
-            // Today's reference numbers are listed from POS_CARD_Trn and earlier dates from
-            // POS_CARD_Trn_HIS. Both dates are formatted as yyyy/MM/dd strings, so the time of day
-            // never affects the choice.
             if (cbotrntype.Text.Length < 3)
             {
                 MessageBox.Show("Select Transaction Type", "Transaction Type");
                 return;
             }
+            // Today's reference numbers are listed from POS_CARD_Trn and earlier dates from
+            // POS_CARD_Trn_HIS. Both dates are formatted as yyyy/MM/dd strings, so the time of day
+            // never affects the choice.
             if (dateTimePicker1.Value.ToString("yyyy/MM/dd") == global.objmain.Get_SYSDATE().ToString("yyyy/MM/dd"))
                 txtrefno.Text = global.objmain.Help_OneColum("POS_CARD_Trn", "Ref_No", "Refrence Number", "Reference Number Help", 100, 600, "DT='" + dateTimePicker1.Value.ToString("yyyy/MM/dd") + "' and Head='" + cbotrntype.Text.Substring(0, 3).Replace("'", "''") + "'");
             else
